@@ -1,0 +1,14 @@
+using System.Data;
+
+namespace Calmebex.PosDAL.IDAL
+{
+    /// <summary>
+    /// This reads a promotion's header and the tiers that match the total.
+    /// </summary>
+    public interface IEnoughDiscountShowService
+    {
+        DataRow GetPromoIndexData(string promoid);
+
+        DataTable GetPromoDetailData(string promoid, decimal totalmoney);
+    }
+}

@@ -1,0 +1,22 @@
+using System.Data;
+namespace Calmebex.PosDAL.IDAL
+{
+    /// <summary>
+    /// Price lookup for one product, resolved from unit, member card, combination and bid inputs.
+    /// </summary>
+    public interface IPriceRule
+    {
+        /// <summary>
+        /// Returns a whole DataRow so callers can read whichever price column applies; unitrate is
+        /// passed as a string.
+        /// </summary>
+        DataRow GetRowPrice(string pid, string eid, string vipcard, string unitid, string unitrate, bool IsCombinePrice, string itemid, string iscombined, int bid);
+
+        /// <summary>
+        /// 获取标签商品售价
+        /// </summary>
+        /// <param name="pid"></param>
+        /// <returns></returns>
+        decimal GetRowStypePrice(string pid, bool isstypeprice);
+    }
+}

@@ -1,0 +1,230 @@
+namespace Calmebex.PosUI.BuyBack
+{
+    partial class AliBuyBack
+    {
+        /// <summary> 
+        /// 必需的设计器变量。
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows 窗体设计器生成的代码
+
+        /// <summary> 
+        /// 设计器支持所需的方法 - 不要
+        /// 使用代码编辑器修改此方法的内容。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.labelPos2 = new ZalneVio.Controls.LabelPos();
+            this.labelPos3 = new ZalneVio.Controls.LabelPos();
+            this.labelPos4 = new ZalneVio.Controls.LabelPos();
+            this.WIDrefund_amount = new ZalneVio.Controls.TextBoxPos();
+            this.total_fee = new ZalneVio.Controls.TextBoxPos();
+            this.WIDout_trade_no = new ZalneVio.Controls.TextBoxPos();
+            this.labelPos5 = new ZalneVio.Controls.LabelPos();
+            this.BtnConfirm = new System.Windows.Forms.LinkLabel();
+            this.BtnCancel = new System.Windows.Forms.LinkLabel();
+            this.panelPos1 = new ZalneVio.Controls.PanelPos();
+            this.LabelState = new ZalneVio.Controls.LabelPos();
+            this.LabelStateTip = new ZalneVio.Controls.LabelPos();
+            this.panelPos1.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // labelPos2
+            // 
+            this.labelPos2.AutoSize = true;
+            this.labelPos2.BackColor = System.Drawing.Color.Transparent;
+            this.labelPos2.Font = new System.Drawing.Font("宋体", 17F);
+            this.labelPos2.Location = new System.Drawing.Point(9, 91);
+            this.labelPos2.Name = "labelPos2";
+            this.labelPos2.Size = new System.Drawing.Size(137, 23);
+            this.labelPos2.TabIndex = 1;
+            this.labelPos2.Text = "商户订单号:";
+            // 
+            // labelPos3
+            // 
+            this.labelPos3.AutoSize = true;
+            this.labelPos3.BackColor = System.Drawing.Color.Transparent;
+            this.labelPos3.Font = new System.Drawing.Font("宋体", 17F);
+            this.labelPos3.Location = new System.Drawing.Point(32, 130);
+            this.labelPos3.Name = "labelPos3";
+            this.labelPos3.Size = new System.Drawing.Size(114, 23);
+            this.labelPos3.TabIndex = 2;
+            this.labelPos3.Text = "订单金额:";
+            // 
+            // labelPos4
+            // 
+            this.labelPos4.AutoSize = true;
+            this.labelPos4.BackColor = System.Drawing.Color.Transparent;
+            this.labelPos4.Font = new System.Drawing.Font("宋体", 17F);
+            this.labelPos4.Location = new System.Drawing.Point(26, 175);
+            this.labelPos4.Name = "labelPos4";
+            this.labelPos4.Size = new System.Drawing.Size(114, 23);
+            this.labelPos4.TabIndex = 3;
+            this.labelPos4.Text = "退款金额:";
+            // 
+            // WIDrefund_amount
+            // 
+            this.WIDrefund_amount.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.WIDrefund_amount.Font = new System.Drawing.Font("宋体", 17F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.WIDrefund_amount.Location = new System.Drawing.Point(152, 173);
+            this.WIDrefund_amount.Name = "WIDrefund_amount";
+            this.WIDrefund_amount.Size = new System.Drawing.Size(339, 33);
+            this.WIDrefund_amount.TabIndex = 8;
+            this.WIDrefund_amount.WaterMarkText = null;
+            this.WIDrefund_amount.WaterMarkTextColor = System.Drawing.Color.DarkGray;
+            // 
+            // total_fee
+            // 
+            this.total_fee.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.total_fee.Enabled = false;
+            this.total_fee.Font = new System.Drawing.Font("宋体", 17F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.total_fee.Location = new System.Drawing.Point(152, 128);
+            this.total_fee.Name = "total_fee";
+            this.total_fee.ReadOnly = true;
+            this.total_fee.Size = new System.Drawing.Size(339, 33);
+            this.total_fee.TabIndex = 9;
+            this.total_fee.WaterMarkText = null;
+            this.total_fee.WaterMarkTextColor = System.Drawing.Color.DarkGray;
+            // 
+            // WIDout_trade_no
+            // 
+            this.WIDout_trade_no.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.WIDout_trade_no.Font = new System.Drawing.Font("宋体", 17F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.WIDout_trade_no.Location = new System.Drawing.Point(152, 89);
+            this.WIDout_trade_no.Name = "WIDout_trade_no";
+            this.WIDout_trade_no.ReadOnly = true;
+            this.WIDout_trade_no.ScrollBars = System.Windows.Forms.ScrollBars.Horizontal;
+            this.WIDout_trade_no.Size = new System.Drawing.Size(339, 33);
+            this.WIDout_trade_no.TabIndex = 10;
+            this.WIDout_trade_no.WaterMarkText = null;
+            this.WIDout_trade_no.WaterMarkTextColor = System.Drawing.Color.DarkGray;
+            // 
+            // labelPos5
+            // 
+            this.labelPos5.AutoSize = true;
+            this.labelPos5.BackColor = System.Drawing.Color.Transparent;
+            this.labelPos5.Font = new System.Drawing.Font("宋体", 17F);
+            this.labelPos5.Location = new System.Drawing.Point(201, 40);
+            this.labelPos5.Name = "labelPos5";
+            this.labelPos5.Size = new System.Drawing.Size(125, 23);
+            this.labelPos5.TabIndex = 11;
+            this.labelPos5.Text = "支付宝退款";
+            // 
+            // BtnConfirm
+            // 
+            this.BtnConfirm.BackColor = System.Drawing.Color.LightGray;
+            this.BtnConfirm.Font = new System.Drawing.Font("宋体", 21.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.BtnConfirm.LinkBehavior = System.Windows.Forms.LinkBehavior.NeverUnderline;
+            this.BtnConfirm.LinkColor = System.Drawing.Color.Black;
+            this.BtnConfirm.Location = new System.Drawing.Point(70, 276);
+            this.BtnConfirm.Name = "BtnConfirm";
+            this.BtnConfirm.Size = new System.Drawing.Size(176, 40);
+            this.BtnConfirm.TabIndex = 12;
+            this.BtnConfirm.TabStop = true;
+            this.BtnConfirm.Text = "确定<Enter>";
+            this.BtnConfirm.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.BtnConfirm.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.BtnConfirm_LinkClicked);
+            // 
+            // BtnCancel
+            // 
+            this.BtnCancel.BackColor = System.Drawing.Color.LightGray;
+            this.BtnCancel.Font = new System.Drawing.Font("宋体", 21.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.BtnCancel.LinkBehavior = System.Windows.Forms.LinkBehavior.NeverUnderline;
+            this.BtnCancel.LinkColor = System.Drawing.Color.Black;
+            this.BtnCancel.Location = new System.Drawing.Point(282, 276);
+            this.BtnCancel.Name = "BtnCancel";
+            this.BtnCancel.Size = new System.Drawing.Size(176, 40);
+            this.BtnCancel.TabIndex = 13;
+            this.BtnCancel.TabStop = true;
+            this.BtnCancel.Text = "取消<Esc>";
+            this.BtnCancel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.BtnCancel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.BtnCancel_LinkClicked);
+            // 
+            // panelPos1
+            // 
+            this.panelPos1.BackColor = System.Drawing.Color.Transparent;
+            this.panelPos1.Controls.Add(this.LabelState);
+            this.panelPos1.Controls.Add(this.LabelStateTip);
+            this.panelPos1.Controls.Add(this.labelPos2);
+            this.panelPos1.Controls.Add(this.labelPos3);
+            this.panelPos1.Controls.Add(this.labelPos4);
+            this.panelPos1.Controls.Add(this.WIDrefund_amount);
+            this.panelPos1.Controls.Add(this.total_fee);
+            this.panelPos1.Controls.Add(this.WIDout_trade_no);
+            this.panelPos1.Controls.Add(this.labelPos5);
+            this.panelPos1.Controls.Add(this.BtnCancel);
+            this.panelPos1.Controls.Add(this.BtnConfirm);
+            this.panelPos1.Location = new System.Drawing.Point(16, 27);
+            this.panelPos1.Name = "panelPos1";
+            this.panelPos1.Size = new System.Drawing.Size(521, 351);
+            this.panelPos1.TabIndex = 14;
+            // 
+            // LabelState
+            // 
+            this.LabelState.AutoSize = true;
+            this.LabelState.Font = new System.Drawing.Font("宋体", 17F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.LabelState.ForeColor = System.Drawing.Color.Red;
+            this.LabelState.Location = new System.Drawing.Point(195, 230);
+            this.LabelState.Name = "LabelState";
+            this.LabelState.Size = new System.Drawing.Size(56, 23);
+            this.LabelState.TabIndex = 15;
+            this.LabelState.Text = "未退";
+            this.LabelState.Visible = false;
+            // 
+            // LabelStateTip
+            // 
+            this.LabelStateTip.AutoSize = true;
+            this.LabelStateTip.Font = new System.Drawing.Font("宋体", 17F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.LabelStateTip.Location = new System.Drawing.Point(58, 230);
+            this.LabelStateTip.Name = "LabelStateTip";
+            this.LabelStateTip.Size = new System.Drawing.Size(125, 23);
+            this.LabelStateTip.TabIndex = 14;
+            this.LabelStateTip.Text = "退款状态：";
+            this.LabelStateTip.Visible = false;
+            // 
+            // AliBuyBack
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(555, 398);
+            this.Controls.Add(this.panelPos1);
+            this.Name = "AliBuyBack";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.Text = "AliBuyBack";
+            this.Load += new System.EventHandler(this.AliBuyBack_Load);
+            this.panelPos1.ResumeLayout(false);
+            this.panelPos1.PerformLayout();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private ZalneVio.Controls.LabelPos labelPos2;
+        private ZalneVio.Controls.LabelPos labelPos3;
+        private ZalneVio.Controls.LabelPos labelPos4;
+        private ZalneVio.Controls.TextBoxPos WIDrefund_amount;
+        private ZalneVio.Controls.TextBoxPos total_fee;
+        private ZalneVio.Controls.TextBoxPos WIDout_trade_no;
+        private ZalneVio.Controls.LabelPos labelPos5;
+        private System.Windows.Forms.LinkLabel BtnConfirm;
+        private System.Windows.Forms.LinkLabel BtnCancel;
+        private Pos.Controls.PanelPos panelPos1;
+        private Pos.Controls.LabelPos LabelState;
+        private Pos.Controls.LabelPos LabelStateTip;
+    }
+}

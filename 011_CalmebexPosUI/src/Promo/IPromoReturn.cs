@@ -1,0 +1,15 @@
+namespace Calmebex.PosUI.Promo
+{
+    /// <summary>
+    /// 促销详细页面选择完毕之后返回值的声明接口
+    /// </summary>
+    /// <typeparam name="T">返回类型泛型</typeparam>
+    public interface IPromoReturn<T>
+    {
+        T SelectedRowData
+        {
+            get;
+            set;
+        }
+    }
+}

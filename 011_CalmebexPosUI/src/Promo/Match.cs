@@ -1,0 +1,4 @@
+namespace Calmebex.PosUI.Promo
+{
+    internal delegate T Match<I, T>(I i);
+}
