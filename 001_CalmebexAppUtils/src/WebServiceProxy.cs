@@ -112,7 +112,17 @@ namespace Calmebex.AppUtils
             if (httpWebRequest == null)
                 return;
 
-            HttpWebResponse response = (httpWebRequest.EndGetResponse(ar)) as HttpWebResponse;
+            HttpWebResponse response;
+            try
+            {
+                response = (httpWebRequest.EndGetResponse(ar)) as HttpWebResponse;
+            }
+            catch (Exception e)
+            {
+                // 连接失败或服务器返回错误时，回调失败的结果（同 StartServiceThread），不让异常落在线程池线程上
+                DoGetData(JsonMapper.ToObject<HttpRequestResult<TValue, TErrMsg>>(InvokeService.RetrunString(false, e, "").ToJson()));
+                return;
+            }
 
             if (response.StatusCode == HttpStatusCode.OK)
             {

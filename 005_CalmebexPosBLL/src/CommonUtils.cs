@@ -241,5 +241,47 @@ namespace Calmebex.PosBLL
             else
                 return true;
         }
+
+        /// <summary>
+        /// 销售界面保存的编码录入方式
+        /// </summary>
+        public static int GetBarcodeInputType()
+        {
+            return UtilsService.GetBarcodeInputType();
+        }
+
+        public static void SaveBarcodeInputType(int inputType)
+        {
+            UtilsService.SaveBarcodeInputType(inputType);
+        }
+
+        /// <summary>
+        /// 电子秤设置，没有保存过时为 null
+        /// </summary>
+        public static ElecScaleConfigModel GetElecScaleConfigInfo()
+        {
+            return UtilsService.GetElecScaleConfigInfo();
+        }
+
+        public static bool SaveElecScaleConfigInfo(ElecScaleConfigModel config)
+        {
+            return UtilsService.SaveElecScaleConfigInfo(config);
+        }
+
+        /// <summary>
+        /// 其他单据（如 427 积分转储值）当天的流水号种子加 step
+        /// </summary>
+        public static void UpdateOtherBillCodeSeed(string billType, int step)
+        {
+            UtilsService.UpdateOtherBillCodeSeed(billType, step);
+        }
+
+        /// <summary>
+        /// 释放绑定：删除账套绑定，下次启动为首次运行
+        /// </summary>
+        public static bool DeletePosZTInfo()
+        {
+            return UtilsService.DeletePosZTInfo();
+        }
     }
 }

@@ -68,7 +68,7 @@ namespace Calmebex.PosBLL{
                    var account = new BillAccout();
                     // Only cash payments with the same account, style and remark are merged into
                     // one account line; other payment styles always get their own line.
-                    if (item.Style == PayStyle.RMB)
+                    if (item.Style == PayStyle.Cash)
                     {
                         // 合并相同支付方式
                         var result = accounts.Find(x => x.ATypeID == item.ATypeID && x.Paystyle == item.STyleName && x.Comment == item.ReMark);
@@ -148,7 +148,7 @@ namespace Calmebex.PosBLL{
                             temp["goodsnumber"].Equals(dr["goodsnumber"])&&
                             temp["validdate"].Equals(dr["validdate"])&&
                             temp["producedate"].Equals(dr["producedate"])&&
-                            (SysDataCache.costway != CostWay.Compared || (SysDataCache.costway == CostWay.Compared && DigitUtils.ToPrice(temp["goodscostprice"]??"0") == DigitUtils.ToPrice(dr["goodscostprice"]??"0"))  )
+                            (SysDataCache.costway != CostWay.Batch || (SysDataCache.costway == CostWay.Batch && DigitUtils.ToPrice(temp["goodscostprice"]??"0") == DigitUtils.ToPrice(dr["goodscostprice"]??"0"))  )
                             ) {
                                 var pid = temp["pid"].ToString();
                                 if (PtypeManager.IfPtypeSerial(pid))

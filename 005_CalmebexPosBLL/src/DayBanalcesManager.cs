@@ -86,6 +86,27 @@ namespace Calmebex.PosBLL
         /// 获取当前最近两个日结单操作时间及是否日结、操作人。
         /// </summary>
         /// <returns></returns>
+        /// <summary>
+        /// 某天的日结时间：已日结取日结记录的时间；未日结时今天为当前时间，以前的日期为当天 23:59:59
+        /// </summary>
+        public DateTime GetEndOfDateTime(DateTime day)
+        {
+            DataTable dt = dayBanalces.GetEndofDay(day);
+            if (dt != null && dt.Rows.Count > 0 && dt.Rows[0]["logTime"] != DBNull.Value)
+                return Convert.ToDateTime(dt.Rows[0]["logTime"]);
+            if (day.Date == DateTime.Today)
+                return DateTime.Now;
+            return day.Date.AddDays(1).AddSeconds(-1);
+        }
+
+        /// <summary>
+        /// 上一次日结（该日之前最近一天）的日结时间，没有时为 DateTime.MinValue
+        /// </summary>
+        public DateTime GetLastOfDateTime(DateTime now)
+        {
+            return dayBanalces.GetLastLogTime(now);
+        }
+
         public DataTable GetDayBanalcesForTwo()
         {
             return dayBanalces.GetDayBanalcesForTwo();

@@ -189,7 +189,7 @@ namespace Calmebex.PosBLL
         /// </summary>
         /// <param name="v"></param>
         /// <returns></returns>
-        public static string ToTotalText(decimal v)
+        public static string ToTotalText(this decimal v)
         {
             return ToText(v, DigitType.Total);
         }

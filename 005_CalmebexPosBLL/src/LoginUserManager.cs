@@ -206,6 +206,30 @@ namespace Calmebex.PosBLL
             loginService.DeleteDraftBill();
         }
 
+        /// <summary>
+        /// 单机切换到联机：用当前操作员向服务器登录，成功返回 true
+        /// </summary>
+        public static bool LoginSwitch(string userCode, string database)
+        {
+            if (!NetWork.CheckIsOnline(MasterFormManager.ServiceUrl)) return false;
+            JsonData jsonData = new JsonData();
+            jsonData["UserCode"] = userCode;
+            jsonData["PassWord"] = AppUtil.GetMd5(UserInfo.PassWord ?? string.Empty);
+            jsonData["database"] = database;
+            jsonData["kid"] = PosConfigInfo.KID;
+            jsonData["posid"] = MasterFormManager.PosId;
+            jsonData["macaddress"] = ComputerInfo.GetMacAddress();
+            HttpRequestResult<string, string> result = InvokeService.ServiceRequest<string>(new ServiceRequestParams
+            {
+                Address = string.Format("{0}{1}", MasterFormManager.ServiceUrl, "CarpaServer/CarpaServer.Pos.PosLoginService.ajax/PosLogin"),
+                MethodParams = jsonData,
+                Timeout = 30 * 1000
+            });
+            if (!result.Status || string.IsNullOrEmpty(result.Value)) return false;
+            JsonData data = JsonMapper.ToObject(result.Value);
+            return data.Keys.Contains("Msg") && data["Msg"].ToString() == "登录成功！";
+        }
+
         #region 解锁功能
 
         /// <summary>

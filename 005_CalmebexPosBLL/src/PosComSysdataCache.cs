@@ -34,7 +34,7 @@ namespace Calmebex.PosBLL
             }
             catch (Exception ex)
             {
-                Logging.Log.ErrorFormat("读取{0}缓存失败。原因如下：{1}", key, ex);
+                AppUtils.Logging.Log.ErrorFormat("读取{0}缓存失败。原因如下：{1}", key, ex);
             }
 
             return data;
@@ -164,6 +164,14 @@ namespace Calmebex.PosBLL
         public static bool IfLogCash
         {
             get { return Data.PosComSysSataMD.IfLogCash == 1; }
+        }
+
+        /// <summary>
+        /// 日结界面隐藏收款金额
+        /// </summary>
+        public static bool HideDayBalanceTotal
+        {
+            get { return Data.PosComSysSataMD.HideDayBalanceTotal == 1; }
         }
     }
 

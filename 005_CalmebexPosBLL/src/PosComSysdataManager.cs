@@ -43,6 +43,15 @@ namespace Calmebex.PosBLL
                 config.IfLogCash = Convert.ToInt32(row["IfLogCash"]);
                 config.PromptDelayDays = Convert.ToInt32(row["PromptDelayDays"]);
                 config.AllowTransferGoods = Convert.ToInt32(row["AllowTransferGoods"]);
+                config.ForceScanCode = Convert.ToInt32(row["ForceScanCode"]);
+                config.UseScoreNotScore = Convert.ToInt32(row["UseScoreNotScore"]);
+                config.DefaultPrint = Convert.ToInt32(row["DefaultPrint"]);
+                config.IfAutoClear = Convert.ToInt32(row["IfAutoClear"]);
+                config.InputCardPassword = Convert.ToInt32(row["InputCardPassword"]);
+                config.HideDayBalanceTotal = Convert.ToInt32(row["HideDayBalanceTotal"]);
+                config.NotShowClearposMoney = Convert.ToInt32(row["NotShowClearposMoney"]);
+                config.IsOpenBox = Convert.ToInt32(row["IsOpenBox"]) == 1;
+                config.showyuandan = Convert.ToInt32(row["showyuandan"]) == 1;
             }
             return config;
         }

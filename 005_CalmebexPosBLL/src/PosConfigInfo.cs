@@ -43,7 +43,7 @@ namespace Calmebex.PosBLL
 			}
 			catch (Exception e)
 			{
-				Logging.Log.ErrorFormat("读取{0}缓存失败。原因如下：{1}",key, e);
+				AppUtils.Logging.Log.ErrorFormat("读取{0}缓存失败。原因如下：{1}",key, e);
 			}
 			return loadData;
 		}
@@ -101,6 +101,7 @@ namespace Calmebex.PosBLL
 		public static string KUserCode
 		{
 		    get { return rowData.KUserCode; }
+		    set { rowData.KUserCode = value; }
 		}
         /// <summary>
         /// 配送店名称
@@ -108,6 +109,7 @@ namespace Calmebex.PosBLL
 		public static string KFullName
 		{
 		    get  { return rowData.KFullName; }
+		    set { rowData.KFullName = value; }
 		}
         /// <summary>
         /// 门店名称
@@ -115,6 +117,7 @@ namespace Calmebex.PosBLL
         public static string bfullname
         {
             get { return rowData.bfullname; }
+            set { rowData.bfullname = value; }
         }
         /// <summary>
         /// 公司名称
@@ -161,6 +164,7 @@ namespace Calmebex.PosBLL
 		public static int BID
 		{
 		    get { return rowData.BID; }
+		    set { rowData.BID = value; }
 		}
         /// <summary>
         /// 开单人标识
@@ -168,6 +172,7 @@ namespace Calmebex.PosBLL
 		public static int KID
 		{
 		    get { return rowData.KID; }
+		    set { rowData.KID = value; }
 		}
         /// <summary>
         /// 银行卡账户标识
@@ -390,6 +395,122 @@ namespace Calmebex.PosBLL
             get { return rowData.pricebillindexid; }
         }
 
+        /// <summary>
+        /// 当前单据流水号（销售界面显示的单号）
+        /// </summary>
+        public static string BillCode { get; set; }
+        /// <summary>
+        /// 分支机构标识
+        /// </summary>
+        public static string StypeId
+        {
+            get { return rowData.StypeId; }
+        }
+        /// <summary>
+        /// 往来单位标识
+        /// </summary>
+        public static string BtypeId
+        {
+            get { return rowData.BtypeId; }
+        }
+        /// <summary>
+        /// 通联（易支付）账户标识
+        /// </summary>
+        public static int AllInPayID
+        {
+            get { return rowData.allinpayid; }
+        }
+        /// <summary>
+        /// 积分收款账户标识
+        /// </summary>
+        public static int JFPayID
+        {
+            get { return rowData.jfpayid; }
+        }
+        /// <summary>
+        /// 代金券账户标识
+        /// </summary>
+        public static int CouponMoneyID
+        {
+            get { return rowData.couponmoneyid; }
+        }
+        /// <summary>
+        /// 自定义支付1账户标识
+        /// </summary>
+        public static int CustomPay1
+        {
+            get { return rowData.custompay1; }
+        }
+        /// <summary>
+        /// 自定义支付2账户标识
+        /// </summary>
+        public static int CustomPay2
+        {
+            get { return rowData.custompay2; }
+        }
+        /// <summary>
+        /// 自定义支付1名称
+        /// </summary>
+        public static string CustomPayName1
+        {
+            get { return rowData.custompayname1; }
+        }
+        /// <summary>
+        /// 自定义支付2名称
+        /// </summary>
+        public static string CustomPayName2
+        {
+            get { return rowData.custompayname2; }
+        }
+        /// <summary>
+        /// 前台库存不足时禁止销售
+        /// </summary>
+        public static bool ForeFroegroundStock
+        {
+            get { return rowData.forefroegroundstock == 1; }
+        }
+        /// <summary>
+        /// 低于成本价格提示
+        /// </summary>
+        public static PricePrompt lowavgcostprice
+        {
+            get { return (PricePrompt)rowData.lowavgcostprice; }
+        }
+        /// <summary>
+        /// 序列号商品结算时检查序列号
+        /// </summary>
+        public static int serialptypejs
+        {
+            get { return rowData.serialptypejs; }
+        }
+        /// <summary>
+        /// 会员价设置（"1" 启用）
+        /// </summary>
+        public static string vippriceset
+        {
+            get { return rowData.vippriceset ?? "0"; }
+        }
+        /// <summary>
+        /// 称重商品按条码金额计价设置（"1" 启用）
+        /// </summary>
+        public static string weightpriceset
+        {
+            get { return rowData.weightpriceset ?? "0"; }
+        }
+        /// <summary>
+        /// 结算支付方式按钮：usercode、fullname、Shortcutkey
+        /// </summary>
+        public static System.Data.DataTable PayStyle
+        {
+            get { return loginService.GetPayStyle(); }
+        }
+        /// <summary>
+        /// 销售表格列显示设置：ColumnName、Display
+        /// </summary>
+        public static System.Data.DataTable GetPosColumnConfig()
+        {
+            return loginService.GetPosColumnConfig();
+        }
 		#endregion
 	}
 }

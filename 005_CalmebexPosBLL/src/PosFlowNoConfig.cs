@@ -73,6 +73,14 @@ namespace Calmebex.PosBLL
         /// 获取Pos流水号前缀
         /// </summary>
         /// <returns>返回Pos流水号前缀</returns>
+        /// <summary>
+        /// 其他单据（如 427 积分转储值）当天的流水号，按 pad 格式补零（如 "0000" 得 "0001"）
+        /// </summary>
+        public static string GetOtherBillFlowNo(string billType, string pad)
+        {
+            return commonUtils.GetOtherBillCodeSeed(billType).ToString(pad);
+        }
+
         public static string GetPrefix()
         {
             string prefix = string.Empty;

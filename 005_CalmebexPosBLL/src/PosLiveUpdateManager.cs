@@ -72,5 +72,21 @@ namespace Calmebex.PosBLL
         public static void UpdateIsNewUpdate() {
             posLiveUpdateService.UpdateIsNewUpdate();
         }
+
+        /// <summary>
+        /// 内部版本号不存在时写入 1（程序启动时调用）
+        /// </summary>
+        public static void InitPosVerNum()
+        {
+            posLiveUpdateService.InitPosVerNum();
+        }
+
+        /// <summary>
+        /// 本地内部版本号
+        /// </summary>
+        public static int GetPosNumber()
+        {
+            return posLiveUpdateService.GetPosNumber();
+        }
     }
 }

@@ -22,7 +22,7 @@ namespace Calmebex.PosBLL
         private static IPosSaleBillService SaleBillService;
         static PosSaleBillManager()
         {
-            SaleBillService = DALFactory.AbstractDALFactory<IPosSaleBillService>.ChooseFactory();
+            SaleBillService = PosDAL.DALFactory.AbstractDALFactory<IPosSaleBillService>.ChooseFactory();
             // Upload starts enabled; setting AllowUpLoad to false makes any later UploadData call
             // return at once.
             AllowUpLoad = true;
@@ -175,10 +175,10 @@ namespace Calmebex.PosBLL
             decimal cashMoney = 0;
             bill.accounts.ForEach(m =>
                                       {
-                                          // Prepayment accounts are left out of the sum.
-                                          if (m.Paystyle == EnumDescription.GetFieldText(PayStyle.YuFuKuan)) return;
+                                          // Rounding (抹零) accounts are left out of the sum; rounding is in PreMoney.
+                                          if (m.Paystyle == EnumDescription.GetFieldText(PayStyle.Overlook)) return;
                                           if (bill.BillType == 305 &&
-                                              m.Paystyle == EnumDescription.GetFieldText(PayStyle.RMB))
+                                              m.Paystyle == EnumDescription.GetFieldText(PayStyle.Cash))
                                               cashMoney += m.ATotal;
                                           else
                                               atotal += m.ATotal;
@@ -488,6 +488,127 @@ namespace Calmebex.PosBLL
         public static bool IsGoodsExists(string pid)
         {
             return SaleBillService.IsGoodsExists(pid);
+        }
+        #endregion
+
+        #region 结算、日结、会员短信、库存
+        /// <summary>
+        /// 保存结算单据：isOutMoney 为 true 时（退货退款）各账户金额为付出的钱，按负数保存
+        /// </summary>
+        /// <param name="bill">单据</param>
+        /// <param name="isOutMoney">是否为付出款项（退货）</param>
+        /// <returns>"保存成功！"，否则为错误信息</returns>
+        public static string SaveBill(BillIndex bill, bool isOutMoney)
+        {
+            if (isOutMoney)
+            {
+                foreach (BillAccout account in bill.accounts)
+                {
+                    if (account.ATotal > 0)
+                        account.ATotal = -account.ATotal;
+                }
+            }
+            return SaveBill(bill);
+        }
+
+        /// <summary>
+        /// 日结区间（上次日结之后到本次日结时间）的单据分类：[0] 各单据类型张数；[1] 首末流水号
+        /// </summary>
+        public static List<DataTable> GetBillClassItems(DateTime start, DateTime end)
+        {
+            return SaleBillService.GetBillClassItems(start, end);
+        }
+
+        /// <summary>
+        /// 日结：上次日结之后到本次日结时间的已完成单据号（posbillnumberid）
+        /// </summary>
+        public static DataTable GetBillNumbers(DateTime from, DateTime to)
+        {
+            return SaleBillService.GetBillNumbers(from, to);
+        }
+
+        /// <summary>
+        /// 日结打印：当天单据的仓库（kid、fullname）
+        /// </summary>
+        public static DataTable GetBillStocks(DateTime day)
+        {
+            return SaleBillService.GetBillStocks(day);
+        }
+
+        /// <summary>
+        /// 会员卡消费、充值后请服务器给会员发短信（后台发送，失败只记日志）
+        /// </summary>
+        public static void AutoSendSMS(VipSmsInfo info)
+        {
+            if (info == null || info.VipCardID <= 0 || !NetWork.IsNetWorking) return;
+            JsonData param = new JsonData();
+            param["database"] = MasterFormManager.DataBase;
+            param["posid"] = MasterFormManager.PosId.ToString();
+            param["vipcardid"] = info.VipCardID.ToString();
+            param["vipbeforemoney"] = info.VipBeforeMoney.ToString();
+            param["vipcurrentmoney"] = info.VipCurrentMoney.ToString();
+            param["saveinczmoney"] = info.SaveInCzMoney.ToString();
+            param["totalinmoney"] = info.TotalInMoney.ToString();
+            param["beforecent"] = info.BeforeCent.ToString();
+            param["currentcent"] = info.CurrentCent.ToString();
+            string address = string.Format("{0}CarpaServer/CarpaServer.Pos.PosVipPriceService.ajax/AutoSendSMS", MasterFormManager.ServiceUrl);
+            new Thread(() =>
+            {
+                HttpRequestResult<string, string> result = InvokeService.ServiceRequest<string>(new ServiceRequestParams
+                {
+                    Address = address,
+                    MethodParams = param,
+                    Timeout = 30 * 1000
+                });
+                if (!result.Status)
+                    Log.ErrorFormat("会员短信发送失败：{0}", result.ErrMsg);
+            }) { IsBackground = true }.Start();
+        }
+
+        /// <summary>
+        /// 前台库存：向服务器查询商品在本机仓库的库存（基本单位数量）；离线或查询失败时为 null
+        /// </summary>
+        public static decimal? QueryGoodsStockByDetail(BillDetail detail)
+        {
+            if (!NetWork.IsNetWorking) return null;
+            try
+            {
+                JsonData param = new JsonData();
+                param["database"] = MasterFormManager.DataBase;
+                param["filter"] = detail.UserCode ?? string.Empty;
+                param["sid"] = PosConfigInfo.SID.ToString();
+                param["kid"] = PosConfigInfo.KID.ToString();
+                HttpRequestResult<string, string> result = InvokeService.ServiceRequest<string>(new ServiceRequestParams
+                {
+                    Address = string.Format("{0}CarpaServer/CarpaServer.Pos.PosStockService.ajax/GetGoodsStock", MasterFormManager.ServiceUrl),
+                    MethodParams = param,
+                    Timeout = 30 * 1000
+                });
+                if (!result.Status || string.IsNullOrEmpty(result.Value) || result.Value == "null") return null;
+                JsonData rows = JsonMapper.ToObject(result.Value);
+                decimal qty = 0;
+                for (int i = 0; i < rows.Count; i++)
+                {
+                    if (rows[i]["pid"].ToString() == detail.PID.ToString())
+                        qty += Convert.ToDecimal(rows[i]["qty"].ToString());
+                }
+                return qty;
+            }
+            catch (Exception ex)
+            {
+                Log.Error("查询商品库存失败：", ex);
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// 上传未上传的寄存单据
+        /// </summary>
+        /// <param name="message">上传结果</param>
+        /// <returns>是否全部上传成功</returns>
+        public static bool UpLoadDepositBill(out string message)
+        {
+            return DepositBillManager.UpLoad(out message);
         }
         #endregion
     }

@@ -25,5 +25,29 @@ bool IsCombinePrice, string itemid, string iscombined, int bid)
             decimal stypePrice = priceRuleService.GetRowStypePrice(pid, isstypeprice);
             return DigitUtils.ToPrice(stypePrice);
         }
+
+        /// <summary>
+        /// 单位零售价（分支机构物价或商品物价），该单位没有价格时为 0
+        /// </summary>
+        public decimal GetRowStypePrice(string pid, string unitid, bool isstypeprice)
+        {
+            return DigitUtils.ToPrice(priceRuleService.GetRowStypePrice(pid, unitid, isstypeprice));
+        }
+
+        /// <summary>
+        /// 单位称重价格，没有时为 0
+        /// </summary>
+        public decimal GetRowWeightPrice(string pid, string unitid, bool isstypeprice)
+        {
+            return DigitUtils.ToPrice(priceRuleService.GetRowWeightPrice(pid, unitid, isstypeprice));
+        }
+
+        /// <summary>
+        /// 基本单位称重价格，没有时为 0
+        /// </summary>
+        public decimal GetRowWeightPrice(string pid, bool isstypeprice)
+        {
+            return DigitUtils.ToPrice(priceRuleService.GetRowWeightPrice(pid, null, isstypeprice));
+        }
     }
 }

@@ -135,6 +135,23 @@ namespace Calmebex.PosBLL
         }
 
         /// <summary>
+        /// 单位售价的价格限制检查（结算前），列：fullname、recamgstypebuyprice、lowsaleprice、topsaleprice、avgcostprice，
+        /// 以及超出限制标记 lowlastbuyprice、lowlowestsaleprice、highhighestsaleprice、lowavgcostprice（1 为超出）
+        /// </summary>
+        public static DataRow JudgePricePermit(string pid, string kid, string unitId, decimal saleprice)
+        {
+            return ptypeService.JudgePricePermit(pid, kid, unitId, saleprice);
+        }
+
+        /// <summary>
+        /// 券的适用商品是否包含该商品
+        /// </summary>
+        public static bool IsApplyPtype(string pid, string suitePTypeId)
+        {
+            return ptypeService.IsApplyPtype(pid, suitePTypeId);
+        }
+
+        /// <summary>
         /// 获取自定义赠送项目资料GetFreeItems
         /// </summary>
         /// <param name="customitemid"></param>

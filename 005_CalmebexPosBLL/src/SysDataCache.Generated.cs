@@ -11,7 +11,7 @@ namespace Calmebex.PosBLL  {
     /// 实现系统数据的概缓存
     /// </summary>
     public static class SysDataCache {
-        static ISysdataService sysdataService = DALFactory.AbstractDALFactory<ISysdataService>.ChooseFactory();
+        static ISysdataService sysdataService = PosDAL.DALFactory.AbstractDALFactory<ISysdataService>.ChooseFactory();
         /// <summary>
         /// Reads go through this cache, which fills itself by calling GetData; call InvalidateCache
         /// after settings change so the next read reloads them.
@@ -172,6 +172,34 @@ namespace Calmebex.PosBLL  {
 
 
         #endregion
+
+        /// <summary>
+        /// 辅助单位没有价格时按基本单位价格换算
+        /// </summary>
+        public static bool CalcMunitPrePriceByBaseWhenNone {
+            get { return GetData<string>("calcmunitprepricebybasewhennone") == "1"; }
+        }
+
+        /// <summary>
+        /// 会员卡号不允许手工录入（只能刷卡）
+        /// </summary>
+        public static bool VipCardDoNotInput {
+            get { return GetData<string>("vipcarddonotinput") == "1"; }
+        }
+
+        /// <summary>
+        /// 新建会员卡必须设置密码
+        /// </summary>
+        public static bool newcardneedpassword {
+            get { return GetData<string>("newcardneedpassword") == "1"; }
+        }
+
+        /// <summary>
+        /// 启用门店调拨（前台转货）
+        /// </summary>
+        public static bool usepostrans {
+            get { return GetData<string>("usepostrans") == "1"; }
+        }
 
         private static T GetData<T>(string key) {
             object value=null;

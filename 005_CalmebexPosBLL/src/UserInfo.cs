@@ -112,5 +112,13 @@ namespace Calmebex.PosBLL
         {
             get { return loginUser.MaxPre; }
         }
+
+        /// <summary>
+        /// 操作员改价时允许的最小折扣（登录资料的 maxpre），0 表示不限制
+        /// </summary>
+        public static decimal SaleMinValue
+        {
+            get { return (decimal)loginUser.MaxPre; }
+        }
     }
 }

@@ -1,7 +1,5 @@
 using System.Windows.Forms;
 using System.Drawing;
-using Enums;
-using PosSkin;
 
 namespace ZalneVio.Controls
 {

@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using Enums;
 using System.Windows.Forms;
 
 
@@ -18,7 +17,7 @@ namespace ZalneVio.Controls
         /// <param name="rect">区域</param>
         /// <param name="correction">如果是左、上、下，则向内缩进一个像素，这样画出来的下边框就在控件内部，不会显示到外面。</param>
         /// <returns></returns>
-        public static GraphicsPath CreatePath(Rectangle rect, int radius, PosSkin.RoundStyle style, bool correction)
+        public static GraphicsPath CreatePath(Rectangle rect, int radius, RoundStyle style, bool correction)
         {
             GraphicsPath path = new GraphicsPath();
             // With correction, the right and bottom edges move in by 1px so a drawn border stays
@@ -27,10 +26,10 @@ namespace ZalneVio.Controls
             int dc = correction ? 1 : 0;
             switch (style)
             {
-                case PosSkin.RoundStyle.None:
+                case RoundStyle.None:
                     path.AddRectangle(rect);
                     break;
-                case PosSkin.RoundStyle.All:
+                case RoundStyle.All:
                     // radius is passed as the arc's bounding-box size, so it acts as a corner
                     // diameter. A value of 7 gives about a 3.5px curve.
                     path.AddArc(rect.X, rect.Y, radius, radius, 180, 90);
@@ -38,22 +37,22 @@ namespace ZalneVio.Controls
                     path.AddArc(rect.Right - radius - dc, rect.Bottom - radius - dc, radius, radius, 0, 90);
                     path.AddArc(rect.X, rect.Bottom - radius - dc, radius, radius, 90, 90);
                     break;
-                case PosSkin.RoundStyle.Left:
+                case RoundStyle.Left:
                     path.AddArc(rect.X, rect.Y, radius, radius, 180, 90);
                     path.AddLine(rect.Right - dc, rect.Y, rect.Right - dc, rect.Bottom - dc);
                     path.AddArc(rect.X, rect.Bottom - radius - dc, radius, radius, 90, 90);
                     break;
-                case PosSkin.RoundStyle.Right:
+                case RoundStyle.Right:
                     path.AddArc(rect.Right - radius - dc, rect.Y, radius, radius, 270, 90);
                     path.AddArc(rect.Right - radius - dc, rect.Bottom - radius - dc, radius, radius, 0, 90);
                     path.AddLine(rect.X, rect.Bottom - dc, rect.X, rect.Y);
                     break;
-                case PosSkin.RoundStyle.Top:
+                case RoundStyle.Top:
                     path.AddArc(rect.X, rect.Y, radius, radius, 180, 90);
                     path.AddArc(rect.Right - radius - dc, rect.Y, radius, radius, 270, 90);
                     path.AddLine(rect.Right - dc, rect.Bottom - dc, rect.X, rect.Bottom - dc);
                     break;
-                case PosSkin.RoundStyle.Bottom:
+                case RoundStyle.Bottom:
                     path.AddArc(rect.Right - radius - dc, rect.Bottom - radius - dc, radius, radius, 0, 90);
                     path.AddArc(rect.X, rect.Bottom - radius - dc, radius, radius, 90, 90);
                     path.AddLine(rect.X, rect.Y, rect.Right - dc, rect.Y);

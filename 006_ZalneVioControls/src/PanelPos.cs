@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Enums;
-using PosSkin;
 using System.Drawing;
 
 namespace ZalneVio.Controls

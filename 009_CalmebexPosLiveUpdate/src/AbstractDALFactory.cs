@@ -1,4 +1,6 @@
 using System;
+using Calmebex.AppUtils;
+using Calmebex.Enums;
 
 namespace Calmebex.PosLiveUpdate
 {

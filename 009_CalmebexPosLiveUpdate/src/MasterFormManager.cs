@@ -2,6 +2,9 @@ using System.Collections.Generic;
 using Calmebex.PosLiveUpdate.Model;
 using Calmebex.PosLiveUpdate.IDAL;
 using System.Net;
+using Calmebex.AppUtils;
+using Calmebex.Enums;
+using PosZTInfoModel = Calmebex.PosModel.PosZTInfoModel;
 
 namespace Calmebex.PosLiveUpdate
 {

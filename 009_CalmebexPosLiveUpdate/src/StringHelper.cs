@@ -234,13 +234,4 @@ namespace Calmebex.PosLiveUpdate
         }
         #endregion
     }
-    /// <summary>
-    /// 读取配置文件中的数据库类型
-    /// </summary>
-    public enum DataBaseType
-    {
-        SqlServer,
-        SqlLite,
-        Access
-    }
 }

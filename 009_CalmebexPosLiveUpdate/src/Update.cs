@@ -106,7 +106,7 @@ namespace Calmebex.PosLiveUpdate
         /// </summary>
         internal void UpdateFiles(string newFilesUrl, BackgroundWorker bk, long totalSize,long copySize)
         {
-            if (!Directory.Exists(newFilesUrl) || newFilesUrl.Equals(String.Format("{0}\\{1}\\{2}", updateFileFolder, "UpdateFiles_Touch", "sql"))) return;
+            if (!Directory.Exists(newFilesUrl) || Path.GetFullPath(newFilesUrl).Equals(Path.GetFullPath(String.Format("{0}\\{1}\\{2}", updateFileFolder, "UpdateFiles_Touch", "sql")))) return;
             string relativePath = newFilesUrl.Substring(String.Format("{0}\\{1}",updateFileFolder, "UpdateFiles_Touch").Length);//如果是空字符串是包路径,如果非空则要修改包下的文件
             DirectoryInfo dir = new DirectoryInfo(newFilesUrl);
             FileInfo[] fileInfo = dir.GetFiles();
@@ -135,7 +135,7 @@ namespace Calmebex.PosLiveUpdate
         internal long GetFilesSize(string newFilesUrl)
         {
             long totalSize = 0;
-            if (!Directory.Exists(newFilesUrl) || newFilesUrl.Equals(String.Format("{0}\\{1}\\{2}", updateFileFolder, "UpdateFiles_Touch", "sql"))) return 0;
+            if (!Directory.Exists(newFilesUrl) || Path.GetFullPath(newFilesUrl).Equals(Path.GetFullPath(String.Format("{0}\\{1}\\{2}", updateFileFolder, "UpdateFiles_Touch", "sql")))) return 0;
             DirectoryInfo dir = new DirectoryInfo(newFilesUrl);
             FileInfo[] fileInfo = dir.GetFiles();
             DirectoryInfo[] dirInfo = dir.GetDirectories();
@@ -291,8 +291,8 @@ namespace Calmebex.PosLiveUpdate
         private static bool IsInsideFolder(string baseDir, string path)
         {
             string fullBase = Path.GetFullPath(baseDir);
-            if (!fullBase.EndsWith("\\"))
-                fullBase += "\\";
+            if (!fullBase.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                fullBase += Path.DirectorySeparatorChar;
             string fullPath = Path.GetFullPath(path);
             return fullPath.StartsWith(fullBase, StringComparison.OrdinalIgnoreCase);
         }

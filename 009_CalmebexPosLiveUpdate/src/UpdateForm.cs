@@ -29,7 +29,7 @@ namespace Calmebex.PosLiveUpdate
         private void AutoUpdate()
         {
             //1.关闭posDataTransfer进程
-            Process[] myProceses = Process.GetProcesses();
+            Process[] myProceses = GetProcesses();
             foreach (Process myProcess in myProceses)
             {
                 if (myProcess.ProcessName.Contains("PosDataTransfer"))
@@ -43,7 +43,7 @@ namespace Calmebex.PosLiveUpdate
             if (dic == null)
             {
                 MessageBox.Show("没有检测到需要升级", "系统提示", MessageBoxButtons.OK);
-                myProceses = Process.GetProcesses();
+                myProceses = GetProcesses();
                 foreach (Process myProcess in myProceses)
                 {
                     if (myProcess.ProcessName == "PosBackUpDataApplication")
@@ -63,7 +63,7 @@ namespace Calmebex.PosLiveUpdate
             if (_posvernum <= ipv)
             {
                 MessageBox.Show("没有检测到需要升级", "系统提示", MessageBoxButtons.OK);
-                myProceses = Process.GetProcesses();
+                myProceses = GetProcesses();
                 foreach (Process myProcess in myProceses)
                 {
                     if (myProcess.ProcessName == "PosBackUpDataApplication")
@@ -81,7 +81,7 @@ namespace Calmebex.PosLiveUpdate
                         KillPosProgram();
                     else
                     {
-                        myProceses = Process.GetProcesses();
+                        myProceses = GetProcesses();
                         foreach (Process myProcess in myProceses)
                         {
                             if (myProcess.ProcessName == "PosBackUpDataApplication")
@@ -130,7 +130,7 @@ namespace Calmebex.PosLiveUpdate
                 }
                 System.Threading.Thread.Sleep(2000);
                 RunPosExe();
-                Process[] myProceses1 = Process.GetProcesses();
+                Process[] myProceses1 = GetProcesses();
                 foreach (Process myProcess in myProceses1)
                 {
                     if (myProcess.ProcessName == "PosBackUpDataApplication")
@@ -159,10 +159,30 @@ namespace Calmebex.PosLiveUpdate
             }
         }
 
+        /// <summary>
+        /// 进程快照：像 Windows 上的 .NET Framework 一样取快照时就读出进程名（Mono 的 ProcessName 事后才读，进程已退出时抛异常）
+        /// </summary>
+        private static Process[] GetProcesses()
+        {
+            List<Process> processes = new List<Process>();
+            foreach (Process process in Process.GetProcesses())
+            {
+                try
+                {
+                    if (process.ProcessName != null)
+                        processes.Add(process);
+                }
+                catch (InvalidOperationException)
+                {
+                }
+            }
+            return processes.ToArray();
+        }
+
         private static bool IsPosAlreadyRun()
         {
             int n = 0;
-            Process[] myProceses = System.Diagnostics.Process.GetProcesses();
+            Process[] myProceses = GetProcesses();
             for (n = 0; n <= myProceses.Length - 1; n++)
             {
                 if (myProceses[n].ProcessName == "Pos")
@@ -176,7 +196,7 @@ namespace Calmebex.PosLiveUpdate
         private static void KillPosProgram()
         {
             int n = 0;
-            Process[] myProceses = System.Diagnostics.Process.GetProcesses();
+            Process[] myProceses = GetProcesses();
             for (n = 0; n <= myProceses.Length - 1; n++)
             {
                 if (myProceses[n].ProcessName == "Pos")
@@ -188,7 +208,7 @@ namespace Calmebex.PosLiveUpdate
         public static void RunPosExe()
         {
             Process p = new Process();
-            p.StartInfo.FileName = AppDomain.CurrentDomain.BaseDirectory + "Pos_Touch.exe"; //启动主程序
+            p.StartInfo.FileName = AppDomain.CurrentDomain.BaseDirectory + "Pos.exe"; //启动主程序
             try
             {
                 p.Start();
@@ -201,7 +221,7 @@ namespace Calmebex.PosLiveUpdate
         private void ShowErrorMsg(string errMsg)
         {
             MessageBox.Show(string.Format("{0}（{1}）", "升级失败！", errMsg), "系统提示",MessageBoxButtons.OK,MessageBoxIcon.Error);
-            Process[] myProceses = Process.GetProcesses();
+            Process[] myProceses = GetProcesses();
             foreach (Process myProcess in myProceses)
             {
                 if (myProcess.ProcessName == "PosBackUpDataApplication")

@@ -48,6 +48,15 @@ namespace Calmebex.PosModel
         }
 
         /// <summary>
+        /// 是否为储值卡充值的结算
+        /// </summary>
+        public bool IsCzBalance
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
         /// 预存款抵扣金额
         /// </summary>
         public decimal PreMoney
@@ -166,9 +175,9 @@ namespace Calmebex.PosModel
         {
             // A null item is ignored without recomputing.
             if (item == null) return;
-            // A prepayment never enters Result; it only overwrites PreMoney, so a second PrePay
+            // A rounding (Overlook) line never enters Result; it only overwrites PreMoney, so a second one
             // replaces the first rather than adding to it.
-            if (item.Style == PayStyle.PrePay) //预付款特殊处理
+            if (item.Style == PayStyle.Overlook) //预付款特殊处理
             {
                 this.PreMoney = item.Money;
             }
@@ -236,7 +245,7 @@ namespace Calmebex.PosModel
         /// <param name="item"></param>
         private void SumCashMoney(BalanceResult item)
         {
-            if (item.Style != PayStyle.PrePay)
+            if (item.Style != PayStyle.Overlook)
                 this.CashMoney += item.Money;
         }
 
@@ -269,16 +278,16 @@ namespace Calmebex.PosModel
         {
             switch (item.Style)
             {
-                case PayStyle.Bank:
+                case PayStyle.BankCard:
                     this.BankMoney += item.Money;
                     break;
                 case PayStyle.VipCard:
                     this.VipCardMoney += item.Money;
                     break;
-                case PayStyle.DebitMoneyBType:
+                case PayStyle.BuyBack:
                     this.DealBTypeMoney += item.Money;
                     break;
-                case PayStyle.AliPay:
+                case PayStyle.Alipay:
                     this.AliPayMoney += item.Money;
                     break;
                 case PayStyle.Wxpay:
@@ -313,6 +322,7 @@ namespace Calmebex.PosModel
             result.DealBTypeMoney = this.DealBTypeMoney;
             result.Result = new List<BalanceResult>();
             result.CurrentStyle = this.CurrentStyle;
+            result.IsCzBalance = this.IsCzBalance;
             result.Result = new List<BalanceResult>();
             // Items are copied into new instances with the same ID, so editing the copy's entries
             // leaves this context untouched.
@@ -328,7 +338,15 @@ namespace Calmebex.PosModel
                             Style = item.Style,
                             STyleName = item.STyleName,
                             CanReplace = item.CanReplace,
-                            ID = item.ID
+                            ID = item.ID,
+                            VipCardId = item.VipCardId,
+                            VipCardCode = item.VipCardCode,
+                            CentToMoney = item.CentToMoney,
+                            VipCardIsJf = item.VipCardIsJf,
+                            VipCardTypeId = item.VipCardTypeId,
+                            VipBeforeMoney = item.VipBeforeMoney,
+                            BeforeCent = item.BeforeCent,
+                            VipTotal = item.VipTotal
                         }
                     );
             }

@@ -146,5 +146,40 @@ namespace Calmebex.PosModel
             }
         }
         #endregion
+
+        #region 会员卡
+        /// <summary>
+        /// 会员卡ID
+        /// </summary>
+        public int VipCardId { get; set; }
+        /// <summary>
+        /// 会员卡号
+        /// </summary>
+        public string VipCardCode { get; set; }
+        /// <summary>
+        /// 积分兑换比例（多少积分抵 1 元）
+        /// </summary>
+        public int CentToMoney { get; set; }
+        /// <summary>
+        /// 是否积分卡
+        /// </summary>
+        public bool VipCardIsJf { get; set; }
+        /// <summary>
+        /// 会员卡类型ID
+        /// </summary>
+        public int VipCardTypeId { get; set; }
+        /// <summary>
+        /// 付款前的储值余额
+        /// </summary>
+        public decimal VipBeforeMoney { get; set; }
+        /// <summary>
+        /// 付款前的积分
+        /// </summary>
+        public long BeforeCent { get; set; }
+        /// <summary>
+        /// 会员卡消费合计
+        /// </summary>
+        public decimal VipTotal { get; set; }
+        #endregion
     }
 }

@@ -18,9 +18,9 @@ namespace Calmebex.PosModel
         public BillIndex bill;       
 
         /// <summary>
-        /// Every new instance begins at the SaleStart stage.
+        /// Every new instance begins at the Wait (idle) stage.
         /// </summary>
-        public RetailState RetailCurrState = RetailState.SaleStart;
+        public RetailState RetailCurrState = RetailState.Wait;
 
         /// <summary>
         /// 一班次内的销售记录ID
@@ -56,6 +56,26 @@ namespace Calmebex.PosModel
         /// Starts as an empty string rather than null.
         /// </summary>
         public string PromotionMsg = "";
+
+        /// <summary>
+        /// 单据类型
+        /// </summary>
+        public BillTypes BillType = BillTypes.POSBILL;
+
+        /// <summary>
+        /// 退货方式
+        /// </summary>
+        public BuyBackSteps BuyBackType;
+
+        /// <summary>
+        /// 单据备注
+        /// </summary>
+        public string BillDescription = string.Empty;
+
+        /// <summary>
+        /// 促销名称
+        /// </summary>
+        public string promoname = string.Empty;
     }
     
 }

@@ -105,6 +105,43 @@ namespace Calmebex.PosModel
            set { this._allowtransfergoods = value; }
        }
 
+       /// <summary>
+       /// 结算时强制扫付款码（1 是）
+       /// </summary>
+       public int? ForceScanCode { get; set; }
+       /// <summary>
+       /// 积分收款不再积分（1 是）
+       /// </summary>
+       public int? UseScoreNotScore { get; set; }
+       /// <summary>
+       /// 结算后默认打印小票（1 是）
+       /// </summary>
+       public int? DefaultPrint { get; set; }
+       /// <summary>
+       /// 结算后自动交班（1 是）
+       /// </summary>
+       public int? IfAutoClear { get; set; }
+       /// <summary>
+       /// 使用会员卡时录入密码（1 是）
+       /// </summary>
+       public int? InputCardPassword { get; set; }
+       /// <summary>
+       /// 日结不显示合计金额（1 是）
+       /// </summary>
+       public int? HideDayBalanceTotal { get; set; }
+       /// <summary>
+       /// 交班报表不显示金额（1 是）
+       /// </summary>
+       public int? NotShowClearposMoney { get; set; }
+       /// <summary>
+       /// 结算后打开钱箱
+       /// </summary>
+       public bool IsOpenBox { get; set; }
+       /// <summary>
+       /// 结算后显示原单
+       /// </summary>
+       public bool showyuandan { get; set; }
+
        public Object Clone()
        {
            // MemberwiseClone makes a shallow copy. Every field here is a nullable value type, so
@@ -262,6 +299,14 @@ namespace Calmebex.PosModel
       /// 是否多账号付款
       /// </summary>
       public bool IsMulAccountPay = false;
+      /// <summary>
+      /// 会员持卡人姓名
+      /// </summary>
+      public string VipCardBname = string.Empty;
+      /// <summary>
+      /// 使用的优惠券号
+      /// </summary>
+      public string CouponCode = string.Empty;
 
        /// <summary>
        /// Both lists are created with the header, so code can add lines and payments without a null
@@ -446,6 +491,30 @@ namespace Calmebex.PosModel
       /// 商品成本价
       /// </summary>
       public decimal goodscostprice = 0;
+      /// <summary>
+      /// 修改前的数量
+      /// </summary>
+      public decimal OldQty = 0;
+      /// <summary>
+      /// 使用的优惠券号
+      /// </summary>
+      public string couponcode = string.Empty;
+      /// <summary>
+      /// 价格来源
+      /// </summary>
+      public string pricesource = string.Empty;
+      /// <summary>
+      /// 是否序列号商品
+      /// </summary>
+      public int ifserial = 0;
+      /// <summary>
+      /// 型号
+      /// </summary>
+      public string Type = string.Empty;
+      /// <summary>
+      /// 促销名称
+      /// </summary>
+      public string PromoName = string.Empty;
     }
     /// <summary>
     /// 销售单的支付方式
@@ -498,5 +567,18 @@ namespace Calmebex.PosModel
         /// 支付金额
         /// </summary>
         public decimal paymoney = 0;
+
+        /// <summary>
+        /// 支付前的储值余额
+        /// </summary>
+        public decimal VipBeforeMoney = 0;
+        /// <summary>
+        /// 支付前的积分
+        /// </summary>
+        public long BeforeCent = 0;
+        /// <summary>
+        /// 积分兑换比例（多少积分抵 1 元）
+        /// </summary>
+        public int CentToMoney = 0;
     }
 }

@@ -105,6 +105,31 @@ namespace Calmebex.PosModel
         public string deleted = "0";
 
         /// <summary>
+        /// 本机构可用的储值余额
+        /// </summary>
+        public decimal stypeczyemoney = 0;
+
+        /// <summary>
+        /// 积分兑换比例（多少积分抵 1 元）
+        /// </summary>
+        public int CentToMoney = 0;
+
+        /// <summary>
+        /// 积分收款账户ID
+        /// </summary>
+        public int JFPayId = 0;
+
+        /// <summary>
+        /// 积分可兑换金额
+        /// </summary>
+        public double JFPayTotal = 0;
+
+        /// <summary>
+        /// 读卡用途，例如 "jfpay"
+        /// </summary>
+        public string PayFlag = string.Empty;
+
+        /// <summary>
         /// 是否为刷卡器刷出的卡
         /// </summary>
         private bool _IsReadByCardReader;

@@ -1,10 +1,3 @@
-using System;
-using ZalneVio.Controls;
-using Calmebex.PosBLL;
-using System.Windows.Forms;
-using Calmebex.PosModel;
-using Calmebex.PosDAL;
-using Calmebex.PosSkin;
 
 namespace Calmebex.PosUI
 {

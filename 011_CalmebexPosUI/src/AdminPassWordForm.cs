@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
-using ZalneVio.Controls;
 using Calmebex.PosBLL;
 using Calmebex.PosModel;
-using Calmebex.PosDAL;
 using Calmebex.MessageBoxForm;
 using Calmebex.PosSkin;
 

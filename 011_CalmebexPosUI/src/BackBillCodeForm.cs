@@ -1,15 +1,9 @@
 using System;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
 using System.Windows.Forms;
-using ZalneVio.Datahelper;
 using Calmebex.PosSkin;
 using Calmebex.PosBLL;
 using Calmebex.PosModel;
 using ZalneVio.Controls;
-using Calmebex.PosBLLCommon;
-using Calmebex.PosDAL;
 using Calmebex.Enums;
 using Calmebex.AppUtils;
 using Calmebex.PosUI.BuyBack;
@@ -64,12 +58,12 @@ namespace Calmebex.PosUI
             hotKey.InitializeInvoke();
             hotKey.RegisterHotKey(Keys.Return, new HotKeyMethod(HotKeyEnter));
             hotKey.RegisterHotKey(Keys.Escape, new HotKeyMethod(HotKeyEsc));
-            if (buyBackSate == BuyBackSteps.BackTotal)
+            if (buyBackSate == BuyBackSteps.ByOriginalBill)
             {
                 labelPos1.Text = this.Text = "整单退货";
 
             }
-            else if (buyBackSate == BuyBackSteps.BackPart)
+            else if (buyBackSate == BuyBackSteps.ByOriginalBillPart)
             {
                 labelPos1.Text = this.Text = "部分退货";
             }

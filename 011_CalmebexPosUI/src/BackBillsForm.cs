@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Calmebex.PosDAL;
-using Calmebex.PosBLL;
 using Calmebex.PosSkin;
 using Calmebex.PosModel;
 using ZalneVio.Controls;

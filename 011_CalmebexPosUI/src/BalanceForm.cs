@@ -6,12 +6,10 @@ using Calmebex.Enums;
 using Calmebex.PosBLL;
 using Calmebex.PosModel;
 using System.Drawing;
-using System.Drawing.Printing;
 using Calmebex.PosUI.NewPrint.Print;
 using Calmebex.PosUI.UIHelper;
 using Calmebex.AppUtils;
 using Calmebex.AppUtils.Logging;
-using ZalneVio.Controls;
 using Calmebex.PosUI.Coupon;
 using Calmebex.MessageBoxForm;
 using Calmebex.PosUI.Balance;
@@ -64,7 +62,7 @@ namespace Calmebex.PosUI
             this.HotKeyRegister.RegisterHotKey(Keys.Escape, HotKeyEsc);
             this.HotKeyRegister.RegisterHotKey(Keys.Z, () =>
             {
-                SetCurrnetBalanceStyle(PayStyle.AliPay, true);
+                SetCurrnetBalanceStyle(PayStyle.Alipay, true);
                 PosComSysSataMD data = PosComSysdataManager.GetNormalConfigInfo();
                 if (data.ForceScanCode == 1)
                 {
@@ -73,7 +71,7 @@ namespace Calmebex.PosUI
             });
             this.HotKeyRegister.RegisterHotKey(Keys.V, () =>
             {
-                SetCurrnetBalanceStyle(PayStyle.EasyPay, true);
+                SetCurrnetBalanceStyle(PayStyle.AllinPay, true);
                 PosComSysSataMD data = PosComSysdataManager.GetNormalConfigInfo();
                 if (data.ForceScanCode == 1)
                 {
@@ -82,23 +80,23 @@ namespace Calmebex.PosUI
             });
             this.HotKeyRegister.RegisterHotKey(Keys.W, () =>
             {
-                SetCurrnetBalanceStyle(PayStyle.WeixinPay, true);
+                SetCurrnetBalanceStyle(PayStyle.Wxpay, true);
                 PosComSysSataMD data = PosComSysdataManager.GetNormalConfigInfo();
                 if (data.ForceScanCode == 1)
                 {
                     ScanPayCode();
                 }
             });
-            this.HotKeyRegister.RegisterHotKey(Keys.M, () => SetCurrnetBalanceStyle(PayStyle.PreferPay, true));
-            this.HotKeyRegister.RegisterHotKey(Keys.G, () => SetCurrnetBalanceStyle(PayStyle.TransPay, true));
+            this.HotKeyRegister.RegisterHotKey(Keys.M, () => SetCurrnetBalanceStyle(PayStyle.Overlook, true));
+            this.HotKeyRegister.RegisterHotKey(Keys.G, () => SetCurrnetBalanceStyle(PayStyle.BuyBack, true));
             this.HotKeyRegister.RegisterHotKey(Keys.D, DoMultAccountPay);
             this.HotKeyRegister.RegisterHotKey(Keys.X, () => SetCurrnetBalanceStyle(PayStyle.Cash, true));
-            this.HotKeyRegister.RegisterHotKey(Keys.Y, () => SetCurrnetBalanceStyle(PayStyle.BankPay, true));
-            this.HotKeyRegister.RegisterHotKey(Keys.C, () => SetCurrnetBalanceStyle(PayStyle.VipCardPay, true));
-            this.HotKeyRegister.RegisterHotKey(Keys.Q, () => SetCurrnetBalanceStyle(PayStyle.CouponPay, true));
-            this.HotKeyRegister.RegisterHotKey(Keys.J, () => SetCurrnetBalanceStyle(PayStyle.IntegralPay, true));
-            this.HotKeyRegister.RegisterHotKey(Keys.B, () => SetCurrnetBalanceStyle(PayStyle.Custom1Pay, true));
-            this.HotKeyRegister.RegisterHotKey(Keys.N, () => SetCurrnetBalanceStyle(PayStyle.Custom2Pay, true));
+            this.HotKeyRegister.RegisterHotKey(Keys.Y, () => SetCurrnetBalanceStyle(PayStyle.BankCard, true));
+            this.HotKeyRegister.RegisterHotKey(Keys.C, () => SetCurrnetBalanceStyle(PayStyle.VipCard, true));
+            this.HotKeyRegister.RegisterHotKey(Keys.Q, () => SetCurrnetBalanceStyle(PayStyle.Coupon, true));
+            this.HotKeyRegister.RegisterHotKey(Keys.J, () => SetCurrnetBalanceStyle(PayStyle.JFPay, true));
+            this.HotKeyRegister.RegisterHotKey(Keys.B, () => SetCurrnetBalanceStyle(PayStyle.CustomPay1, true));
+            this.HotKeyRegister.RegisterHotKey(Keys.N, () => SetCurrnetBalanceStyle(PayStyle.CustomPay2, true));
             this.HotKeyRegister.RegisterHotKey(Keys.Delete, () => BtnDelete_LinkClicked(null ,null));
             CanPre = true;
             saveInCzMoney.Visible = RetailVar.VipCardIsCz;
@@ -126,10 +124,10 @@ namespace Calmebex.PosUI
             {
                 Context.AddResult(new BalanceResult()
                 {
-                    ATypeID = BalanceHelper.GetATypeID(PayStyle.PreferPay), 
+                    ATypeID = BalanceHelper.GetATypeID(PayStyle.Overlook), 
                     Money = preMoney, 
-                    Style = PayStyle.PreferPay, 
-                    STyleName = EnumDescription.GetFieldText(PayStyle.PreferPay), 
+                    Style = PayStyle.Overlook, 
+                    STyleName = EnumDescription.GetFieldText(PayStyle.Overlook), 
                     ReMark = string.Empty
                 });
             }
@@ -194,9 +192,9 @@ namespace Calmebex.PosUI
         private string GetFirstPayType(PayStyle style)
         {
             string type = string.Empty;
-            if (Context.CurrentStyle == PayStyle.Custom1Pay)//自定义方式I
+            if (Context.CurrentStyle == PayStyle.CustomPay1)//自定义方式I
                 type = PosConfigInfo.CustomPayName1;
-            else if (Context.CurrentStyle == PayStyle.Custom2Pay)//自定义方式II
+            else if (Context.CurrentStyle == PayStyle.CustomPay2)//自定义方式II
                 type= PosConfigInfo.CustomPayName2;
             else
                 type= EnumDescription.GetFieldText(Context.CurrentStyle);
@@ -232,7 +230,7 @@ namespace Calmebex.PosUI
                 ExtMessageBox.Show("您本次结算的金额小于本次应收的金额，不能确定，请确认后重试！", "系统提醒", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 TxtMoneyBox.Focus();
             }
-            else if (RetailVar.VipCardId > 0 && (AppUtils.NetWork.LocalStatusSwitch == NetWorkStatus.OffLine || !AppUtils.NetWork.CheckIsOnline(MasterFormManager.ServiceUrl)))//联网失败，会员卡在线积分不允许结算
+            else if (RetailVar.VipCardId > 0 && (AppUtils.NetWork.LocalStatusSwitch == NetWorkStatus.Offline || !AppUtils.NetWork.CheckIsOnline(MasterFormManager.ServiceUrl)))//联网失败，会员卡在线积分不允许结算
             {
                 ExtMessageBox.Show("联网失败！", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 IsEnter = false;
@@ -407,9 +405,9 @@ namespace Calmebex.PosUI
                             index.VipCurrentMoney = Context.VipCardMoney;
                         }
                         index.CashMoney = Context.CashMoney;
-                        index.ChangeMoney = (RetailVar.BillType == RetailBillType.Refund) ? -Context.ChangeMoney : Context.ChangeMoney;
+                        index.ChangeMoney = (RetailVar.BillType == BillTypes.BackBill) ? -Context.ChangeMoney : Context.ChangeMoney;
                         index.SaveInCzMoney = Context.SaveInCzMoney;
-                        index.PreMoney = RetailVar.BillType == RetailBillType.Refund ? -Context.PreMoney : Context.PreMoney;
+                        index.PreMoney = RetailVar.BillType == BillTypes.BackBill ? -Context.PreMoney : Context.PreMoney;
                         index.PreferenceMoney = Context.PrefrenceMoney;
                         param["details"] = LitJson.JsonMapper.ToJson(index.details);
                         param["updatejf"] = updatejf;
@@ -529,7 +527,7 @@ namespace Calmebex.PosUI
         private void HotKeyEsc()
         {
             //在线时不允许退同的情况下可以退出，前提必须未支付完成
-            if (Context.Result.Find(item => (!string.IsNullOrEmpty(item.ReMark)) && ((item.Style == PayStyle.AliPay || item.Style == PayStyle.WeixinPay) || item.Style == PayStyle.EasyPay)) != null)
+            if (Context.Result.Find(item => (!string.IsNullOrEmpty(item.ReMark)) && ((item.Style == PayStyle.Alipay || item.Style == PayStyle.Wxpay) || item.Style == PayStyle.AllinPay)) != null)
             {
                 MainFormMessager.ShowMessage("已通过支付宝或微信或易支付联网支付，不能取消！");
             }
@@ -543,14 +541,14 @@ namespace Calmebex.PosUI
 
         private void DoMultAccountPay()
         {
-            if (!BalanceHelper.PayStyleCanBeUsed(PayStyle.MultAccounPay))
+            if (!BalanceHelper.PayStyleCanBeUsed(PayStyle.MultipleBankCard))
             {
                 MainFormMessager.ShowMessage("没有权限或未启用该支付方式！");
                 return;
             }
             MultAccountPay pay = new MultAccountPay(Context.WaitMoney);
             //获取已有的多帐户付款结果，多帐户界面中改变已有结果所以不在List中添加model
-            List<BalanceResult> multResult = pay.GetPayResultCollection(Context.Result.FindAll((item => item.Style == PayStyle.MultAccounPay)));
+            List<BalanceResult> multResult = pay.GetPayResultCollection(Context.Result.FindAll((item => item.Style == PayStyle.MultipleBankCard)));
             if (multResult.Count != 0)
             {
                 //超出删除，注：多帐户中存会员卡支付不会报警收款不够present
@@ -568,12 +566,12 @@ namespace Calmebex.PosUI
         /// <param name="style"></param>
         private void SetCurrnetBalanceStyle(PayStyle style, bool manualSwitch = true)
         {
-            if (AppUtils.NetWork.SystemNetWorkStatus != NetWorkStatus.OnLine && style == PayStyle.CouponPay)
+            if (AppUtils.NetWork.SystemNetWorkStatus != NetWorkStatus.Online && style == PayStyle.Coupon)
             {
                 MainFormMessager.ShowTips("单机模式下不能使用优惠券结算！");
                 return;
             }
-            if (AppUtils.NetWork.SystemNetWorkStatus != NetWorkStatus.OnLine && style == PayStyle.VipCardPay)
+            if (AppUtils.NetWork.SystemNetWorkStatus != NetWorkStatus.Online && style == PayStyle.VipCard)
             {
                 MainFormMessager.ShowTips("单机模式下不能使用储值卡结算！");
                 return;
@@ -585,7 +583,7 @@ namespace Calmebex.PosUI
                 return;
             }
             //获取会员卡积分兑换规则
-            if (PayStyle.IntegralPay == style)
+            if (PayStyle.JFPay == style)
             {
                 //前提是有会员卡
                 if (RetailVar.VipCardId <= 0)
@@ -661,7 +659,7 @@ namespace Calmebex.PosUI
                 currentVipCardInfo = null;
             }
             //电子券只能扫码结算
-            TxtMoneyBox.ReadOnly = style != PayStyle.CouponPay ? false : true;
+            TxtMoneyBox.ReadOnly = style != PayStyle.Coupon ? false : true;
             PayStyle formerStyle = Context.CurrentStyle;
             Context.CurrentStyle = style;
             string lableCnfText = string.Empty;
@@ -670,7 +668,7 @@ namespace Calmebex.PosUI
             switch (Context.CurrentStyle)
             {
 
-                case PayStyle.BankPay:
+                case PayStyle.BankCard:
                     lableCnfText = "银行卡";
                     scanText = "￥";
                     BtnScanCode.Font = new Font(BtnScanCode.Font.FontFamily, 21.75F, FontStyle.Bold);
@@ -680,43 +678,43 @@ namespace Calmebex.PosUI
                     scanText = "￥";
                     BtnScanCode.Font = new Font(BtnScanCode.Font.FontFamily, 21.75F, FontStyle.Bold);
                     break;
-                case PayStyle.VipCardPay:
+                case PayStyle.VipCard:
                     lableCnfText = "储值卡";
                     scanText = "￥";
                     BtnScanCode.Font = new Font(BtnScanCode.Font.FontFamily, 21.75F, FontStyle.Bold);
                     break;
-                case PayStyle.TransPay:
+                case PayStyle.BuyBack:
                     lableCnfText = "挂往来";
                     scanText = "￥";
                     BtnScanCode.Font = new Font(BtnScanCode.Font.FontFamily, 21.75F, FontStyle.Bold);
                     break;
-                case PayStyle.AliPay:
+                case PayStyle.Alipay:
                     lableCnfText = "支付宝";
                     scanText = "扫码\n(R)";
                     BtnScanCode.Font = new Font(BtnScanCode.Font.FontFamily, 12F, FontStyle.Bold);
                     break;
-                case PayStyle.EasyPay:
+                case PayStyle.AllinPay:
                     lableCnfText = "易支付";
                     scanText = "扫码\n(R)";
                     BtnScanCode.Font = new Font(BtnScanCode.Font.FontFamily, 12F, FontStyle.Bold);
                     break;
-                case PayStyle.WeixinPay:
+                case PayStyle.Wxpay:
                     lableCnfText = "微信";
                     scanText = "扫码\n(R)";
                     BtnScanCode.Font = new Font(BtnScanCode.Font.FontFamily, 12F, FontStyle.Bold);
                     break;
-                case PayStyle.IntegralPay:
+                case PayStyle.JFPay:
                     lableCnfText = "积分";
                     scanText = "￥";
                     BtnScanCode.Font = new Font(BtnScanCode.Font.FontFamily, 12F, FontStyle.Bold);
                     break;
-                case PayStyle.CouponPay:
+                case PayStyle.Coupon:
                     lableCnfText = "优惠券";
                     scanText = "扫码\n(R)";
                     BtnScanCode.Font = new Font(BtnScanCode.Font.FontFamily, 12F, FontStyle.Bold);
                     ScanPayCode();
                     return;
-                case PayStyle.PreferPay:
+                case PayStyle.Overlook:
                     if (!CanPre)
                     {
                         MainFormMessager.ShowMessage("本单使用了用抹零后金额判断的代金券，不能再手工抹零！");
@@ -727,15 +725,15 @@ namespace Calmebex.PosUI
                     scanText = "￥";
                     BtnScanCode.Font = new Font(BtnScanCode.Font.FontFamily, 21.75F, FontStyle.Bold);
                     break;
-                case PayStyle.Custom1Pay:
+                case PayStyle.CustomPay1:
                     lableCnfText = PosConfigInfo.CustomPayName1;
                     scanText = "￥";
                     break;
-                case PayStyle.Custom2Pay:
+                case PayStyle.CustomPay2:
                     lableCnfText = PosConfigInfo.CustomPayName2;
                     scanText = "￥";
                     break;
-                case PayStyle.MultAccounPay:
+                case PayStyle.MultipleBankCard:
                 default:
                     break;
 
@@ -743,7 +741,7 @@ namespace Calmebex.PosUI
             LabelMoney.Text = lableCnfText;
             BtnScanCode.Text = scanText;
 
-            if (PayStyle.VipCardPay == Context.CurrentStyle)
+            if (PayStyle.VipCard == Context.CurrentStyle)
             {
                 TxtMoneyBox.Text = DigitUtils.ToTotalText(Context.WaitMoney);
                 if (manualSwitch)
@@ -777,7 +775,7 @@ namespace Calmebex.PosUI
                 else
                     GetVipCardInfo(RetailVar.VipCardId.ToString(), "", "");
             }
-            else if (Context.CurrentStyle == PayStyle.IntegralPay)
+            else if (Context.CurrentStyle == PayStyle.JFPay)
             {
 
             }
@@ -878,7 +876,7 @@ namespace Calmebex.PosUI
             //向会员信息中添加必要字段
             if (type == 1)
             {
-                if (this.Context.Result.Find(x => x.VipCardId == vipinfo.VipCardID && x.Style == PayStyle.VipCardPay) != null)
+                if (this.Context.Result.Find(x => x.VipCardId == vipinfo.VipCardID && x.Style == PayStyle.VipCard) != null)
                     throw new Exception("该会员卡号已经被录入，不能再次录入，请确认后再试！");
                 CheckVipCardApplyStypeAndPosId(vipinfo.VipCardID.ToString());//检查该会员卡是否可以在当前机构或门店使用
 
@@ -900,7 +898,7 @@ namespace Calmebex.PosUI
             RetailVar.VipCardTypeId = vipinfo.VipCardTypeID;
             RetailVar.VipCardIsCz = vipinfo.isCz;
             RetailVar.VipCardIsJf = vipinfo.isJf;
-            RetailVar.BeforeCent = vipinfo.totalCent;
+            RetailVar.BeforeCent = (long)vipinfo.totalCent;
             
         }
        /// <summary>
@@ -953,11 +951,11 @@ namespace Calmebex.PosUI
         #region 异步扫描支付方式
         internal void ScanPayCode()
         {
-            if (Context.CurrentStyle == PayStyle.PreferPay ||
-                Context.CurrentStyle == PayStyle.TransPay ||
-                Context.CurrentStyle == PayStyle.VipCardPay ||
+            if (Context.CurrentStyle == PayStyle.Overlook ||
+                Context.CurrentStyle == PayStyle.BuyBack ||
+                Context.CurrentStyle == PayStyle.VipCard ||
                 Context.CurrentStyle == PayStyle.Cash ||
-                Context.CurrentStyle == PayStyle.BankPay)
+                Context.CurrentStyle == PayStyle.BankCard)
                 return;
             IPayer payer = null;
             Decimal money;
@@ -966,29 +964,29 @@ namespace Calmebex.PosUI
             Decimal.TryParse(LabelTotalInMoney.Text, out couponmoneys);
             switch (Context.CurrentStyle)
             {
-                case PayStyle.BankPay:
+                case PayStyle.BankCard:
                     payer = new BankPayForm(Context.WaitMoney, money);
                     break;
-                case PayStyle.VipCardPay:
+                case PayStyle.VipCard:
                     payer = new VipCardPayForm(Context.WaitMoney, money);
                     break;
-                case PayStyle.AliPay:
+                case PayStyle.Alipay:
                     payer = new AliPayForm(Context.WaitMoney, money);
                     break;
-                case PayStyle.EasyPay:
+                case PayStyle.AllinPay:
                     payer = new AllInPayForm(Context.WaitMoney, money);
                     break;
-                case PayStyle.WeixinPay:
+                case PayStyle.Wxpay:
                     payer = new WxPayForm(Context.WaitMoney, money);
                     break;
-                case PayStyle.CouponPay:
+                case PayStyle.Coupon:
                     payer = new CouponPayForm(Context.WaitMoney, couponmoneys, Context.PreMoney, this);
                     break;
                 case PayStyle.Cash:
                     break;
-                case PayStyle.MultAccounPay:
+                case PayStyle.MultipleBankCard:
                     break;
-                case PayStyle.IntegralPay:
+                case PayStyle.JFPay:
                     break;
             }
             if (payer == null)
@@ -1079,45 +1077,45 @@ namespace Calmebex.PosUI
                     Context.CurrentStyle = PayStyle.Cash;
                     break;
                 case "10":
-                    Context.CurrentStyle = PayStyle.BankPay;//银行卡
+                    Context.CurrentStyle = PayStyle.BankCard;//银行卡
                     break;
                 case "3":
-                    Context.CurrentStyle = PayStyle.WeixinPay;
+                    Context.CurrentStyle = PayStyle.Wxpay;
                     break;
                 case "4":
-                    Context.CurrentStyle = PayStyle.AliPay;
+                    Context.CurrentStyle = PayStyle.Alipay;
                     break;
                 case "2":
-                    Context.CurrentStyle = PayStyle.EasyPay;//易支付
+                    Context.CurrentStyle = PayStyle.AllinPay;//易支付
                     break;
                 case "5":
-                    Context.CurrentStyle = PayStyle.VipCardPay;//储蓄卡
+                    Context.CurrentStyle = PayStyle.VipCard;//储蓄卡
                     break;
                 case "9":
-                    Context.CurrentStyle = PayStyle.IntegralPay;
+                    Context.CurrentStyle = PayStyle.JFPay;
                     break;
                 case "8":
-                    Context.CurrentStyle = PayStyle.CouponPay;
+                    Context.CurrentStyle = PayStyle.Coupon;
                     break;
                 case "7":
-                    Context.CurrentStyle = PayStyle.MultAccounPay;
+                    Context.CurrentStyle = PayStyle.MultipleBankCard;
                     break;
                 case "6":
-                    Context.CurrentStyle = PayStyle.TransPay;
+                    Context.CurrentStyle = PayStyle.BuyBack;
                     break;
                 case "998":
-                    Context.CurrentStyle = PayStyle.Custom1Pay;
+                    Context.CurrentStyle = PayStyle.CustomPay1;
                     break;
                 case "999":
-                    Context.CurrentStyle = PayStyle.Custom2Pay;
+                    Context.CurrentStyle = PayStyle.CustomPay2;
                     break;
                 case "BtnPrefrence":
-                    Context.CurrentStyle = PayStyle.PreferPay;
+                    Context.CurrentStyle = PayStyle.Overlook;
                     break;
             }
             #endregion
             SetCurrnetBalanceStyle(Context.CurrentStyle, true);
-            if (Context.CurrentStyle == PayStyle.WeixinPay || Context.CurrentStyle == PayStyle.AliPay || Context.CurrentStyle == PayStyle.EasyPay)
+            if (Context.CurrentStyle == PayStyle.Wxpay || Context.CurrentStyle == PayStyle.Alipay || Context.CurrentStyle == PayStyle.AllinPay)
             {
                 PosComSysSataMD data = PosComSysdataManager.GetNormalConfigInfo();
                 if (data.ForceScanCode == 1)
@@ -1145,7 +1143,7 @@ namespace Calmebex.PosUI
                 TxtMoneyBox.Focus();
                 return;
             }
-            if (Context.CurrentStyle == PayStyle.CouponPay && e.KeyCode != Keys.R)
+            if (Context.CurrentStyle == PayStyle.Coupon && e.KeyCode != Keys.R)
                 return;
             if (e.KeyCode == Keys.Enter)
             {
@@ -1155,7 +1153,7 @@ namespace Calmebex.PosUI
                     MainFormMessager.ShowMessage("没有权限或未启用该支付方式！");
                     return;
                 }
-                else if (Context.CurrentStyle == PayStyle.IntegralPay)
+                else if (Context.CurrentStyle == PayStyle.JFPay)
                 {
                     //判断TxtMoneyBox.Text的值是否是小数，整数
                     if (decimal.Parse(TxtMoneyBox.Text) * PerCent < 1 || 
@@ -1178,13 +1176,13 @@ namespace Calmebex.PosUI
                 {
                     decimal wm=0;
                     decimal.TryParse(LabelWaitMoney.Text, out wm);
-                    if (wm == 0 && money == 0 && Context.CurrentStyle != PayStyle.PreferPay)
+                    if (wm == 0 && money == 0 && Context.CurrentStyle != PayStyle.Overlook)
                     {
                         HotKeyEnter();
                         return;
                     }
                     #region 扫描仪支持判定
-                    if (Context.CurrentStyle == PayStyle.WeixinPay || Context.CurrentStyle == PayStyle.AliPay || Context.CurrentStyle == PayStyle.EasyPay)
+                    if (Context.CurrentStyle == PayStyle.Wxpay || Context.CurrentStyle == PayStyle.Alipay || Context.CurrentStyle == PayStyle.AllinPay)
                     {
                         PosComSysSataMD data = PosComSysdataManager.GetNormalConfigInfo();
                         if (data.ForceScanCode == 1)
@@ -1195,7 +1193,7 @@ namespace Calmebex.PosUI
                     } 
                     #endregion
                     //会员卡检验
-                    if (Context.CurrentStyle == PayStyle.VipCardPay || Context.CurrentStyle == PayStyle.IntegralPay)
+                    if (Context.CurrentStyle == PayStyle.VipCard || Context.CurrentStyle == PayStyle.JFPay)
                     {
                         string errorCode = BalanceHelper.CheckCanBalanceByVipCard(currentVipCardInfo, money, true);
                         if (errorCode != "")
@@ -1219,11 +1217,11 @@ namespace Calmebex.PosUI
                     BalanceResult payResult = new BalanceResult()
                     {
                         ATypeID = BalanceHelper.GetATypeID(Context.CurrentStyle), Money = money, Style = Context.CurrentStyle, STyleName = moneyName,
-                        ReMark = Context.CurrentStyle == PayStyle.VipCardPay ? currentVipCardInfo.VipCardCode : Context.CurrentStyle == PayStyle.IntegralPay ? RetailVar.VipCardCode : string.Empty, 
+                        ReMark = Context.CurrentStyle == PayStyle.VipCard ? currentVipCardInfo.VipCardCode : Context.CurrentStyle == PayStyle.JFPay ? RetailVar.VipCardCode : string.Empty, 
                         CanReplace = true,
-                        VipCardId = Context.CurrentStyle == PayStyle.VipCardPay ? currentVipCardInfo.VipCardID : Context.CurrentStyle == PayStyle.IntegralPay ? RetailVar.VipCardId : -1,
-                        VipCardCode = Context.CurrentStyle == PayStyle.VipCardPay ? currentVipCardInfo.VipCardCode : Context.CurrentStyle == PayStyle.IntegralPay ? RetailVar.VipCardCode : "",
-                        CentToMoney = Context.CurrentStyle == PayStyle.IntegralPay ? PerCent : 0,VipCardIsJf = RetailVar.VipCardIsJf
+                        VipCardId = Context.CurrentStyle == PayStyle.VipCard ? currentVipCardInfo.VipCardID : Context.CurrentStyle == PayStyle.JFPay ? RetailVar.VipCardId : -1,
+                        VipCardCode = Context.CurrentStyle == PayStyle.VipCard ? currentVipCardInfo.VipCardCode : Context.CurrentStyle == PayStyle.JFPay ? RetailVar.VipCardCode : "",
+                        CentToMoney = Context.CurrentStyle == PayStyle.JFPay ? PerCent : 0,VipCardIsJf = RetailVar.VipCardIsJf
                     ,VipCardTypeId=RetailVar.VipCardTypeId,VipBeforeMoney=RetailVar.VipBeforeMoney,BeforeCent=RetailVar.BeforeCent
                     };
                     if (!BalanceHelper.CheckOutOfMoney(Context, payResult))
@@ -1259,7 +1257,7 @@ namespace Calmebex.PosUI
 
         private void TxtMoneyBox_TextChanged(object sender, EventArgs e)
         {
-            if (Context.CurrentStyle == PayStyle.IntegralPay && InvaildInputText(TxtMoneyBox))
+            if (Context.CurrentStyle == PayStyle.JFPay && InvaildInputText(TxtMoneyBox))
             {
                 decimal money;
                 if (!decimal.TryParse(TxtMoneyBox.Text, out money) || money > 100000000)
@@ -1599,15 +1597,15 @@ namespace Calmebex.PosUI
                 BindBalanceResult();
             }
             //检测储值卡结算权限，并设置焦点
-            if(RetailVar.VipCardIsCz && BalanceHelper.PayStyleCanBeUsed(PayStyle.VipCardPay))
+            if(RetailVar.VipCardIsCz && BalanceHelper.PayStyleCanBeUsed(PayStyle.VipCard))
             {
-                SetCurrnetBalanceStyle(PayStyle.VipCardPay, false);
+                SetCurrnetBalanceStyle(PayStyle.VipCard, false);
             }
             else
             {
                 SetCurrnetBalanceStyle(BalanceHelper.GetFirstHasRightPayStyle(), true);
             }
-            if (Context.CurrentStyle == PayStyle.WeixinPay || Context.CurrentStyle == PayStyle.AliPay || Context.CurrentStyle == PayStyle.EasyPay)
+            if (Context.CurrentStyle == PayStyle.Wxpay || Context.CurrentStyle == PayStyle.Alipay || Context.CurrentStyle == PayStyle.AllinPay)
             {
                 PosComSysSataMD data = PosComSysdataManager.GetNormalConfigInfo();
                 if (data.ForceScanCode == 1)

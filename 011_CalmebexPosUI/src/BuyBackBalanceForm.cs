@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Calmebex.PosBLL;
-using ZalneVio.Controls;
 using Calmebex.PosModel;
 using Calmebex.Enums;
 using Calmebex.MessageBoxForm;
@@ -18,7 +16,6 @@ using Calmebex.AppUtils;
 using Calmebex.AppUtils.Logging;
 using Newtonsoft.Json;
 using Com.Alipay.Model;
-using Com.Alipay;
 using Com.Alipay.Business;
 using Com.Alipay.Domain;
 
@@ -77,7 +74,7 @@ namespace Calmebex.PosUI
             HotKeyRegister.RegisterHotKey(Keys.Escape, new HotKeyMethod(HotKeyEsc));
             HotKeyRegister.RegisterHotKey(Keys.Z, new HotKeyMethod(() =>
                 {
-                    SetCurrnetBalanceStyle(PayStyle.AliPay);
+                    SetCurrnetBalanceStyle(PayStyle.Alipay);
                     PosComSysSataMD comSys = PosComSysdataManager.GetNormalConfigInfo();
                     if (comSys.ForceScanCode == 1 && comSys.ForceScanCode != null)
                     {
@@ -86,7 +83,7 @@ namespace Calmebex.PosUI
                 }));
                  HotKeyRegister.RegisterHotKey(Keys.V, new HotKeyMethod(() =>
                 {
-                    SetCurrnetBalanceStyle(PayStyle.AllInPay);
+                    SetCurrnetBalanceStyle(PayStyle.AllinPay);
                     PosComSysSataMD comSys = PosComSysdataManager.GetNormalConfigInfo();
                     if (comSys.ForceScanCode == 1 && comSys.ForceScanCode != null)
                     {
@@ -95,7 +92,7 @@ namespace Calmebex.PosUI
                 }));
             HotKeyRegister.RegisterHotKey(Keys.W, new HotKeyMethod(() =>
                 {
-                    SetCurrnetBalanceStyle(PayStyle.WxPay);
+                    SetCurrnetBalanceStyle(PayStyle.Wxpay);
                     PosComSysSataMD comSys = PosComSysdataManager.GetNormalConfigInfo();
                     if (comSys.ForceScanCode == 1 && comSys.ForceScanCode != null)
                     {
@@ -104,15 +101,15 @@ namespace Calmebex.PosUI
                 }));
 
                         
-            HotKeyRegister.RegisterHotKey(Keys.M, new HotKeyMethod(() => SetCurrnetBalanceStyle(PayStyle.Prefrence)));
-            HotKeyRegister.RegisterHotKey(Keys.G, new HotKeyMethod(() => SetCurrnetBalanceStyle(PayStyle.Else)));
+            HotKeyRegister.RegisterHotKey(Keys.M, new HotKeyMethod(() => SetCurrnetBalanceStyle(PayStyle.Overlook)));
+            HotKeyRegister.RegisterHotKey(Keys.G, new HotKeyMethod(() => SetCurrnetBalanceStyle(PayStyle.BuyBack)));
 
             HotKeyRegister.RegisterHotKey(Keys.D, new HotKeyMethod(DoMultAccountPay));
             HotKeyRegister.RegisterHotKey(Keys.X, new HotKeyMethod(() => SetCurrnetBalanceStyle(PayStyle.Cash)));
-            HotKeyRegister.RegisterHotKey(Keys.Y, new HotKeyMethod(() => SetCurrnetBalanceStyle(PayStyle.BankPay)));
-            HotKeyRegister.RegisterHotKey(Keys.C, new HotKeyMethod(() => SetCurrnetBalanceStyle(PayStyle.VipCardPay)));
-            HotKeyRegister.RegisterHotKey(Keys.B, new HotKeyMethod(() => SetCurrnetBalanceStyle(PayStyle.Other)));
-            HotKeyRegister.RegisterHotKey(Keys.N, new HotKeyMethod(() => SetCurrnetBalanceStyle(PayStyle.CxCardPay)));
+            HotKeyRegister.RegisterHotKey(Keys.Y, new HotKeyMethod(() => SetCurrnetBalanceStyle(PayStyle.BankCard)));
+            HotKeyRegister.RegisterHotKey(Keys.C, new HotKeyMethod(() => SetCurrnetBalanceStyle(PayStyle.VipCard)));
+            HotKeyRegister.RegisterHotKey(Keys.B, new HotKeyMethod(() => SetCurrnetBalanceStyle(PayStyle.CustomPay1)));
+            HotKeyRegister.RegisterHotKey(Keys.N, new HotKeyMethod(() => SetCurrnetBalanceStyle(PayStyle.CustomPay2)));
             HotKeyRegister.RegisterHotKey(Keys.Delete, new HotKeyMethod(() => BtnDelete_LinkClicked(null, null)));
 
 
@@ -194,17 +191,17 @@ namespace Calmebex.PosUI
             {
                 Context.AddResult(new BalanceResult()
                 {
-                    ATypeID = UIHelper.BalanceHelper.GetATypeID(PayStyle.Prefrence),
+                    ATypeID = UIHelper.BalanceHelper.GetATypeID(PayStyle.Overlook),
                     Money = preMoney,
-                    Style = PayStyle.Prefrence,
-                    STyleName = EnumDescription.GetFieldText(PayStyle.Prefrence),
+                    Style = PayStyle.Overlook,
+                    STyleName = EnumDescription.GetFieldText(PayStyle.Overlook),
                     ReMark = string.Empty
                 });
             }
             else
             {
                 //回门单的待退金额，如果是整单退货，则不需要计算金额
-                if (RetailVar.BuyBackType == BuyBackSteps.Abandon)
+                if (RetailVar.BuyBackType == BuyBackSteps.ByOriginalBill)
                 {
                     Context.WaitMoney = 0m;
                 }
@@ -223,7 +220,7 @@ namespace Calmebex.PosUI
             if (genPriceMoneyList != null)
                 Context.AddResultRange(genPriceMoneyList);
 
-            if (RetailVar.BuyBackType == BuyBackSteps.Abandon)
+            if (RetailVar.BuyBackType == BuyBackSteps.ByOriginalBill)
             {
                 List<BalanceResult> genReturnMoneyList = CouponUtility.BackGenPriceMulAtype(PosAccount);
                 if (genReturnMoneyList != null)
@@ -255,9 +252,9 @@ namespace Calmebex.PosUI
         private string GetFirstPayType(PayStyle style)
         {
             string s = string.Empty;
-            if (Context.CurrentStyle == PayStyle.Other)
+            if (Context.CurrentStyle == PayStyle.CustomPay1)
                 s = PosConfigInfo.CustomPayName1;
-            else if (Context.CurrentStyle == PayStyle.CxCardPay)
+            else if (Context.CurrentStyle == PayStyle.CustomPay2)
                 s = PosConfigInfo.CustomPayName2;
             else
                 s = EnumDescription.GetFieldText(Context.CurrentStyle);
@@ -335,7 +332,7 @@ namespace Calmebex.PosUI
                     Context.TotalInMoney = -Context.TotalInMoney;
                     Context.PrefrenceMoney = -Context.PrefrenceMoney;
                 }
-                if (RetailVar.BuyBackType == BuyBackSteps.Abandon)
+                if (RetailVar.BuyBackType == BuyBackSteps.ByOriginalBill)
                 {
                     string outNo;
                     string transactionNo;
@@ -477,7 +474,7 @@ namespace Calmebex.PosUI
         /// </summary>
         private void HotKeyEsc()
         {
-            if (Context.Result.Find(item => !string.IsNullOrEmpty(item.ReMark) && (item.Style == PayStyle.AliPay || item.Style == PayStyle.WxPay || item.Style == PayStyle.AllInPay)) != null)
+            if (Context.Result.Find(item => !string.IsNullOrEmpty(item.ReMark) && (item.Style == PayStyle.Alipay || item.Style == PayStyle.Wxpay || item.Style == PayStyle.AllinPay)) != null)
             {
                 UIHelper.MainFormMessager.ShowMessage("已通过支付宝或微信联网或者易支付支付，不能取消！");
             }
@@ -489,14 +486,14 @@ namespace Calmebex.PosUI
 
         private void DoMultAccountPay()
         {
-            if (!UIHelper.BalanceHelper.PayStyleCanBeUsed(PayStyle.MultAccountPay))
+            if (!UIHelper.BalanceHelper.PayStyleCanBeUsed(PayStyle.MultipleBankCard))
             {
                 UIHelper.MainFormMessager.ShowMessage("没有权限或未启用该支付方式！");
                 return;
             }
 
             Balance.MultAccountPay pay = new Balance.MultAccountPay(Context.WaitMoney);
-            List<BalanceResult> results = pay.GetPayResultCollection(Context.Result.FindAll(item => item.Style == PayStyle.MultAccountPay));
+            List<BalanceResult> results = pay.GetPayResultCollection(Context.Result.FindAll(item => item.Style == PayStyle.MultipleBankCard));
             if (results.Count != 0)
             {
                 if (!UIHelper.BalanceHelper.CheckOutOfMoney(Context, results))
@@ -523,7 +520,7 @@ namespace Calmebex.PosUI
             string moneay_pre = string.Empty;
             switch (Context.CurrentStyle)
             {
-                case PayStyle.BankPay:
+                case PayStyle.BankCard:
                     money1 = "银行卡";
                     moneay_pre = "￥";
                     BtnScanCode.Font = new System.Drawing.Font(BtnScanCode.Font.FontFamily, 21.75F, System.Drawing.FontStyle.Bold);
@@ -533,38 +530,38 @@ namespace Calmebex.PosUI
                     moneay_pre = "￥";
                     BtnScanCode.Font = new System.Drawing.Font(BtnScanCode.Font.FontFamily, 21.75F, System.Drawing.FontStyle.Bold);
                     break;
-                case PayStyle.VipCardPay:
+                case PayStyle.VipCard:
                     money1 = "储值卡";
                     moneay_pre = "￥";
                     BtnScanCode.Font = new System.Drawing.Font(BtnScanCode.Font.FontFamily, 21.75F, System.Drawing.FontStyle.Bold);
                     break;
-                case PayStyle.Else:
+                case PayStyle.BuyBack:
                     money1 = "挂往来";
                     moneay_pre = "￥";
                     BtnScanCode.Font = new System.Drawing.Font(BtnScanCode.Font.FontFamily, 21.75F, System.Drawing.FontStyle.Bold);
                     break;
-                case PayStyle.AliPay:
+                case PayStyle.Alipay:
                     {
                         money1 = "支付宝";
                         moneay_pre = "扫码\n(R)";
                         BtnScanCode.Font = new System.Drawing.Font(BtnScanCode.Font.FontFamily, 12F, System.Drawing.FontStyle.Bold);
                         break;
                     }
-                case PayStyle.AllInPay:
+                case PayStyle.AllinPay:
                     {
                         money1 = "易支付";
                         moneay_pre = "扫码\n(R)";
                         BtnScanCode.Font = new System.Drawing.Font(BtnScanCode.Font.FontFamily, 12F, System.Drawing.FontStyle.Bold);
                         break;
                     }
-                case PayStyle.WxPay:
+                case PayStyle.Wxpay:
                     {
                         money1 = "微信";
                         moneay_pre = "扫码\n(R)";
                         BtnScanCode.Font = new System.Drawing.Font(BtnScanCode.Font.FontFamily, 12F, System.Drawing.FontStyle.Bold);
                         break;
                     }
-                case PayStyle.Score:
+                case PayStyle.JFPay:
                     money1 = "积分";
                     moneay_pre = "刷卡\n(R)";
                     BtnScanCode.Font = new System.Drawing.Font(BtnScanCode.Font.FontFamily, 12F, System.Drawing.FontStyle.Bold);
@@ -574,16 +571,16 @@ namespace Calmebex.PosUI
                     moneay_pre = "扫码\n(R)";
                     BtnScanCode.Font = new System.Drawing.Font(BtnScanCode.Font.FontFamily, 12F, System.Drawing.FontStyle.Bold);
                     break;
-                case PayStyle.Prefrence:
+                case PayStyle.Overlook:
                     money1 = "抹零";
                     moneay_pre = "￥";
                     BtnScanCode.Font = new System.Drawing.Font(BtnScanCode.Font.FontFamily, 21.75F, System.Drawing.FontStyle.Bold);
                     break;
-                case PayStyle.Other:
+                case PayStyle.CustomPay1:
                     money1 = PosConfigInfo.CustomPayName1;
                     moneay_pre = "￥";
                     break;
-                case PayStyle.CxCardPay:
+                case PayStyle.CustomPay2:
                     money1 = PosConfigInfo.CustomPayName2;
                     moneay_pre = "￥";
                     break;
@@ -592,7 +589,7 @@ namespace Calmebex.PosUI
             LabelMoney.Text = money1;
 
             //储值卡结算    弹出储值卡识别框
-            if (PayStyle.VipCardPay == Context.CurrentStyle)
+            if (PayStyle.VipCard == Context.CurrentStyle)
             {
                 TxtMoneyBox.Text = Context.WaitMoney.ToString();
 
@@ -688,7 +685,7 @@ namespace Calmebex.PosUI
 
         protected void DelVipCardInfo(VipCardInfo vipinfo)
         {
-            if (Context.Result.Find(x => x.VipCardId == vipinfo.VipCardID && x.Style == PayStyle.VipCardPay) != null)
+            if (Context.Result.Find(x => x.VipCardId == vipinfo.VipCardID && x.Style == PayStyle.VipCard) != null)
                 throw new Exception("该会员卡号已经被录入，不能再次录入，请确认后再试！");
             lb_VipCardInfo.Text = string.Format("会员卡:{0}, 持卡人:{1}, 卡余额:{2}, 卡积分:{3}", vipinfo.VipCardCode, vipinfo.EFullName, vipinfo.stypeczyemoney, vipinfo.totalCent);
             lb_VipCardInfo.Visible = true;
@@ -704,7 +701,7 @@ namespace Calmebex.PosUI
         /// </summary>
         internal void ScanPayCode()
         {
-            if (Context.CurrentStyle == PayStyle.Prefrence || Context.CurrentStyle == PayStyle.Else || Context.CurrentStyle == PayStyle.Cash || Context.CurrentStyle == PayStyle.BankPay || Context.CurrentStyle == PayStyle.VipCardPay)
+            if (Context.CurrentStyle == PayStyle.Overlook || Context.CurrentStyle == PayStyle.BuyBack || Context.CurrentStyle == PayStyle.Cash || Context.CurrentStyle == PayStyle.BankCard || Context.CurrentStyle == PayStyle.VipCard)
                 return;
 
             Balance.IPayer payer = null;
@@ -715,35 +712,35 @@ namespace Calmebex.PosUI
 
             switch (Context.CurrentStyle)
             {
-                case PayStyle.BankPay:
+                case PayStyle.BankCard:
                     {
                         payer = new Balance.BankPayForm(Context.WaitMoney, money);
                         break;
                     }
-                case PayStyle.VipCardPay:
+                case PayStyle.VipCard:
                     {
                         payer = new Balance.VipCardPayForm(Context.WaitMoney, money);
                         break;
                     }
-                case PayStyle.AliPay:
+                case PayStyle.Alipay:
                     {
-                        if (tryGetPayer(PayStyle.AliPay, money, ref payer))
+                        if (tryGetPayer(PayStyle.Alipay, money, ref payer))
                         {
                             return;
                         }
                         break;
                     }
-                case PayStyle.AllInPay:
+                case PayStyle.AllinPay:
                     {
-                        if (tryGetPayer(PayStyle.AllInPay, money, ref payer))//易支付支付判断
+                        if (tryGetPayer(PayStyle.AllinPay, money, ref payer))//易支付支付判断
                         {
                             return;
                         }
                         break;
                     }
-                case PayStyle.WxPay:
+                case PayStyle.Wxpay:
                     {
-                        if (tryGetPayer(PayStyle.WxPay, money, ref payer))
+                        if (tryGetPayer(PayStyle.Wxpay, money, ref payer))
                         {
                             return;
                         }
@@ -753,7 +750,7 @@ namespace Calmebex.PosUI
                     {
                         break;
                     }
-                case PayStyle.Else:
+                case PayStyle.BuyBack:
                     {
                         break;
                     }
@@ -785,7 +782,7 @@ namespace Calmebex.PosUI
         /// <returns></returns>
         private bool tryGetPayer(PayStyle paystyle, decimal money, ref Balance.IPayer ipayer)
         {
-            var paystylestr = paystyle == PayStyle.AliPay ? "支付宝" : paystyle == PayStyle.WxPay ? "微信" : "易支付";
+            var paystylestr = paystyle == PayStyle.Alipay ? "支付宝" : paystyle == PayStyle.Wxpay ? "微信" : "易支付";
             var accounts = PosAccount.FindAll(c => c.PayStyle == paystylestr && c.Comment != "");
             if (accounts == null || accounts.Count == 0)
             {
@@ -800,14 +797,14 @@ namespace Calmebex.PosUI
 
             PosPayAccount ppa = new PosPayAccount();
             ppa = accounts[0];
-            var total = paystyle == PayStyle.AliPay ? Context.AliPayMoney : paystyle == PayStyle.WxPay ? Context.WxpayMoney : Context.AllInPayMoney;
+            var total = paystyle == PayStyle.Alipay ? Context.AliPayMoney : paystyle == PayStyle.Wxpay ? Context.WxpayMoney : Context.AllInPayMoney;
             if (total >= ppa.atotal)
             {
                 ExtMessageBox.Show(string.Format("订单中使用{0}收取的金额已全部退款", paystylestr));
                 return true;
             }
             //退单时多账户false判断
-            if (RetailVar.BuyBackType == BuyBackSteps.Abandon)
+            if (RetailVar.BuyBackType == BuyBackSteps.ByOriginalBill)
             {
                 string paystrAndName = "";
                 foreach (BalanceResult context in Context.Result)
@@ -815,15 +812,15 @@ namespace Calmebex.PosUI
                     paystrAndName = string.Empty;
                     if (context.STyleName == "易支付")
                     {
-                        paystrAndName = "AllInPay";
+                        paystrAndName = "AllinPay";
                     }
                     else if (context.STyleName == "支付宝")
                     {
-                        paystrAndName = "AliPay";
+                        paystrAndName = "Alipay";
                     }
                     else if (context.STyleName == "微信")
                     {
-                        paystrAndName = "WxPay";
+                        paystrAndName = "Wxpay";
                     }
                     if (paystyle.ToString() == paystrAndName)
                     {
@@ -834,13 +831,13 @@ namespace Calmebex.PosUI
             }
             switch (paystyle)  //退款分支
             {
-                case PayStyle.AliPay:
+                case PayStyle.Alipay:
                     ipayer = new BuyBack.AliBuyBack(Context.WaitMoney, money, ppa, Context.WaitMoney);//退款
                     break;
-                case PayStyle.WxPay:
+                case PayStyle.Wxpay:
                     ipayer = new BuyBack.WxBuyBack(Context.WaitMoney, money, ppa, Context.WaitMoney);//退款
                     break;
-                case PayStyle.AllInPay:
+                case PayStyle.AllinPay:
                     ipayer = new BuyBack.AllInPayBuyBack(ppa);//退款
                     break;
             }
@@ -913,7 +910,7 @@ namespace Calmebex.PosUI
                 return;
 
             //退单时多账户false判断
-            if (RetailVar.BuyBackType == BuyBackSteps.Abandon)
+            if (RetailVar.BuyBackType == BuyBackSteps.ByOriginalBill)
             {
                 string name = "";
                 foreach (BalanceResult context in Context.Result)
@@ -945,46 +942,46 @@ namespace Calmebex.PosUI
                     Context.CurrentStyle = PayStyle.Cash;
                     break;
                 case "btn_10":
-                    Context.CurrentStyle = PayStyle.BankPay;
+                    Context.CurrentStyle = PayStyle.BankCard;
                     break;
                 case "btn_3":
-                    Context.CurrentStyle = PayStyle.WxPay;//扫微信
+                    Context.CurrentStyle = PayStyle.Wxpay;//扫微信
                     break;
                 case "btn_4":
-                    Context.CurrentStyle = PayStyle.AliPay;
+                    Context.CurrentStyle = PayStyle.Alipay;
                     break;
                 case "btn_2":
-                    Context.CurrentStyle = PayStyle.AllInPay;
+                    Context.CurrentStyle = PayStyle.AllinPay;
                     break;
                 case "btn_5":
-                    Context.CurrentStyle = PayStyle.VipCardPay;
+                    Context.CurrentStyle = PayStyle.VipCard;
                     break;
                 case "btn_9":
-                    Context.CurrentStyle = PayStyle.Integral;
+                    Context.CurrentStyle = PayStyle.JFPay;
                     break;
                 case "btn_8":
                     Context.CurrentStyle = PayStyle.Coupon;
                     break;
                 case "btn_7":
-                    Context.CurrentStyle = PayStyle.MultAccountPay;
+                    Context.CurrentStyle = PayStyle.MultipleBankCard;
                     break;
                 case "btn_6":
-                    Context.CurrentStyle = PayStyle.Else;
+                    Context.CurrentStyle = PayStyle.BuyBack;
                     break;
                 case "btn_998":
-                    Context.CurrentStyle = PayStyle.Other;
+                    Context.CurrentStyle = PayStyle.CustomPay1;
                     break;
                 case "btn_999":
-                    Context.CurrentStyle = PayStyle.CxCardPay;
+                    Context.CurrentStyle = PayStyle.CustomPay2;
                     break;
                 case "BtnPrefrence":
-                    Context.CurrentStyle = PayStyle.Prefrence;
+                    Context.CurrentStyle = PayStyle.Overlook;
                     break;
             }
 
             SetCurrnetBalanceStyle(Context.CurrentStyle);
             //扫微信
-            if (Context.CurrentStyle == PayStyle.WxPay || Context.CurrentStyle == PayStyle.AliPay || Context.CurrentStyle == PayStyle.AllInPay)
+            if (Context.CurrentStyle == PayStyle.Wxpay || Context.CurrentStyle == PayStyle.Alipay || Context.CurrentStyle == PayStyle.AllinPay)
             {
                 PosComSysSataMD comSys = PosComSysdataManager.GetNormalConfigInfo();
                 if (comSys.ForceScanCode == 1 && comSys.ForceScanCode != null)
@@ -1027,12 +1024,12 @@ namespace Calmebex.PosUI
 
                 decimal.TryParse(LabelWaitMoney.Text, out waitMoney);
 
-                if (waitMoney == 0 && money == 0 && Context.CurrentStyle != PayStyle.Prefrence)
+                if (waitMoney == 0 && money == 0 && Context.CurrentStyle != PayStyle.Overlook)
                 {
                     HotKeyEnter();
                     return;
                 }
-                if (Context.CurrentStyle == PayStyle.VipCardPay)
+                if (Context.CurrentStyle == PayStyle.VipCard)
                 {
                     #region 储值卡
                     string checkmsg = UIHelper.BalanceHelper.CheckCanBalanceByVipCard(currentVipCardInfo, money, false);
@@ -1061,10 +1058,10 @@ namespace Calmebex.PosUI
                     Money = money,
                     Style = Context.CurrentStyle,
                     STyleName = money1,
-                    ReMark = Context.CurrentStyle == PayStyle.VipCardPay ? currentVipCardInfo.VipCardCode : string.Empty,
+                    ReMark = Context.CurrentStyle == PayStyle.VipCard ? currentVipCardInfo.VipCardCode : string.Empty,
                     CanReplace = true,
-                    VipCardId = Context.CurrentStyle == PayStyle.VipCardPay ? currentVipCardInfo.VipCardID : -1,
-                    VipCardCode = Context.CurrentStyle == PayStyle.VipCardPay ? currentVipCardInfo.VipCardCode : ""
+                    VipCardId = Context.CurrentStyle == PayStyle.VipCard ? currentVipCardInfo.VipCardID : -1,
+                    VipCardCode = Context.CurrentStyle == PayStyle.VipCard ? currentVipCardInfo.VipCardCode : ""
                 };
 
 

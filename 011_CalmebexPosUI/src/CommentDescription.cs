@@ -1,11 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Data;
-using System.Text;
 using System.Windows.Forms;
-using ZalneVio.Datahelper;
 using Calmebex.PosSkin;
 using ZalneVio.Controls;
 using Calmebex.MessageBoxForm;

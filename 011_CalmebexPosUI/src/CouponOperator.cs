@@ -5,7 +5,6 @@ namespace Calmebex.PosUI
     using Calmebex.PosModel.Coupon;
     using Calmebex.PosUI.Coupon;
     using Calmebex.PosUI.UIHelper;
-    using Calmebex.AppUtils;
     using System;
     using System.Windows.Forms;
 
@@ -30,7 +29,7 @@ namespace Calmebex.PosUI
             {
                 ExtMessageBox.Show("该功能键在当前状态下无效！");
             }
-            else if (Calmebex.AppUtils.NetWork.SystemNetWorkStatus != NetWorkStatus.ConnectionSuccess)
+            else if (Calmebex.AppUtils.NetWork.SystemNetWorkStatus != NetWorkStatus.Online)
             {
                 MainFormMessager.ShowTips("单机模式下不能使用优惠券！");
             }
@@ -78,7 +77,7 @@ namespace Calmebex.PosUI
 
         internal static void ShowCouponOutStock()
         {
-            if (Calmebex.AppUtils.NetWork.SystemNetWorkStatus != NetWorkStatus.ConnectionSuccess)
+            if (Calmebex.AppUtils.NetWork.SystemNetWorkStatus != NetWorkStatus.Online)
             {
                 MainFormMessager.ShowTips("单机模式下不能使用优惠券出库！");
             }
@@ -96,11 +95,11 @@ namespace Calmebex.PosUI
         internal static void ShowCouponBackStock()
         {
             // Returning coupons to stock is blocked in the normal Retail state.
-            if (RetailVar.RetailCurrState == RetailState.Retail)
+            if (RetailVar.RetailCurrState == RetailState.InputDisplay)
             {
                 MainFormMessager.ShowTips("该功能键在当前状态下无效！");
             }
-            else if (Calmebex.AppUtils.NetWork.SystemNetWorkStatus != NetWorkStatus.ConnectionSuccess)
+            else if (Calmebex.AppUtils.NetWork.SystemNetWorkStatus != NetWorkStatus.Online)
             {
                 MainFormMessager.ShowTips("单机模式下不能使用优惠券退库！");
             }
@@ -117,7 +116,7 @@ namespace Calmebex.PosUI
 
         internal static void ShowCouponReportQuery()
         {
-            if (Calmebex.AppUtils.NetWork.SystemNetWorkStatus != NetWorkStatus.ConnectionSuccess)
+            if (Calmebex.AppUtils.NetWork.SystemNetWorkStatus != NetWorkStatus.Online)
             {
                 MainFormMessager.ShowTips("单机模式下不能使用优惠券报表查询！");
             }

@@ -1,14 +1,12 @@
 using System;
 using System.Windows.Forms;
 
-using ZalneVio.Controls;
 using Calmebex.PosModel;
-using Calmebex.PosBLL.SysInitialize;
 using Calmebex.PosBLL;
 using Calmebex.PosUI.UIHelper;
-using Calmebex.Web;
 using Calmebex.MessageBoxForm;
 using Calmebex.AppUtils;
+using Calmebex.Enums;
 
 namespace Calmebex.PosUI
 {

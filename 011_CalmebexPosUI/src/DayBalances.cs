@@ -7,8 +7,6 @@ using System.Diagnostics;
 using Calmebex.PosBLL;
 using Calmebex.PosModel;
 using ZalneVio.Controls;
-using Calmebex.Peripheral;
-using Calmebex.PosDAL;
 using Calmebex.Enums;
 using Calmebex.AppUtils;
 
@@ -295,7 +293,7 @@ namespace Calmebex.PosUI
         {
             // Closing is refused while the till is not in its normal state; the state change is
             // raised again instead of showing a message.
-            if (RetailState.Normal != RetailVar.RetailCurrState)
+            if (RetailState.Wait != RetailVar.RetailCurrState)
             {
                 RetailVar.OnPropertyChanged();
                 return;

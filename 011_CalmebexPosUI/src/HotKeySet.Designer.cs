@@ -1,4 +1,3 @@
-using System.Windows.Forms;
 using ZalneVio.Controls;
 namespace Calmebex.PosUI {
     partial class HotKeySet {

@@ -4,8 +4,6 @@ namespace Calmebex.PosUI
     using ZalneVio.Controls;
     using Calmebex.PosBLL;
     using Calmebex.PosSkin;
-    using Calmebex.PosUI.NewPrint.Print;
-    using Calmebex.PosUI.NewPrint.Print.entity;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

@@ -1,8 +1,6 @@
 using Calmebex.AppUtils;
 using Calmebex.MessageBoxForm;
-using ZalneVio.Controls;
 using Calmebex.PosBLL;
-using Calmebex.PosModel;
 using System;
 using System.Collections.Generic;
 using System.Data;

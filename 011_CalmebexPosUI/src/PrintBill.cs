@@ -37,7 +37,7 @@ namespace Calmebex.PosUI
             PerInterface perInterface = new PerInterface();
 
             //add field
-            if (bill.BillType == (int)BillTypes.ST)
+            if (bill.BillType == (int)BillTypes.BackBill)
             {
                 perInterface.AddMasterField("收款总额", bill.TotalInMoney.ToString("0.00"));
             }
@@ -75,7 +75,7 @@ namespace Calmebex.PosUI
             perInterface.AddMasterField("制单时间", bill.BillDate.ToString("yyyy-MM-dd HH:mm:ss"));
             // The separator text depends on the network status, so the printed ticket shows which
             // network mode it was made in.
-            if (NetWork.SystemNetWorkStatus == NetWorkStatus.WanWang)
+            if (NetWork.SystemNetWorkStatus == NetWorkStatus.Online)
                 perInterface.AddMasterField("分隔符", "==============");
             else
                 perInterface.AddMasterField("分隔符", "##############");
@@ -363,7 +363,7 @@ namespace Calmebex.PosUI
             for (int i = 0; i < dtCollectData.Rows.Count; i++)
             {
                 Dictionary<string, string> item = new Dictionary<string, string>();
-                // Each row adds to the running total, except refund bills (BillTypes.ST), which
+                // Each row adds to the running total, except refund bills (BillTypes.BackBill), which
                 // subtract it. For example, a 100.00 cash sale and a 30.00 refund give a total of
                 // 70.00. A sumtotal that does not parse is left out of the total, but its row is
                 // still listed.
@@ -373,7 +373,7 @@ namespace Calmebex.PosUI
                 decimal testSum = 0;
                 if (decimal.TryParse(sumtotal,out testSum))
                 {
-                    if (billtype == (int)BillTypes.ST)
+                    if (billtype == (int)BillTypes.BackBill)
                     {
                         totalmoney -= testSum;
                     }
@@ -388,7 +388,7 @@ namespace Calmebex.PosUI
                 item.Add("收款方式", paystyle);
                 // The amount is shown negated by adding a "-" prefix to the text as it came from
                 // the table. The stored value is not changed.
-                item.Add("实际收款金额", billtype == (int)BillTypes.ST ? "-" + sumtotal : sumtotal);
+                item.Add("实际收款金额", billtype == (int)BillTypes.BackBill ? "-" + sumtotal : sumtotal);
                 details.Add(item);
             }
 

@@ -1,10 +1,7 @@
 using Calmebex.AppUtils;
 using Calmebex.AppUtils.Hook;
-using Calmebex.AppUtils.Rsa;
 using Calmebex.Enums;
 using Calmebex.PosBLL;
-using Calmebex.PosDataDown;
-using Calmebex.PosDAL.Base;
 using Calmebex.PosUI.UIHelper;
 using Calmebex.MessageBoxForm;
 using System;
@@ -47,6 +44,7 @@ namespace Calmebex.PosUI
                 }
                 bool IsRun;//第一次运行当前应用程序为True，之后运行的均为False
                 Mutex Run = new Mutex(true, System.Windows.Forms.Application.ProductName, out IsRun);//启动应用程序的互斥体
+                if (IsRun) IsRun = LockRunFile();
                 if (!IsRun)
                 {
                     MessageBox.Show("Pos客户端已经启用！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -80,6 +78,28 @@ namespace Calmebex.PosUI
                 Log.Error("错误日志： 发生在 Program.cs 位置 85行 ",ex);
             }
         }
+        /// <summary>
+        /// 程序运行期间锁住的文件（Pos.lock）
+        /// </summary>
+        private static FileStream runLock;
+
+        /// <summary>
+        /// 单实例检查：命名互斥体在 Mono 上不跨进程，另外锁住程序目录下的 Pos.lock，锁一直保持到进程结束
+        /// </summary>
+        private static bool LockRunFile()
+        {
+            try
+            {
+                runLock = new FileStream(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Pos.lock"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+                runLock.Lock(0, 1);
+                return true;
+            }
+            catch (IOException)
+            {
+                return false;
+            }
+        }
+
         /// <summary>
         /// 记录当前的工作目录
         /// </summary>
@@ -137,7 +157,7 @@ namespace Calmebex.PosUI
         /// </summary>
         private static void CheckLiveUpdate()
         {
-            if (NetWork.SystemNetWorkStatus == NetWorkStatus.Connected)
+            if (NetWork.SystemNetWorkStatus == NetWorkStatus.Online)
             {
                 bool isNewPosVerNum = false;
                 bool IsLiveUpdate = LiveUpdateHelper.CheckLiveUpdate(ref isNewPosVerNum);
@@ -175,7 +195,7 @@ namespace Calmebex.PosUI
         /// </summary>
         private static void CheckUpdate()
         {
-            if (NetWork.SystemNetWorkStatus == NetWorkStatus.Connected)
+            if (NetWork.SystemNetWorkStatus == NetWorkStatus.Online)
             {
                 bool IsUpdateVersion = LiveUpdateHelper.CheckUpdate();
                 LiveUpdateHelper.IsUpdateVersion = IsUpdateVersion;
@@ -272,7 +292,7 @@ namespace Calmebex.PosUI
                 if (runLogin == true || CommonUtils.IsFirstTime == false)
                 {
                     //登录系统
-                    if (NetWork.SystemNetWorkStatus != NetWorkStatus.Connected && CommonUtils.IsFirstTime == false)
+                    if (NetWork.SystemNetWorkStatus != NetWorkStatus.Online && CommonUtils.IsFirstTime == false)
                         ExtMessageBox.Show("系统检测到当前无法连接到远程服务器,已切换到离线模式下运行。\r\n1、请检查网络是否通畅!\r\n2、请检查服务器连接是否正常！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     sForm = null;
                     Application.Run(new Login(runLogin));

@@ -1,30 +1,11 @@
 using System;
-using System.IO;
 using System.Windows.Forms;
-using System.Drawing.Imaging;
-using Calmebex.PosBLL.PeripheralInterface;
 using Calmebex.PosUI.Promo;
-using Calmebex.PosBLL.Peripheral;
 using Calmebex.PosModel;
 using System.Drawing;
-using Calmebex.PosUI.Vip;
-using Calmebex.PosUI.ExcelOperate;
 using System.Diagnostics;
-using ZalneVio.Controls;
-using Calmebex.PosModel.Selector;
-using Calmebex.PosDAL;
-using ZalneVio.Peripheral;
-using ZalneVio.Peripheral.Scale;
-using Calmebex.PosBLL.Sale;
-using Calmebex.PosModel.VipCard;
 using Calmebex.PosUI.NewPrint.Print;
-using System.Drawing.Printing;
-using Calmebex.PosUI.PrintForm;
-using Calmebex.PosUI.PicManager;
-using System.Net.NetworkInformation;
 using System.Data;
-using Calmebex.PosUI.SelectForm;
-using ZalneVio.Peripheral.CustomDisplay;
 
 namespace Calmebex.PosUI
 {
@@ -40,8 +21,8 @@ namespace Calmebex.PosUI
         /// </summary>
         public event DoGridChanged OnGridChanged
         {
-            add { rq += value; }
-            remove { rq -= value; }
+            add { gridChangedHandler += value; }
+            remove { gridChangedHandler -= value; }
         }
 
         /// <summary>
@@ -49,8 +30,8 @@ namespace Calmebex.PosUI
         /// </summary>
         public event DoCurrentCellChanged OnCurrentCellChanged
         {
-            add { rr += value; }
-            remove { rr -= value; }
+            add { currentCellChangedHandler += value; }
+            remove { currentCellChangedHandler -= value; }
         }
 
         #endregion
@@ -81,30 +62,26 @@ namespace Calmebex.PosUI
 
         public  PicManager.ShowPicInfo showinfo = null;
 
-        public Calmebex.Enums.RetailState PrevState = Calmebex.Enums.RetailState.Create;
-
-        public SaleMan LastSelectedSaleMan = null;
-
         public string PreMoney
         {
             get
             {
-                return rs;
+                return cachedText;
             }
             set
             {
-                rs = value;
+                cachedText = value;
             }
         }
         public string ChangeMoney
         {
             get
             {
-                return rt;
+                return cachedCode;
             }
             set
             {
-                rt = value;
+                cachedCode = value;
             }
         }
         /// <summary>
@@ -113,11 +90,11 @@ namespace Calmebex.PosUI
         /// </summary>
         public void DoChangeGrid()
         {
-            if (rq != null)
+            if (gridChangedHandler != null)
             {
                 // The money argument is the trimmed cash text, while the balance, card code and
                 // points are passed untrimmed as the labels show them.
-                rq(this.dgvMain, this.CashMoney.Text.Trim(), ChangeMoney, this.lblcZyeMoney.Text, this.VipCardCode.Text, BeforeCent.Text);
+                gridChangedHandler(this.dgvMain, this.CashMoney.Text.Trim(), ChangeMoney, this.lblcZyeMoney.Text, this.VipCardCode.Text, BeforeCent.Text);
             }
         }
 
@@ -127,27 +104,27 @@ namespace Calmebex.PosUI
         /// </summary>
         public void DoChangeCurrentCell()
         {
-            if (rr != null && this.dgvMain.CurrentCell != null)
+            if (currentCellChangedHandler != null && this.dgvMain.CurrentCell != null)
             {
-                rr(this.dgvMain.CurrentCell.RowIndex, this.CashMoney.Text.Trim(), changemoney);
+                currentCellChangedHandler(this.dgvMain.CurrentCell.RowIndex, this.CashMoney.Text.Trim(), changemoney);
             }
         }
         System.Windows.Forms.Timer MemoryCleanTimer
         {
-            get { return ru; }
-            set { ru = value; }
+            get { return saveGoodsTimer; }
+            set { saveGoodsTimer = value; }
         }
 
         System.Windows.Forms.Timer CheckIsOnlineTimer
         {
-            get { return rv; }
-            set { rv = value; }
+            get { return payCloseTimer; }
+            set { payCloseTimer = value; }
         }
 
         System.Windows.Forms.Timer ShowDatetimeTimer
         {
-            get { return rw; }
-            set { rw = value; }
+            get { return keyTimer; }
+            set { keyTimer = value; }
         }
 
         /// <summary>
@@ -378,7 +355,7 @@ namespace Calmebex.PosUI
 
         private void CheckIsOnline()
         {
-            if (AppUtils.NetWork.SystemNetWorkStatus == Calmebex.Enums.NetWorkStatus.OnLine)
+            if (AppUtils.NetWork.SystemNetWorkStatus == Calmebex.Enums.NetWorkStatus.Online)
             {
                 lblStatus.Text = "联机CO";
             }
@@ -394,7 +371,7 @@ namespace Calmebex.PosUI
         private void DoVipCentToMoney()
         {
             // Converting points to stored value needs the server, so it is refused while offline.
-            if (AppUtils.NetWork.SystemNetWorkStatus != Calmebex.Enums.NetWorkStatus.OnLine)
+            if (AppUtils.NetWork.SystemNetWorkStatus != Calmebex.Enums.NetWorkStatus.Online)
             {
                 this.lblTip.Text = "单机状态下不能进行积分转储值操作！";
                 return;
@@ -458,7 +435,7 @@ namespace Calmebex.PosUI
             }
             // The warehouse may only change while the bill is empty, so no lines are billed
             // against two warehouses.
-            if (RetailVar.RetailCurrState != Calmebex.Enums.RetailState.Create)
+            if (RetailVar.RetailCurrState != Calmebex.Enums.RetailState.Wait)
             {
                 UIHelper.MainFormMessager.ShowTips("只能在空单状态下切换仓库！");
                 return;
@@ -493,7 +470,7 @@ namespace Calmebex.PosUI
                 return;
             }
             // Like the warehouse, the customer can only change on an empty bill.
-            if (RetailVar.RetailCurrState != Calmebex.Enums.RetailState.Create)
+            if (RetailVar.RetailCurrState != Calmebex.Enums.RetailState.Wait)
             {
                 UIHelper.MainFormMessager.ShowTips("只能在空单状态下切换客户！");
                 return;

@@ -6,29 +6,14 @@ using System.Windows.Forms;
 using Calmebex.MessageBoxForm;
 using Calmebex.PosBLL;
 using Calmebex.Peripheral;
-using Calmebex.PosModel.Command;
 using Calmebex.PosModel;
-using Calmebex.PosModel.FormDataFilter;
-using Calmebex.PosUI.UIAction;
 using Calmebex.PosUI.UIHelper;
 using Calmebex.Enums;
 using Calmebex.AppUtils.Logging;
-using Calmebex.PosUI.PAFAction;
 using Calmebex.PosModel.Selector;
-using System.Net.NetworkInformation;
-using PayModel = Calmebex.PosBLL.PayModel;
-using Calmebex.PosModel.Enums;
 using Calmebex.PosUI.Promo;
-using Calmebex.PosModel.Dto;
-using AppUtils;
-using Calmebex.AppUtils.Print;
 using ZalneVio.Controls;
-using Calmebex.PosUI.UIHelper.SpProcess;
 using Calmebex.PosUI.Coupon;
-using Calmebex.PosUI.Manager;
-using Calmebex.PosUI.IM;
-using Calmebex.AppUtils.Common;
-using Calmebex.Enums.Common;
 using Calmebex.PosUI.PicManager;
 using Calmebex.AppUtils.Hook;
 
@@ -53,7 +38,7 @@ namespace Calmebex.PosUI
             }
 
             // Transaction lookup is allowed only while idle or already in query state.
-            if (RetailVar.RetailCurrState != RetailState.空闲 && RetailVar.RetailCurrState != RetailState.查询)
+            if (RetailVar.RetailCurrState != RetailState.Wait && RetailVar.RetailCurrState != RetailState.Query)
             {
                 lblTip.Text = "未销售状态才能使用【交易查询】功能！";
                 return;
@@ -105,7 +90,7 @@ namespace Calmebex.PosUI
 
             // Day-end closing, its deletion and its detail query all run only from the idle state
             // and refresh the grid after the dialog closes.
-            if (!(RetailState.空闲 == RetailVar.RetailCurrState))
+            if (!(RetailState.Wait == RetailVar.RetailCurrState))
             {
                 lblTip.Text = "当前状态下不允许执行【日结】操作!";
                 return;
@@ -186,13 +171,6 @@ namespace Calmebex.PosUI
 
 
         }
-        #region 暂时未用
-        private void tbtnIm_ButtonClick(object sender, EventArgs e)
-        {
-            IMUsersForm imuf = new IMUsersForm();
-            imuf.ShowDialog();
-        }
-        #endregion
 
         private void dgvMain_SummaryValueChanged(object sender, ZalneVio.Controls.SummaryValueEventArgs e)
         {
@@ -251,7 +229,7 @@ namespace Calmebex.PosUI
                 return;
             }
 
-            if (!(RetailState.空闲 == RetailVar.RetailCurrState))
+            if (!(RetailState.Wait == RetailVar.RetailCurrState))
             {
                 lblTip.Text = "当前状态下不允许执行【日结删除】操作!";
                 return;
@@ -297,7 +275,7 @@ namespace Calmebex.PosUI
                 return;
             }
 
-            if (!(RetailState.空闲 == RetailVar.RetailCurrState))
+            if (!(RetailState.Wait == RetailVar.RetailCurrState))
             {
                 lblTip.Text = "当前状态下不允许执行【日结明细查询】操作!";
                 return;
@@ -325,28 +303,28 @@ namespace Calmebex.PosUI
 
             // The input-code type can be switched only while idle or in a sale, wholesale or
             // retail state.
-            if (RetailState.销售 == RetailVar.RetailCurrState || RetailState.空闲 == RetailVar.RetailCurrState || RetailState.批发 == RetailVar.RetailCurrState || RetailState.零售 == RetailVar.RetailCurrState)
+            if (RetailState.InputDisplay == RetailVar.RetailCurrState || RetailState.Wait == RetailVar.RetailCurrState || RetailState.Wholesale == RetailVar.RetailCurrState || RetailState.BuyBack == RetailVar.RetailCurrState)
             {
 
                 // Any barcode-like or combined-code mode switches to product-code entry;
                 // product-code entry switches back to barcode scanning, and the choice is kept in
                 // a local file for the next session.
-                if (RetailVar.inputCodeType == InputCodeType.条形码 || RetailVar.inputCodeType == InputCodeType.输入序列号 || RetailVar.inputCodeType == InputCodeType.铺货编码
+                if (RetailVar.inputCodeType == InputCodeType.InputBarCode || RetailVar.inputCodeType == InputCodeType.InputSerial || RetailVar.inputCodeType == InputCodeType.铺货编码
                     || (RetailVar.inputCodeType == InputCodeType.零售组合编码 || RetailVar.inputCodeType == InputCodeType.商品组合编码 || RetailVar.inputCodeType == InputCodeType.批发组合编码))
                 {
-                    RetailVar.inputCodeType = InputCodeType.商品编码;
+                    RetailVar.inputCodeType = InputCodeType.InputCode;
                     this.SetInputDisplay("商品编码:");
-                    RetailVar.inputCodeState = InputCodeState.自动条码;
+                    RetailVar.inputCodeState = InputCodeState.InitForEncoded;
                     //保存【编码类型到本地文件】
-                    CommonUtils.SaveBarcodeInputType((int)this.RetailVar.inputCodeType);
+                    CommonUtils.SaveBarcodeInputType((int)RetailVar.inputCodeType);
                 }
-                else if (RetailVar.inputCodeType == InputCodeType.商品编码)
+                else if (RetailVar.inputCodeType == InputCodeType.InputCode)
                 {
-                    RetailVar.inputCodeType = InputCodeType.条形码;
+                    RetailVar.inputCodeType = InputCodeType.InputBarCode;
                     this.SetInputDisplay("商品条码:");
                     RetailVar.inputCodeState = InputCodeState.扫描条码;
                     //保存【编码类型到本地文件】
-                    CommonUtils.SaveBarcodeInputType((int)this.RetailVar.inputCodeType);
+                    CommonUtils.SaveBarcodeInputType((int)RetailVar.inputCodeType);
                 }
             }
             else
@@ -384,7 +362,7 @@ namespace Calmebex.PosUI
         private void DoSaleManUpdate()
         {
 
-            if (RetailVar.RetailCurrState == RetailState.查询)
+            if (RetailVar.RetailCurrState == RetailState.Query)
             {
                 lblTip.Text = "查询状态不能使用业务员修改！";
                 return;
@@ -450,7 +428,7 @@ namespace Calmebex.PosUI
         {
             // Pressing the promotion key while already in promotion state asks whether to undo the
             // promotion instead of running another one.
-            if (RetailVar.RetailCurrState == RetailState.促销)
+            if (RetailVar.RetailCurrState == RetailState.StationPromotion)
             {
                 PromoClear();
                 return;
@@ -462,7 +440,7 @@ namespace Calmebex.PosUI
                 lblTip.Text = "不能重复执行促销方案！";
                 return;
             }
-            if (RetailVar.RetailCurrState != RetailState.销售)
+            if (RetailVar.RetailCurrState != RetailState.InputDisplay)
             {
                 lblTip.Text = "只能在销售状态下执行促销！";
                 return;
@@ -609,7 +587,7 @@ namespace Calmebex.PosUI
 
 
 
-        private void lblTip_TextChanged(object sender, EventArgs e)
+        internal void lblTip_TextChanged(object sender, EventArgs e)
         {
             this.toolTip1.SetToolTip(lblTip, this.lblTip.Text);
         }
@@ -758,11 +736,11 @@ namespace Calmebex.PosUI
             else
             {
                 UIHelper.MainFormMessager.ShowMessage(string.Format("商品{0}在当前POS单里不存在!", inputstring));
-                RetailVar.SetRetailCurrState(RetailState.销售);
+                RetailVar.SetRetailCurrState(RetailState.InputDisplay);
             }
 
             // The state returns to sale whether or not the product was found.
-            RetailVar.SetRetailCurrState(RetailState.销售);
+            RetailVar.SetRetailCurrState(RetailState.InputDisplay);
             this.txbInput.ResetText();
         }
 
@@ -814,15 +792,15 @@ namespace Calmebex.PosUI
             // Serial entry is allowed while idle or selling, or in retail when a buy-back lookup
             // of sold items or orders is running; the prior state is kept so it can be restored
             // later.
-            if (RetailVar.RetailCurrState == RetailState.空闲 ||
-                RetailVar.RetailCurrState == RetailState.销售 ||
-                (RetailVar.RetailCurrState == RetailState.零售 && RetailVar.Steps != null &&
-                (BuyBackSteps.查询售出 == RetailVar.BuyBackType
+            if (RetailVar.RetailCurrState == RetailState.Wait ||
+                RetailVar.RetailCurrState == RetailState.InputDisplay ||
+                (RetailVar.RetailCurrState == RetailState.BuyBack && RetailVar.Steps != null &&
+                (BuyBackSteps.SearchBill == RetailVar.BuyBackType
                 || BuyBackSteps.查询订单 == RetailVar.BuyBackType
                 )))
             {
                 PrevState = RetailVar.RetailCurrState;
-                RetailVar.inputCodeType = InputCodeType.输入序列号;
+                RetailVar.inputCodeType = InputCodeType.InputSerial;
                 this.lbl_text.Text = "序 列 号：";
             }
         }
@@ -873,7 +851,7 @@ namespace Calmebex.PosUI
 
             // Transfer requests need the network, so they are blocked when the system is not
             // online.
-            if (AppUtils.NetWork.SystemNetWorkStatus != NetWorkStatus.ON)
+            if (AppUtils.NetWork.SystemNetWorkStatus != NetWorkStatus.Online)
             {
                 ExtMessageBox.Show("单机状态下不能使用调货申请", "调货申请提示");
                 return;

@@ -185,14 +185,16 @@ namespace Calmebex.PosUI
         #region 参数及变量
 
         /// <summary>
-        /// cachedText and cachedCode hold a text value and a code value between events.
+        /// cachedText backs PreMoney (the rounding amount text) and cachedCode backs ChangeMoney
+        /// (the change text).
         /// </summary>
         private string cachedText;
         private string cachedCode;
 
         /// <summary>
-        /// saveGoodsTimer, payCloseTimer and keyTimer are Windows Forms timers, so their Tick
-        /// handlers run on the UI thread.
+        /// saveGoodsTimer backs MemoryCleanTimer, payCloseTimer backs CheckIsOnlineTimer and
+        /// keyTimer backs ShowDatetimeTimer; all are Windows Forms timers, so their Tick handlers
+        /// run on the UI thread.
         /// </summary>
         private System.Windows.Forms.Timer saveGoodsTimer;
 
@@ -214,15 +216,15 @@ namespace Calmebex.PosUI
         /// <summary>
         /// Coupon codes entered for the current sale, one entry per code.
         /// </summary>
-        private List<CouponCodeInfo> couponCodeList;//优惠劵码的列表
+        private List<CouponCodeInfo> couponCodeList = new List<CouponCodeInfo>();//优惠劵码的列表
         /// <summary>
-        /// Tells whether the coupon code has been cancelled.
+        /// Backs IfDiscountCoupon: whether a discount coupon is in use on this sale.
         /// </summary>
-        private bool couponCanceled;//优惠劵码是否被取消
+        private bool couponCanceled;
         /// <summary>
-        /// Coupon code typed on the tip page, separate from the codes already in couponCodeList.
+        /// Backs CouponCode: the codes of couponCodeList joined with commas, saved with the bill.
         /// </summary>
-        private string tipCouponCode;//tip页面输入的优惠劵码
+        private string tipCouponCode;
         private ICouponHandler couponHandler;
 
         #endregion

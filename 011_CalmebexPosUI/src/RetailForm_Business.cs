@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Calmebex.PosBLL;
-using Calmebex.PosUI;
 using Calmebex.AppUtils;
 using Calmebex.Enums;
 using Calmebex.MessageBoxForm;
@@ -9,23 +8,8 @@ using Calmebex.PosModel.Selector;
 using Calmebex.Peripheral;
 using Calmebex.PosUI.Coupon;
 using Calmebex.PosUI.UIHelper;
-using ZalneVio.Controls;
 using System.Drawing;
-using System.Threading;
-using System.Linq;
-using Calmebex.Peripheral.MTScreenHelp;
-using Calmebex.PosBLL.Jifen;
-using Calmebex.PosBLL.Bra;
 using LitJson;
-using Calmebex.AppUtils.zip;
-using AutoUpdate;
-using ICSharpCode.SharpZipLib.GZip;
-using ICSharpCode.SharpZipLib.Tar;
-using Calmebex.PosBLL.SvcModule;
-using Calmebex.PosUI.RetailInterface;
-using Calmebex.PosModel;
-using SELLENOR.PluginDevelopment.Extension;
-using Calmebex.Common;
 
 
 namespace Calmebex.PosUI
@@ -38,7 +22,7 @@ namespace Calmebex.PosUI
         /// <summary>
         /// 用于（已完成）单据查询过程中，判断当前销售单的状态是否是单据查询赋值的扫描而非系统自动状态
         /// </summary>
-        public RetailState PrevState = RetailState.CashIn;
+        public RetailState PrevState = RetailState.InputDisplay;
 
         /// <summary>
         ///  作为收银界面记录上一次选择的营业员
@@ -251,10 +235,10 @@ namespace Calmebex.PosUI
                 existsrow.Cells["total"].Value = DigitUtils.ToTotal(price * result);
             }
             //设置当前销售状态
-            this.RetailVar.SetRetailCurrState(currentstate);
+            RetailVar.SetRetailCurrState(currentstate);
 
             PerInterface per = new PerInterface();
-            per.PosScreenOut(ScreenAType.total, this.TotalInMoney.Text);
+            per.PosScreenOut(ScreenAType.Total, this.TotalInMoney.Text);
 
             //校验计算合计行编号
             DoChangeGrid();
@@ -291,7 +275,7 @@ namespace Calmebex.PosUI
                     && (serialinfo.validdate ?? "") == (row.Cells["validdate"].Value ?? "").ToString()
                     && (serialinfo.goodsnumber ?? "") == (row.Cells["goodsnumber"].Value ?? "").ToString()
                     && (Convert.ToDecimal(row.Cells["unitrate"].Value) == 1)
-                    && ((SysDataCache.costway == CostWay.BatchCost) ? (DigitUtils.ToPrice(serialinfo.costprice) == DigitUtils.ToPrice(row.Cells["goodscostprice"].Value ?? "0")) : true)
+                    && ((SysDataCache.costway == CostWay.Batch) ? (DigitUtils.ToPrice(serialinfo.costprice) == DigitUtils.ToPrice(row.Cells["goodscostprice"].Value ?? "0")) : true)
                     )
                     return row;
                 // When serialrelation is off, the pid and the base unit alone decide the match.
@@ -312,7 +296,7 @@ namespace Calmebex.PosUI
         {
             // While cashing in, a scan is never a return. Otherwise it is a return if the previous
             // state was BuyBack or if the form is in BuyBack now.
-            if (RetailVar.RetailCurrState == RetailState.CashIn)
+            if (RetailVar.RetailCurrState == RetailState.InputDisplay)
                 return false;
             return (RetailState.BuyBack == PrevState)
                 //如果当前状态是退货状态 则表示肯定为退货 一旦录入退货则处于该状态
@@ -351,7 +335,7 @@ namespace Calmebex.PosUI
                 // Serial editing by double-click is ignored during a serial or item return.
                 if (RetailState.BuyBack == RetailVar.RetailCurrState
                     && (RetailVar.BuyBackType == BuyBackSteps.Serial
-                    || RetailVar.BuyBackType == BuyBackSteps.Item)
+                    || RetailVar.BuyBackType == BuyBackSteps.WithoutOriginalBill)
                     )
                     return;
 
@@ -412,10 +396,10 @@ namespace Calmebex.PosUI
                     // return lines keep the batch they came from.
                     if (RetailVar.RetailCurrState == RetailState.BuyBack)
                         return;
-                    if (PrevState != RetailState.CashIn && PrevState == RetailState.BuyBack)
+                    if (PrevState != RetailState.InputDisplay && PrevState == RetailState.BuyBack)
                         return;
                     //批次成本开启，则强制弹出批次成本特价窗体
-                    if (SysDataCache.costway == CostWay.BatchCost)
+                    if (SysDataCache.costway == CostWay.Batch)
                     {
                         if (NetWork.SystemNetWorkStatus == NetWorkStatus.Online)
                         {
@@ -563,7 +547,7 @@ namespace Calmebex.PosUI
                 MainFormMessager.ShowTips("该功能键在当前状态下无效!");
                 return;
             }
-            if (RetailVar.RetailCurrState == RetailState.Settle)
+            if (RetailVar.RetailCurrState == RetailState.Balance)
             {
                 MainFormMessager.ShowTips("该功能键在当前状态下无效!");
                 return;
@@ -600,7 +584,7 @@ namespace Calmebex.PosUI
                 currentrow.Cells["oldqty"].Value = qty;
             }
 
-            if (RetailVar.RetailCurrState == RetailState.BuyBack && RetailVar.BuyBackType == BuyBackSteps.Item)
+            if (RetailVar.RetailCurrState == RetailState.BuyBack && RetailVar.BuyBackType == BuyBackSteps.WithoutOriginalBill)
             {
                 // Return quantities are negative, so adding one moves toward zero. A step is taken
                 // only while the result stays below zero, so -3 becomes -2, but -1 is never turned
@@ -648,7 +632,7 @@ namespace Calmebex.PosUI
                 MainFormMessager.ShowTips("该功能键在当前状态下无效!");
                 return;
             }
-            if (RetailVar.RetailCurrState == RetailState.Settle)
+            if (RetailVar.RetailCurrState == RetailState.Balance)
             {
                 MainFormMessager.ShowTips("该功能键在当前状态下无效!");
                 return;
@@ -679,7 +663,7 @@ namespace Calmebex.PosUI
             decimal.TryParse((currentrow.Cells["retailprice"].Value ?? string.Empty).ToString(), out retailprice);
             decimal.TryParse((currentrow.Cells["price"].Value ?? string.Empty).ToString(), out price);
 
-            if (RetailVar.RetailCurrState == RetailState.BuyBack && RetailVar.BuyBackType == BuyBackSteps.Item)
+            if (RetailVar.RetailCurrState == RetailState.BuyBack && RetailVar.BuyBackType == BuyBackSteps.WithoutOriginalBill)
             {
                 // In an item return, adding one makes the line more negative, so -2 becomes -3,
                 // with no limit.

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Windows.Forms;
 using System.Data;
 using Calmebex.PosBLL;
@@ -10,10 +9,6 @@ using Calmebex.PosModel.Selector;
 using Calmebex.Peripheral;
 using Calmebex.MessageBoxForm;
 using Calmebex.PosUI.Promo;
-using Calmebex.PosControls.PosPayControl;
-using Calmebex.PosControls;
-using Calmebex.PosControls.Daily;
-using Newtonsoft.Json;
 using ZalneVio.Controls;
 namespace Calmebex.PosUI
 {
@@ -71,7 +66,7 @@ namespace Calmebex.PosUI
             {
                 SetInputDisplay("商品条码：");
             }           
-            MainFormMessager.MainForm = this;
+            UIHelper.MainFormMessager.MainForm = this;
             // The logged-in cashier is the default salesperson until another one is picked.
             LastSelectedSaleMan = new SaleMan()
             {
@@ -118,9 +113,9 @@ namespace Calmebex.PosUI
             RetailVar.backBillNumberID = 0;
 
             RetailVar.BillType = Enums.BillTypes.POSBILL;
-            RetailVar.SetRetailCurrState(Enums.RetailState.Start);
+            RetailVar.SetRetailCurrState(Enums.RetailState.Wait);
             RetailVar.Steps = null;
-            PrevState = Enums.RetailState.Start;
+            PrevState = Enums.RetailState.Wait;
 
             RetailVar.VipCardIsCz = false;
             RetailVar.VipCardTypeId = 0;
@@ -135,23 +130,25 @@ namespace Calmebex.PosUI
             RetailVar.PromotionMsg = "";
             RetailVar.BillDescription = "";
             RetailVar.VipCardName = "";
-            // CouponCodes can be null here, so it is cleared only when it holds items.
+            // The coupon list is cleared only when it holds items.
             if (CouponCodes != null && CouponCodes.Count > 0)
             {
                 CouponCodes.Clear();
             }
             CouponCode = "";
+            IfDiscountCoupon = false;
+            DiscountCouponHandler = null;
             // The grid is refreshed after the state reset so its display follows the Start state.
             DoChangeGrid();
             this.lbMoling.Visible = false;
             this.lbmolingshow.Visible = false;
             
-            // rq is an optional customer-display callback; it gets the cleared grid and zero
+            // gridChangedHandler is an optional customer-display callback; it gets the cleared grid and zero
             // amounts so that display resets with the bill.
-            if (null != rq)
+            if (null != gridChangedHandler)
             {
                 //设置客显数据
-                rq(this.dgvMain, this.CashMoney.Text.Trim(), ChangeMoney, this.lblcZyeMoney.Text, this.VipCardCode.Text, this.BeforeCent.Text);
+                gridChangedHandler(this.dgvMain, this.CashMoney.Text.Trim(), ChangeMoney, this.lblcZyeMoney.Text, this.VipCardCode.Text, this.BeforeCent.Text);
              }
         }
         /// <summary>
@@ -181,7 +178,7 @@ namespace Calmebex.PosUI
             RetailVar.backBillNumberID = 0;
 
             RetailVar.BillType = Enums.BillTypes.POSBILL;
-            RetailVar.SetRetailCurrState(Enums.RetailState.Start);
+            RetailVar.SetRetailCurrState(Enums.RetailState.Wait);
             RetailVar.Steps = null;
 
             RetailVar.VipCardIsCz = false;
@@ -196,7 +193,7 @@ namespace Calmebex.PosUI
             RetailVar.BillDescription = "";
             // The input mode goes back to the one saved in inputCodeState, so a discount or price
             // entry mode does not carry over into the next sale.
-            if (RetailVar.inputCodeState == Enums.InputCodeState.InputCode)
+            if (RetailVar.inputCodeState == Enums.InputCodeState.InitForEncoded)
             {
                 SetInputDisplay("商品编码：");
                 RetailVar.inputCodeType = Enums.InputCodeType.InputCode;
@@ -310,7 +307,7 @@ namespace Calmebex.PosUI
             this.txbInput.Text = "";
             // Going back to the stored input mode also drops any discount, price or serial mode
             // that was active.
-            if (RetailVar.inputCodeState == Enums.InputCodeState.InputCode)
+            if (RetailVar.inputCodeState == Enums.InputCodeState.InitForEncoded)
             {
                 this.lbl_text.Text = "商品编码：";
                 RetailVar.inputCodeType = Enums.InputCodeType.InputCode;
@@ -328,8 +325,8 @@ namespace Calmebex.PosUI
             // key can scan an item, apply a discount, read a serial or confirm a quantity.
             switch (RetailVar.RetailCurrState)
             {
-                case Enums.RetailState.Start:
-                case Enums.RetailState.Saleing:
+                case Enums.RetailState.Wait:
+                case Enums.RetailState.InputDisplay:
                     //扫描条码
                     if (((RetailVar.inputCodeType == Enums.InputCodeType.InputBarCode) || (RetailVar.inputCodeType == Enums.InputCodeType.InputCode)))
                     {
@@ -363,7 +360,7 @@ namespace Calmebex.PosUI
                     }
                     else if (RetailVar.inputCodeType == Enums.InputCodeType.InputSerial)
                     {
-                        SerialInputProcess(Enums.RetailState.Saleing);
+                        SerialInputProcess(Enums.RetailState.InputDisplay);
                     }
                     //清掉输入框
                     if (RetailVar.inputCodeType != Enums.InputCodeType.InputCode && RetailVar.inputCodeType != Enums.InputCodeType.InputBarCode && RetailVar.inputCodeType != Enums.InputCodeType.InputSerial) {
@@ -375,27 +372,27 @@ namespace Calmebex.PosUI
                    
                     // In a return, the discount and price keys work only on the detail step; other
                     // steps fall through to the return-code lookup below.
-                    if ((Enums.BuyBackSteps.Detail == RetailVar.BuyBackType) && RetailVar.inputCodeType == Enums.InputCodeType.InputSerial) //序列号查询
+                    if ((Enums.BuyBackSteps.WithoutOriginalBill == RetailVar.BuyBackType) && RetailVar.inputCodeType == Enums.InputCodeType.InputSerial) //序列号查询
                     {
                         //只判断，然后走扫单据条码的流程
                         SerialInputProcess(Enums.RetailState.BuyBack);
                     }
-                    else if ((Enums.BuyBackSteps.Detail == RetailVar.BuyBackType) && RetailVar.inputCodeType == Enums.InputCodeType.InputRightDiscount) //单品折扣
+                    else if ((Enums.BuyBackSteps.WithoutOriginalBill == RetailVar.BuyBackType) && RetailVar.inputCodeType == Enums.InputCodeType.InputRightDiscount) //单品折扣
                     {
                         UIHelper.Calculator.DoManulDiscountCalac();
                         ClearInputText();
                     }
-                    else if ((Enums.BuyBackSteps.Detail == RetailVar.BuyBackType) && RetailVar.inputCodeType == Enums.InputCodeType.InputRightBillSingleDiscount) //整单单品折扣
+                    else if ((Enums.BuyBackSteps.WithoutOriginalBill == RetailVar.BuyBackType) && RetailVar.inputCodeType == Enums.InputCodeType.InputRightBillSingleDiscount) //整单单品折扣
                     {
                         UIHelper.Calculator.DoSingleDiscountCalac();
                         ClearInputText();
                     }
-                    else if ((Enums.BuyBackSteps.Detail == RetailVar.BuyBackType) && RetailVar.inputCodeType == Enums.InputCodeType.InputRightBillDiscount) //整单折扣
+                    else if ((Enums.BuyBackSteps.WithoutOriginalBill == RetailVar.BuyBackType) && RetailVar.inputCodeType == Enums.InputCodeType.InputRightBillDiscount) //整单折扣
                     {
                         UIHelper.Calculator.DoBillDiscountCalac();
                         ClearInputText();
                     }
-                    else if ((Enums.BuyBackSteps.Detail == RetailVar.BuyBackType) && RetailVar.inputCodeType == Enums.InputCodeType.InputRightPrice)
+                    else if ((Enums.BuyBackSteps.WithoutOriginalBill == RetailVar.BuyBackType) && RetailVar.inputCodeType == Enums.InputCodeType.InputRightPrice)
                     {
                         UIHelper.Calculator.DoBackBillTotalCalac();
                         ClearInputText();
@@ -452,7 +449,7 @@ namespace Calmebex.PosUI
                 case Enums.RetailState.PayIn:
                     UIHelper.DoInOrOutMoney.ShowIntoOrOutMoney();
                     break;
-                case Enums.RetailState.Correct:
+                case Enums.RetailState.ModifyGoods:
                     if (string.IsNullOrEmpty(this.txbInput.Text))
                     {
                         ExtMessageBox.Show("未输入更改的数量！");
@@ -484,7 +481,7 @@ namespace Calmebex.PosUI
                         }
                     }
                     break;
-                case Enums.RetailState.ForceInOrOut:
+                case Enums.RetailState.Locked:
                     UIHelper.DailyOperator.UnLock();
                     break;
                 case Enums.RetailState.BuyCoupon:
@@ -500,15 +497,15 @@ namespace Calmebex.PosUI
         /// the last character. A single character is never removed, and the caret goes back to the
         /// end.
         /// </summary>
-        private void txbInput_TextChanged(object sender, EventArgs e)
+        internal void txbInput_TextChanged(object sender, EventArgs e)
         {
             string inputStr = this.txbInput.Text.Trim();
             bool isNumeric = true;
             bool priceNumeric = true;
             switch (RetailVar.RetailCurrState)
             {
-                case Enums.RetailState.Start:
-                case Enums.RetailState.Saleing:
+                case Enums.RetailState.Wait:
+                case Enums.RetailState.InputDisplay:
                     switch (RetailVar.inputCodeType)
                     {
                         case Enums.InputCodeType.InputRightDiscount: //单品折扣
@@ -581,7 +578,7 @@ namespace Calmebex.PosUI
         private void DoPtypeSelect(string shortcut)
         {
             // The shortcut product lookup works only while starting or ringing up a sale.
-            if ((RetailVar.RetailCurrState != Enums.RetailState.Start) && (RetailVar.RetailCurrState != Enums.RetailState.Saleing))
+            if ((RetailVar.RetailCurrState != Enums.RetailState.Wait) && (RetailVar.RetailCurrState != Enums.RetailState.InputDisplay))
                 return;
             UIHelper.DailyOperator.PtypeSelectByShortCut(shortcut);
         }
@@ -667,7 +664,7 @@ namespace Calmebex.PosUI
             }
             switch (RetailVar.RetailCurrState)
             {
-                case Enums.RetailState.Saleing:
+                case Enums.RetailState.InputDisplay:
                     if (this.dgvMain.CurrentRow != null)
                     {
                         ModifyGoodsCount();
@@ -675,7 +672,7 @@ namespace Calmebex.PosUI
                     }
                     break;
                 case Enums.RetailState.BuyBack:
-                    if (this.dgvMain.CurrentRow != null && (RetailVar.BuyBackType == Enums.BuyBackSteps.Detail || RetailVar.BuyBackType == Enums.BuyBackSteps.SearchBill))
+                    if (this.dgvMain.CurrentRow != null && (RetailVar.BuyBackType == Enums.BuyBackSteps.WithoutOriginalBill || RetailVar.BuyBackType == Enums.BuyBackSteps.SearchBill))
                     {
                         ModifyGoodsCount();
                         SetInputDisplay("数    量：");
@@ -683,7 +680,7 @@ namespace Calmebex.PosUI
                     else
                         this.lblTip.Text = "当前状态下该【数量】功能键无效";
                     break;
-                case Enums.RetailState.Correct:
+                case Enums.RetailState.ModifyGoods:
                     this.lblTip.Text = "请输入数量";
                     break;
                 default: this.lblTip.Text = "当前状态下该【数量】功能键无效";
@@ -695,9 +692,9 @@ namespace Calmebex.PosUI
         {
             // The Correct state is entered only from a sale or from the detail or search step of a
             // return. PrevState is not set here.
-            if (RetailVar.RetailCurrState == Enums.RetailState.Saleing || RetailVar.BuyBackType == Enums.BuyBackSteps.Detail || RetailVar.BuyBackType == Enums.BuyBackSteps.SearchBill)
+            if (RetailVar.RetailCurrState == Enums.RetailState.InputDisplay || RetailVar.BuyBackType == Enums.BuyBackSteps.WithoutOriginalBill || RetailVar.BuyBackType == Enums.BuyBackSteps.SearchBill)
             {
-                RetailVar.SetRetailCurrState(Enums.RetailState.Correct);
+                RetailVar.SetRetailCurrState(Enums.RetailState.ModifyGoods);
                 RetailVar.Steps = Enums.SaleingStep.EditNumber;
                 this.lblTip.Text = "更改数量,选中商品,输入数量按Enter确认";
             }
@@ -766,7 +763,7 @@ namespace Calmebex.PosUI
             }
         }
 
-        private void txbInput_KeyPress(object sender, KeyPressEventArgs e)
+        internal void txbInput_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Enter on an empty box is swallowed so no empty lookup runs. Spaces are always
             // blocked, since codes never contain them.

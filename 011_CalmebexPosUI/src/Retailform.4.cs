@@ -4,27 +4,21 @@ namespace Calmebex.PosUI
 
     using System;
     using System.Collections.Generic;
-    using System.Linq;
     using System.Windows.Forms;
 
     using Calmebex.AppUtils;
     using Calmebex.MessageBoxForm;
     using Calmebex.Peripheral;
-    using ZalneVio.Common;
-    using ZalneVio.Controls;
     using Calmebex.PosBLL;
     using Calmebex.PosModel;
     using Calmebex.PosModel.Coupon;
     using Calmebex.PosUI.Coupon;
-    using Calmebex.PosUI.Gift;
-    using Calmebex.PosUI.Member;
     using Calmebex.PosUI.NewPrint;
     using Calmebex.PosUI.Promo;
     using Calmebex.PosUI.UIHelper;
 
     using Newtonsoft.Json;
 
-    using CouponModel = Calmebex.PosModel.Coupon.CouponModel;
     using RetailState = Calmebex.Enums.RetailState;
 
     #endregion
@@ -34,22 +28,6 @@ namespace Calmebex.PosUI
     /// </summary>
     public partial class RetailForm : BaseRetailForm, IPromoForBill
     {
-        /// <summary>
-        /// 整单合计区，代理类型，输送数据
-        /// </summary>
-        /// <param name="money">文本现金框中内容</param>
-        /// <param name="cashmoney">文本现金框中内容</param>
-        /// <param name="ChangeMoney">找零的变量</param>
-        public delegate void DoGridChanged(DataGridViewPos dgv, string cashmoney, string ChangeMoney,string money,string vipNumber,string vipjf);
-
-        /// <summary>
-        /// 明细单合计，代理类型输送数据
-        /// </summary>
-        /// <param name="rowindex">dg的行号</param>
-        /// <param name="cashmoney">文本现金框中</param>
-        /// <param name="ChangeMoney">找零widthMoney文本框内容</param>
-        public delegate void DoCurrentCellChanged(int rowindex, string cashmoney, string ChangeMoney);
-
         #region 扫码取重
         private void GetGoodsWeight()
         {
@@ -92,7 +70,7 @@ namespace Calmebex.PosUI
             // the scale further down still depends on the state checks that follow it.
             switch (RetailVar.RetailCurrState)
             {
-                case RetailState.MODIFY_GOODS:
+                case RetailState.InputDisplay:
                     if (this.dgvMain.CurrentRow != null)
                     {
                         this.ModifyGoodsCount();
@@ -101,15 +79,15 @@ namespace Calmebex.PosUI
                 // In buy-back mode, only the BUYBACKGOODS step may change a row's quantity.
                 // Returns against an original bill (BUYBACK, BUYBACKONLYONE) are rejected again
                 // below.
-                case RetailState.ADDITION1:
-                    if (this.dgvMain.CurrentRow != null && RetailVar.BuyBackType == Calmebex.Enums.BuyBackSteps.BUYBACKGOODS)
+                case RetailState.BuyBack:
+                    if (this.dgvMain.CurrentRow != null && RetailVar.BuyBackType == Calmebex.Enums.BuyBackSteps.WithoutOriginalBill)
                     {
                         this.ModifyGoodsCount();
                     }
                     else
                         this.lblTip.Text = "当前状态下该【取重】功能键无效";
                     break;
-                case RetailState.INPUT_GOODCOUNT:
+                case RetailState.ModifyGoods:
                     this.lblTip.Text = "请输入重量";
                     break;
                 default:
@@ -117,27 +95,27 @@ namespace Calmebex.PosUI
                     break;
             }
 
-            if (RetailVar.RetailCurrState == RetailState.INIT_STATE)
+            if (RetailVar.RetailCurrState == RetailState.Wait)
             {
                 this.lblTip.Text = "当前状态下该【取重】功能键无效";
                 return;
             }
 
             //支付找零状态
-            if (RetailVar.RetailCurrState == RetailState.CHANGEMONEY_STATE)
+            if (RetailVar.RetailCurrState == RetailState.Balance)
             {
                 this.lblTip.Text = "当前状态下该【取重】功能键无效";
                 return;
             }
 
             //原单退货，赠片状态下不能称重
-            if ((RetailVar.RetailCurrState == RetailState.ADDITION1 && RetailVar.BuyBackType == Calmebex.Enums.BuyBackSteps.BUYBACKONLYONE) || (RetailVar.RetailCurrState == RetailState.ADDITION1 && RetailVar.BuyBackType == Calmebex.Enums.BuyBackSteps.BUYBACK))
+            if ((RetailVar.RetailCurrState == RetailState.BuyBack && RetailVar.BuyBackType == Calmebex.Enums.BuyBackSteps.ByOriginalBillPart) || (RetailVar.RetailCurrState == RetailState.BuyBack && RetailVar.BuyBackType == Calmebex.Enums.BuyBackSteps.ByOriginalBill))
             {
                 this.lblTip.Text = "当前状态下该【取重】功能键无效";
                 return;
             }
 
-            if (RetailVar.RetailCurrState == RetailState.HasBuyBack)
+            if (RetailVar.RetailCurrState == RetailState.Query)
             {
                 this.lblTip.Text = "当前状态下该【取重】功能键无效";
                 return;
@@ -153,7 +131,7 @@ namespace Calmebex.PosUI
                 RetailVar.Steps = RetailVar.PreviousSteps;
                 switch (RetailVar.inputCodeType)
                 {
-                    case Calmebex.Enums.InputCodeType.BARCODE:
+                    case Calmebex.Enums.InputCodeType.InputBarCode:
                         this.SetInputDisplay("商品条码");
                         break;
                     default:
@@ -176,7 +154,7 @@ namespace Calmebex.PosUI
                 RetailVar.Steps = RetailVar.PreviousSteps;
                 switch (RetailVar.inputCodeType)
                 {
-                    case Calmebex.Enums.InputCodeType.BARCODE:
+                    case Calmebex.Enums.InputCodeType.InputBarCode:
                         this.SetInputDisplay("商品条码");
                         break;
                     default:
@@ -202,7 +180,7 @@ namespace Calmebex.PosUI
                 RetailVar.Steps = RetailVar.PreviousSteps;
                 switch (RetailVar.inputCodeType)
                 {
-                    case Calmebex.Enums.InputCodeType.BARCODE:
+                    case Calmebex.Enums.InputCodeType.InputBarCode:
                         this.SetInputDisplay("商品条码");
                         break;
                     default:
@@ -244,7 +222,7 @@ namespace Calmebex.PosUI
         public void DataDown()
         {
             // Terminal data may be downloaded only while the bill is empty.
-            if (RetailVar.RetailCurrState != RetailState.INIT_STATE)
+            if (RetailVar.RetailCurrState != RetailState.Wait)
             {
                 this.lblTip.Text = "资料下载只能在空单情况下才允许进行！";
                 return;
@@ -260,22 +238,22 @@ namespace Calmebex.PosUI
         /// </summary>
         private void SwGiftStatus()
         {
-            if (RetailVar.RetailCurrState == RetailState.CHANGEMONEY_STATE
-                || RetailVar.RetailCurrState == RetailState.HasBuyBack)
+            if (RetailVar.RetailCurrState == RetailState.Balance
+                || RetailVar.RetailCurrState == RetailState.Query)
             {
                 MainFormMessager.ShowTips("该功能键在当前状态下无效!");
                 return;
             }
 
             //按原单退货时，不能控制赠品
-            if ((RetailVar.RetailCurrState == RetailState.ADDITION1 && RetailVar.BuyBackType == Calmebex.Enums.BuyBackSteps.BUYBACKONLYONE)
-                || (RetailVar.RetailCurrState == RetailState.ADDITION1 && RetailVar.BuyBackType == Calmebex.Enums.BuyBackSteps.BUYBACK))
+            if ((RetailVar.RetailCurrState == RetailState.BuyBack && RetailVar.BuyBackType == Calmebex.Enums.BuyBackSteps.ByOriginalBillPart)
+                || (RetailVar.RetailCurrState == RetailState.BuyBack && RetailVar.BuyBackType == Calmebex.Enums.BuyBackSteps.ByOriginalBill))
             {
                 this.lblTip.Text = "按原单退货时，不能使用赠品功能！";
                 return;
             }
             //按原单退货时，不能控制赠品
-            if (RetailVar.PreviousState == RetailState.ADDITION1 && RetailVar.BuyBackType == Calmebex.Enums.BuyBackSteps.BUYBACKONLYONE)
+            if (RetailVar.PreviousState == RetailState.BuyBack && RetailVar.BuyBackType == Calmebex.Enums.BuyBackSteps.ByOriginalBillPart)
             {
                 this.lblTip.Text = "按原单退货时，不能使用赠品功能！";
                 return;
@@ -321,9 +299,9 @@ namespace Calmebex.PosUI
             }
 
             //控制赠品完成后,把状态更改回来
-            if (RetailVar.RetailCurrState == RetailState.INPUT_GOODCOUNT)
+            if (RetailVar.RetailCurrState == RetailState.ModifyGoods)
             {
-                RetailVar.SetRetailCurrState(RetailState.MODIFY_GOODS);
+                RetailVar.SetRetailCurrState(RetailState.InputDisplay);
             }
 
             ClearInputText();
@@ -348,7 +326,7 @@ namespace Calmebex.PosUI
                 ExtMessageBox.Show("该状态不能录入整单说明！");
                 return;
             }
-            if (RetailVar.RetailCurrState == RetailState.HasBuyBack)
+            if (RetailVar.RetailCurrState == RetailState.Query)
             {
                 ExtMessageBox.Show("该状态不能录入整单说明！");
                 return;
@@ -371,7 +349,7 @@ namespace Calmebex.PosUI
                 return;
             }
 
-            if (RetailVar.RetailCurrState == RetailState.HasBuyBack)
+            if (RetailVar.RetailCurrState == RetailState.Query)
             {
                 ExtMessageBox.Show("该状态不能录入明细备注！");
                 return;
@@ -512,8 +490,8 @@ namespace Calmebex.PosUI
         #region 优惠券处理
         public List<CouponCodeInfo> CouponCodes
         {
-            get { return rx; }
-            set { rx = value; }
+            get { return couponCodeList; }
+            set { couponCodeList = value; }
         }
 
         /// <summary>
@@ -521,14 +499,14 @@ namespace Calmebex.PosUI
         /// </summary>
         public bool IfDiscountCoupon
         {
-            get { return ry; }
-            set { ry = value; }
+            get { return couponCanceled; }
+            set { couponCanceled = value; }
         }
 
         public string CouponCode
         {
-            get { return rz; }
-            set { rz = value; }
+            get { return tipCouponCode; }
+            set { tipCouponCode = value; }
         }
 
         /// <summary>
@@ -536,8 +514,8 @@ namespace Calmebex.PosUI
         /// </summary>
         public ICouponHandler DiscountCouponHandler
         {
-            get { return sa; }
-            set { sa = value; }
+            get { return couponHandler; }
+            set { couponHandler = value; }
         }
 
         internal void ExecuteCoupon(CouponCodeInfo codeInfo)
@@ -675,8 +653,8 @@ namespace Calmebex.PosUI
             if (this.dgvMain.CurrentRow == null) return;
             // The && binds tighter than ||. Serial edits are therefore allowed in MODIFY_GOODS, or
             // in ADDITION1 only for the BUYBACKONLYONE step.
-            if (RetailVar.RetailCurrState == RetailState.MODIFY_GOODS
-                || RetailVar.RetailCurrState == RetailState.ADDITION1 && RetailVar.BuyBackType == Calmebex.Enums.BuyBackSteps.BUYBACKONLYONE)
+            if (RetailVar.RetailCurrState == RetailState.InputDisplay
+                || RetailVar.RetailCurrState == RetailState.BuyBack && RetailVar.BuyBackType == Calmebex.Enums.BuyBackSteps.ByOriginalBillPart)
             {
                 // A row without serials has nothing to edit, so the dialog is never opened with an
                 // empty serial string.
@@ -697,7 +675,7 @@ namespace Calmebex.PosUI
                     AddQty(modifyserial.ResultPtypeSerialCount - qty);
                 }  
             }
-            else if (RetailVar.RetailCurrState == RetailState.ADDITION1 && RetailVar.BuyBackType == Calmebex.Enums.BuyBackSteps.BUYBACK)
+            else if (RetailVar.RetailCurrState == RetailState.BuyBack && RetailVar.BuyBackType == Calmebex.Enums.BuyBackSteps.ByOriginalBill)
             {
                 this.lblTip.Text = "整单退货，不能进行序列号删除操作";
                 return;

@@ -6,7 +6,6 @@ using Calmebex.PosBLL;
 using LitJson;
 using Calmebex.AppUtils;
 using Calmebex.MessageBoxForm;
-using Calmebex.PosModel;
 
 namespace Calmebex.PosUI
 {

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using Calmebex.AppUtils;
 using Calmebex.MessageBoxForm;
 using Calmebex.PosBLL;
-using ZalneVio.Controls;
-using Calmebex.PosModel;
 using Calmebex.PosSkin;
 using LitJson;
 

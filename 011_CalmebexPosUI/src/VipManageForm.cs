@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Data;
-using System.Text;
 using System.Windows.Forms;
 using Calmebex.PosSkin;
 using Calmebex.PosBLL;

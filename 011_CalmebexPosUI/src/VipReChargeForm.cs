@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
-using System.Text;
 using System.Windows.Forms;
 using Calmebex.PosSkin;
 using Calmebex.PosBLL;
-using System.Threading;
 using Calmebex.PosUI.UIHelper;
 using Calmebex.AppUtils;
 using LitJson;

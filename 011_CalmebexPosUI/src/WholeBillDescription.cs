@@ -1,13 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Data;
 using System.Text;
 using System.Windows.Forms;
 using Calmebex.PosSkin;
 using Calmebex.MessageBoxForm;
-using Calmebex.PosBLL;
 
 
 namespace Calmebex.PosUI
@@ -137,7 +133,7 @@ namespace Calmebex.PosUI
         /// </summary>
         private void btnEnter_Click(object sender, EventArgs e)
         {
-            if (RetailVar.RetailCurrState != Calmebex.Enums.RetailState.锁定)
+            if (RetailVar.RetailCurrState != Calmebex.Enums.RetailState.Locked)
             {
                 // The cap counts bytes in the system ANSI code page, not characters. Where a
                 // Chinese character takes two bytes, 128 such characters make 256 bytes and are

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using Calmebex.DBUtility;
-using Calmebex.Common;
 
 namespace SQLGenerator.MasterTable
 {

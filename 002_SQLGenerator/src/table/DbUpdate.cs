@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using Calmebex.DBUtility;
-using Calmebex.Common;
 
 namespace SQLGenerator.table
 {
@@ -109,9 +108,7 @@ namespace SQLGenerator.table
             {
                 stringBuilder.Append(" CREATE TABLE ElectronicScaleType  ");
                 stringBuilder.Append(" ( ");
-                // SQLite keeps the whole declared type text here, so this column gets integer
-                // affinity but is not filled in automatically.
-                stringBuilder.Append(" TypeID int identity(1,1), ");
+                stringBuilder.Append(" TypeID INTEGER PRIMARY KEY AUTOINCREMENT, ");
                 stringBuilder.Append(" usercode varchar(25), ");
                 stringBuilder.Append(" fullname  varchar(100), ");
                 stringBuilder.Append(" comment  varchar(256) ");

@@ -26,9 +26,7 @@ namespace SQLGenerator.table
             {
                 stringBuilder.Append(" CREATE TABLE ElectronicScaleInterfaceConfig  ");
                 stringBuilder.Append(" ( ");
-                // The identity(1,1) text is kept as written in the statement; the whole statement
-                // is emitted as one appended batch.
-                stringBuilder.Append(" id int identity(1,1), ");
+                stringBuilder.Append(" id INTEGER PRIMARY KEY AUTOINCREMENT, ");
 
                 stringBuilder.Append(" interfacecode varchar(25), "); //接口配置编码 由本地生成
                 stringBuilder.Append(" interfacename  varchar(50), "); //接口配置名称   客户端填写

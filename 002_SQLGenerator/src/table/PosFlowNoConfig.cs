@@ -23,13 +23,11 @@ namespace SQLGenerator.table
             {
                 stringBuilder.Append(" CREATE TABLE PosFlowNoConfig  ");
                 stringBuilder.Append(" ( ");
-                // SQLite keeps the identity(1,1) text as part of the type, so ids are not
-                // generated and inserts must supply them.
-                stringBuilder.Append(" id int identity(1,1), ");
+                stringBuilder.Append(" id INTEGER PRIMARY KEY AUTOINCREMENT, ");
                 stringBuilder.Append(" poscode varchar(200), ");
                 stringBuilder.Append(" isdiy int, ");
                 stringBuilder.Append(" FlowNoLen int, ");
-                stringBuilder.Append(" splitsign int, ");
+                stringBuilder.Append(" splitsign varchar(10), ");
                 stringBuilder.Append(" FlowNoStartVal int ");
                 stringBuilder.Append(" ); ");
             }

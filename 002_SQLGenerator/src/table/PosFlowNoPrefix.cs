@@ -26,7 +26,7 @@ namespace SQLGenerator.table
                 // never run together when joined.
                 stringBuilder.Append(" CREATE TABLE PosFlowNoPrefix  ");
                 stringBuilder.Append(" ( ");
-                stringBuilder.Append(" id int identity(1,1), ");
+                stringBuilder.Append(" id INTEGER PRIMARY KEY AUTOINCREMENT, ");
 
                 stringBuilder.Append(" FlowNoConfigID varchar(200), "); //流水单号设置表主键
                 stringBuilder.Append(" PrefixCode int, "); //单据ID （抓取 BillCode_Label.BillCode）

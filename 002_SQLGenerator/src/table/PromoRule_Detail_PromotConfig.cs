@@ -28,9 +28,7 @@ namespace SQLGenerator.table
             existis = dt.Columns.Contains("InDatesNum".ToLower());                                   //对应 PromoRule_Detail_PromotConfig  Indatesnum		字段
             if (!existis)
             {
-                // The name added here is spelled differently from the name checked above, so the
-                // check does not find it on later runs.
-                stringBuilder.Append("  ALTER TABLE PromoRule_Detail_PromotConfig ADD column indatesnsum int; ");
+                stringBuilder.Append("  ALTER TABLE PromoRule_Detail_PromotConfig ADD column InDatesNum int; ");
             }
         }
 

@@ -10,7 +10,7 @@ namespace SQLGenerator.table
         public void GetUpdateSql(StringBuilder stringBuilder, DBHelper db)
         {
 
-            string sql = " select count(1) as tableexists from sqlite_master where type='table' and name='Stock' or name = 'stock'  ";
+            string sql = " select count(1) as tableexists from sqlite_master where type='table' and (name='Stock' or name = 'stock')  ";
             System.Data.DataTable ptypeTable = db.ExecuteSQL(sql);
             // Logs the raw count so the existence decision can be traced.
             Calmebex.AppUtils.Logging.Log.Debug("=======Stock=========" + ptypeTable.Rows[0]["tableexists"]);
@@ -22,7 +22,7 @@ namespace SQLGenerator.table
                 stringBuilder.Append(" ( ");
                 stringBuilder.Append(" KTypeID VARCHAR(100), ");
                 stringBuilder.Append(" KID   INT, ");
-                stringBuilder.Append(" UserCode VARCAHR(100), ");
+                stringBuilder.Append(" UserCode VARCHAR(100), ");
                 stringBuilder.Append(" FullName VARCHAR(100),  ");
                 stringBuilder.Append(" STypeID  VARCHAR(100), ");
                 stringBuilder.Append(" SID INT ");

@@ -41,5 +41,27 @@ namespace Calmebex.PosDAL.IDAL
         bool SaveVipCardConfigInfo(VipCardConfigModel model);
 
         VipCardConfigModel GetVipCardConfigInfo();
+        /// <summary>
+        /// Seed of today's number of another bill type (e.g. 427), 1 when none yet.
+        /// </summary>
+        int GetOtherBillCodeSeed(string billType);
+        /// <summary>
+        /// Moves today's seed of another bill type on by step.
+        /// </summary>
+        void UpdateOtherBillCodeSeed(string billType, int step);
+        /// <summary>
+        /// The saved code input type of the sale screen (InputCodeType as int).
+        /// </summary>
+        int GetBarcodeInputType();
+        void SaveBarcodeInputType(int inputType);
+        /// <summary>
+        /// The weighing scale setting, or null when none is saved.
+        /// </summary>
+        ElecScaleConfigModel GetElecScaleConfigInfo();
+        bool SaveElecScaleConfigInfo(ElecScaleConfigModel model);
+        /// <summary>
+        /// Deletes the ledger bindings (masterForm.PosZTInfo).
+        /// </summary>
+        bool DeletePosZTInfo();
     }
 }

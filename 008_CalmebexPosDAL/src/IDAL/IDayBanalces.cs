@@ -19,5 +19,9 @@ namespace Calmebex.PosDAL.IDAL
         int DeleteMaxDayBanalces();
 
         DateTime GetMaxDayBanalcesDate();
+        /// <summary>
+        /// The latest closing time (logTime) of a day before the given one, DateTime.MinValue when none.
+        /// </summary>
+        DateTime GetLastLogTime(DateTime before);
     }
 }

@@ -49,5 +49,13 @@ namespace Calmebex.PosDAL.IDAL
         /// 用于版本更新的日志记录
         /// </summary>
         void UpdateIsNewUpdate();
+        /// <summary>
+        /// Writes the internal version number 1 when there is none yet.
+        /// </summary>
+        void InitPosVerNum();
+        /// <summary>
+        /// The local internal version number, 0 when there is none.
+        /// </summary>
+        int GetPosNumber();
     }
 }

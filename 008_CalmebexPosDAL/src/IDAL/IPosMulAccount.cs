@@ -11,11 +11,19 @@ namespace Calmebex.PosDAL.IDAL
     /// </summary>
     public interface IPosMulAccount
     {
-        List<PosMulAccount> GetData();
+        List<PosPayAccount> GetData();
+        /// <summary>
+        /// The payment rows of one bill.
+        /// </summary>
+        List<PosPayAccount> GetDataById(string billNumberId);
         DataTable GetCollectData(DateTime now);
         /// <summary>
         /// Same collection as the overload above, run through the DBHelper the caller passes in.
         /// </summary>
         DataTable GetCollectData(DateTime now, DBHelper db);
+        /// <summary>
+        /// The same collection over the given bills only.
+        /// </summary>
+        DataTable GetCollectData(DateTime now, List<int> posbillnumberid);
     }
 }

@@ -109,5 +109,17 @@ namespace Calmebex.PosDAL.IDAL
         /// <param name="pid"></param>
         /// <returns></returns>
         bool IsGoodsExists(string pid);
+        /// <summary>
+        /// Finished bills whose bill time lies in (from, to]: column posbillnumberid.
+        /// </summary>
+        DataTable GetBillNumbers(DateTime from, DateTime to);
+        /// <summary>
+        /// The stores of the finished bills of the day: columns kid, fullname.
+        /// </summary>
+        DataTable GetBillStocks(DateTime day);
+        /// <summary>
+        /// Like GetBillClassItems(DateTime), over the finished bills whose bill time lies in (start, end].
+        /// </summary>
+        List<DataTable> GetBillClassItems(DateTime start, DateTime end);
     }
 }

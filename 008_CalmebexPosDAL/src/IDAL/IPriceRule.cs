@@ -18,5 +18,13 @@ namespace Calmebex.PosDAL.IDAL
         /// <param name="pid"></param>
         /// <returns></returns>
         decimal GetRowStypePrice(string pid, bool isstypeprice);
+        /// <summary>
+        /// Retail price of one unit of the goods (0 when that unit has no price).
+        /// </summary>
+        decimal GetRowStypePrice(string pid, string unitid, bool isstypeprice);
+        /// <summary>
+        /// Weighing price (RecPrice) of the goods, of one unit when unitid is given (0 when none).
+        /// </summary>
+        decimal GetRowWeightPrice(string pid, string unitid, bool isstypeprice);
     }
 }

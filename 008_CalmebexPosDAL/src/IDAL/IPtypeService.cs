@@ -57,6 +57,14 @@ namespace Calmebex.PosDAL.IDAL
         /// <param name="saleprice"></param>
         /// <returns></returns>
         DataRow JudgePricePermit(string pid, decimal saleprice);
+        /// <summary>
+        /// Price limits of one unit of the goods against a unit sale price (1 = the limit is broken).
+        /// </summary>
+        DataRow JudgePricePermit(string pid, string kid, string unitId, decimal saleprice);
+        /// <summary>
+        /// Whether a coupon's applicable goods entry (a pid, a goods code, or 00000 for all) covers the goods.
+        /// </summary>
+        bool IsApplyPtype(string pid, string suitePTypeId);
 
         /// <summary>
         /// 检查输入的商品是否养号管理

@@ -1,7 +1,6 @@
 using Calmebex.AppUtils;
 using Calmebex.DBUtility;
 using Calmebex.PosModel;
-using Calmebex.PosModel.Web;
 using System.Data;
 namespace Calmebex.PosDAL.Sqllit
 {

@@ -23,10 +23,8 @@ namespace Calmebex.PosDAL.Sqllit
         {
             using (var dh = new DBHelper(Settings.DbConnectionString))
             {
-                // Returns true only when a cash-flow row dated today has CashTotal=0. SQLite's
-                // date() with no argument is the current UTC date, so the day boundary is UTC and
-                // not local time.
-                string sql = @" SELECT 1 FROM PosCashFlow WHERE CashTotal=0 AND date(FlowDate)=date() ORDER BY FlowDate DESC LIMIT 1";
+                // Returns true only when a cash-flow row dated today (local time) has CashTotal=0.
+                string sql = @" SELECT 1 FROM PosCashFlow WHERE CashTotal=0 AND date(FlowDate)=date('now','localtime') ORDER BY FlowDate DESC LIMIT 1";
                 DataTable dt = dh.ExecuteDataTable(sql);
                 return (dt == null || dt.Rows.Count == 0 || dt.Rows[0][0].ToString() != "1") ? false : true;
             }

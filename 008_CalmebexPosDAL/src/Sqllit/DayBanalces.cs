@@ -11,15 +11,12 @@ namespace Calmebex.PosDAL.Sqllit
     {
         private string sql = "SELECT {0} FROM DayBanalces";
 
-        /// <summary>
-        /// The format leaves no space before WHERE, so the query relies on the text appended next.
-        /// </summary>
         public System.Data.DataTable GetEndofDay(DateTime now)
         {
             using (DBHelper sqlDBHelper = new DBHelper(Settings.DbConnectionString))
             {
                 string where = string.Format(sql, "id,OfDay,BranchCode,PosID,ETypeid,logTime");
-                where += "WHERE date(ofDay) = date(@date) ";
+                where += " WHERE date(ofDay) = date(@date) ";
                 sqlDBHelper.AddParameter("@date", now);
                 return sqlDBHelper.ExecuteDataTable(where);
             }
@@ -172,6 +169,21 @@ namespace Calmebex.PosDAL.Sqllit
                 return DateTime.MinValue;
             }
         }
+        /// <summary>
+        /// 某天之前最近一次日结的日结时间，没有时为 DateTime.MinValue
+        /// </summary>
+        public DateTime GetLastLogTime(DateTime before)
+        {
+            using (DBHelper sqlDBHelper = new DBHelper(Settings.DbConnectionString))
+            {
+                sqlDBHelper.AddParameter("@date", before);
+                DataRow dataRow = sqlDBHelper.ExecuteFirstRowSQL("SELECT ifnull(max(datetime(logTime)),'') AS logTime FROM DayBanalces WHERE date(OfDay)<date(@date)");
+                if (!string.IsNullOrEmpty(dataRow["logTime"].ToString()))
+                    return Convert.ToDateTime(dataRow["logTime"]);
+                return DateTime.MinValue;
+            }
+        }
+
         /// <summary>
         /// minDate receives the earliest sale date before now, and the count refers to closings on
         /// the latest sale date before now.

@@ -181,10 +181,10 @@ namespace Calmebex.PosDAL.Sqllit
                 // A new shift row starts when the cashier changed, when the last shift is marked
                 // cleared, or when the last shift did not end today. Otherwise the newest shift's
                 // end time moves to this receipt's time.
-                if (eid != bill.EID || (eid == bill.EID && dt.Rows[0]["IsClear"].ToString() == "1") || Convert.ToDateTime(dt.Rows[0]["EndTime"]).Date != DateTime.Today)
-                    sql = string.Format("insert into posclearbill(eid,starttime,endtime)values({0},'{1}','{1}') ", bill.EID, bill.BillTime);
+                if (dt.Rows.Count == 0 || eid != bill.EID || (eid == bill.EID && dt.Rows[0]["IsClear"].ToString() == "1") || Convert.ToDateTime(dt.Rows[0]["EndTime"]).Date != DateTime.Today)
+                    sql = string.Format("insert into posclearbill(eid,starttime,endtime)values({0},'{1}','{1}') ", bill.EID, bill.BillTime.ToString("yyyy-MM-dd HH:mm:ss"));
                 else
-                    sql = string.Format("update posclearbill set endtime ='{1}' where Id = (select id from posclearbill order by id desc limit 0,1) ", bill.EID, bill.BillTime);
+                    sql = string.Format("update posclearbill set endtime ='{1}' where Id = (select id from posclearbill order by id desc limit 0,1) ", bill.EID, bill.BillTime.ToString("yyyy-MM-dd HH:mm:ss"));
 
                 db.ExecuteNonQuerySQL(sql);
             }
@@ -244,7 +244,7 @@ namespace Calmebex.PosDAL.Sqllit
                     model.ATotal = model.ATotal - bill.ChangeMoney;
 
                 // Stored-value card payments are tied to the receipt's member card.
-                if (model.Paystyle == EnumDescription.GetFieldText(PayStyle.CZK))
+                if (model.Paystyle == EnumDescription.GetFieldText(PayStyle.VipCard))
                     model.VipCardID = bill.VipCardID;
 
                 sql = "INSERT into PosMulAccount(billnumberid,billtype,atypeID,Paystyle,PayDate,Rate,Atotal,vipcardID,comment) values({0},{1},{2},@Paystyle,'{3}',{4},{5},{6},@comment);";
@@ -393,6 +393,7 @@ namespace Calmebex.PosDAL.Sqllit
                 {
                     BillIndex bill = new BillIndex();
                     bill.PosBillNumberID = Convert.ToInt32(row["PosBillNumberID"]);
+                    bill.BillType = Convert.ToInt32(row["BillType"]);
                     bill.BillDate = Convert.ToDateTime(row["billdate"]);
                     bill.BillCode = Convert.ToString(row["billcode"]);
                     bill.SID = Convert.ToInt32(row["SID"]);
@@ -429,6 +430,7 @@ namespace Calmebex.PosDAL.Sqllit
         {
             string sql1 = "delete from posSaleBillIndex where PosbillNumberID=@PosBillNumberID";
             string sql2 = "delete from PosSaleBill where BillNumberID=@PosBillNumberID";
+            string sql3 = "delete from PosMulAccount where BillNumberID=@PosBillNumberID";
 
             using (DBHelper db = new DBHelper(Settings.DbConnectionString))
             {
@@ -443,6 +445,8 @@ namespace Calmebex.PosDAL.Sqllit
                     // The id parameter is added again for the second statement.
                     db.AddParameter("@PosBillNumberID", posBillNumberID);
                     db.ExecuteNonQuerySQL(sql2);
+                    db.AddParameter("@PosBillNumberID", posBillNumberID);
+                    db.ExecuteNonQuerySQL(sql3);
                 }
                 catch
                 {
@@ -822,5 +826,51 @@ namespace Calmebex.PosDAL.Sqllit
             }
         }
 
+
+        /// <summary>
+        /// 日结：上次日结时间之后到本次日结时间（含）的已完成单据
+        /// </summary>
+        public DataTable GetBillNumbers(DateTime from, DateTime to)
+        {
+            using (DBHelper db = new DBHelper(Settings.DbConnectionString))
+            {
+                db.AddParameter("@from", from.ToString("yyyy-MM-dd HH:mm:ss"));
+                db.AddParameter("@to", to.ToString("yyyy-MM-dd HH:mm:ss"));
+                return db.ExecuteDataTable("SELECT PosBillNumberID AS posbillnumberid FROM PosSaleBillIndex WHERE Draft=0 AND datetime(billtime)>datetime(@from) AND datetime(billtime)<=datetime(@to) ORDER BY PosBillNumberID");
+            }
+        }
+
+        /// <summary>
+        /// 当天已完成单据的仓库
+        /// </summary>
+        public DataTable GetBillStocks(DateTime day)
+        {
+            using (DBHelper db = new DBHelper(Settings.DbConnectionString))
+            {
+                db.AddParameter("@day", day.ToString("yyyy-MM-dd"));
+                return db.ExecuteDataTable(@"SELECT DISTINCT b.KID AS kid,ifnull(s.FullName,'') AS fullname FROM PosSaleBillIndex b LEFT JOIN Stock s ON b.KID=s.KID
+                                             WHERE b.Draft=0 AND date(b.billtime)=date(@day) ORDER BY b.KID");
+            }
+        }
+
+        /// <summary>
+        /// 日结区间（上次日结之后到本次日结）的单据分类：[0] 各单据类型张数 ctn,billtype；[1] 首末流水号 maxcode,mincode
+        /// </summary>
+        public List<DataTable> GetBillClassItems(DateTime start, DateTime end)
+        {
+            const string range = " draft=0 AND datetime(billtime)>datetime(@start) AND datetime(billtime)<=datetime(@end) ";
+            List<DataTable> ret = new List<DataTable>();
+            using (DBHelper db = new DBHelper(Settings.DbConnectionString))
+            {
+                db.AddParameter("@start", start.ToString("yyyy-MM-dd HH:mm:ss"));
+                db.AddParameter("@end", end.ToString("yyyy-MM-dd HH:mm:ss"));
+                ret.Add(db.ExecuteDataTable("SELECT Count(1) as ctn,billtype FROM posSalebillindex WHERE" + range + "group by billtype"));
+                db.AddParameter("@start", start.ToString("yyyy-MM-dd HH:mm:ss"));
+                db.AddParameter("@end", end.ToString("yyyy-MM-dd HH:mm:ss"));
+                ret.Add(db.ExecuteDataTable("SELECT b.billcode as maxcode,c.billcode as mincode FROM (SELECT max(posbillnumberid) as maxid,min(posbillnumberid) as minid FROM posSalebillindex WHERE" + range
+                    + ") a INNER JOIN posSalebillindex b ON a.maxid=b.posbillnumberid INNER JOIN posSalebillindex c ON a.minid=c.posbillnumberid limit 1"));
+            }
+            return ret;
+        }
     }
 }

@@ -234,5 +234,40 @@ and  ( ifnull(priceday,'')=='' or   priceday like '%" + weekDay + @"%'  )
             }
         }
 
+
+        /// <summary>
+        /// 单位零售价：分支机构物价按单位取；商品物价只有基本单位的价格
+        /// </summary>
+        public decimal GetRowStypePrice(string pid, string unitid, bool isstypeprice)
+        {
+            string sql = isstypeprice
+                ? "select retailprice from ptype_stypeprice where pid=@pid and ifnull(UnitID,0)=@unitid"
+                : "select p.retailprice from ptype_price p where p.pid=@pid and exists(select 1 from PType_Units_Ext u where u.pid=p.pid and u.unitsid=@unitid and u.IsDefaultUnit=1)";
+            return GetPrice(sql, pid, unitid);
+        }
+
+        /// <summary>
+        /// 称重价格（RecPrice）：分支机构物价按单位（unitid 为 null 时不限单位）；否则取商品资料的 recprice（基本单位）
+        /// </summary>
+        public decimal GetRowWeightPrice(string pid, string unitid, bool isstypeprice)
+        {
+            string sql = isstypeprice
+                ? "select RecPrice from ptype_stypeprice where pid=@pid and (@unitid is null or ifnull(UnitID,0)=@unitid) order by ifnull(UnitID,0)"
+                : "select p.recprice from ptype p where p.pid=@pid and (@unitid is null or exists(select 1 from PType_Units_Ext u where u.pid=p.pid and u.unitsid=@unitid and u.IsDefaultUnit=1))";
+            return GetPrice(sql, pid, unitid);
+        }
+
+        private static decimal GetPrice(string sql, string pid, string unitid)
+        {
+            using (DBHelper dbHelper = new DBHelper(Settings.DbConnectionString))
+            {
+                dbHelper.AddParameter("@pid", pid);
+                dbHelper.AddParameter("@unitid", unitid);
+                System.Data.DataRow row = dbHelper.ExecuteFirstRowSQL(sql);
+                if (row == null || row[0] == System.DBNull.Value)
+                    return 0;
+                return System.Convert.ToDecimal(row[0]);
+            }
+        }
     }
 }

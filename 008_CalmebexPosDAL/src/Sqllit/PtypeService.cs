@@ -35,14 +35,72 @@ namespace Calmebex.PosDAL.Sqllit
                 // The price source depends on posconfiginfo.StypePriceType: 0 reads PType_Price,
                 // any other value reads ptype_stypeprice. A missing price row becomes 0. The
                 // subquery expects posconfiginfo to hold one row.
-                string sql = @"select  p.*,'0' as PromoType, 
+                string sql = @"select  p.*,'0' as PromoType,'' as comment,ext.unitsid,ext.UnitsName,ext.rate, 
                         CASE WHEN (select StypePriceType from posconfiginfo)=0 
                         THEN
                             ifnull(price.retailprice,0)
                         ELSE 
                             ifnull(sp.retailprice,0)
-                        END AS retailprice from ptype p left join PType_Price price on p.pid=price.pid left join ptype_stypeprice sp on sp.pid=p.pid order by usercode ";
+                        END AS retailprice from ptype p left join ptype_units_ext ext on p.pid=ext.pid and ext.IsDefaultUnit=1 left join PType_Price price on p.pid=price.pid left join ptype_stypeprice sp on sp.pid=p.pid order by usercode ";
                 return dbhelp.ExecuteDataSet(sql);
+            }
+        }
+
+        /// <summary>
+        /// 单位售价的价格限制：按单位换算率换算商品物价的最近进价、最低售价、最高售价和成本价，
+        /// 超出限制的项为 1；商品不存在时为 null
+        /// </summary>
+        public DataRow JudgePricePermit(string pid, string kid, string unitId, decimal saleprice)
+        {
+            using (DBHelper dbhelp = new DBHelper(AppUtils.Settings.DbConnectionString))
+            {
+                dbhelp.AddParameter("@pid", pid);
+                dbhelp.AddParameter("@unitid", unitId);
+                dbhelp.AddParameter("@saleprice", (double)saleprice);
+                return dbhelp.ExecuteFirstRowSQL(@"SELECT p.fullname,
+                        CAST(ifnull(pp.recamgstypebuyprice,0)*ifnull(u.rate,1) AS REAL) AS recamgstypebuyprice,
+                        CAST(ifnull(pp.lowsaleprice,0)*ifnull(u.rate,1) AS REAL) AS lowsaleprice,
+                        CAST(ifnull(pp.topsaleprice,0)*ifnull(u.rate,1) AS REAL) AS topsaleprice,
+                        CAST(ifnull(p.avgcostprice,0)*ifnull(u.rate,1) AS REAL) AS avgcostprice,
+                        CASE WHEN ifnull(pp.recamgstypebuyprice,0)*ifnull(u.rate,1)>@saleprice THEN 1 ELSE 0 END AS lowlastbuyprice,
+                        CASE WHEN ifnull(pp.lowsaleprice,0)*ifnull(u.rate,1)>@saleprice THEN 1 ELSE 0 END AS lowlowestsaleprice,
+                        CASE WHEN ifnull(pp.topsaleprice,0)>0 AND @saleprice>pp.topsaleprice*ifnull(u.rate,1) THEN 1 ELSE 0 END AS highhighestsaleprice,
+                        CASE WHEN ifnull(p.avgcostprice,0)*ifnull(u.rate,1)>@saleprice THEN 1 ELSE 0 END AS lowavgcostprice
+                    FROM ptype p LEFT JOIN PType_Price pp ON p.pid=pp.pid LEFT JOIN PType_Units_Ext u ON u.pid=p.pid AND u.unitsid=@unitid
+                    WHERE p.pid=@pid");
+            }
+        }
+
+        /// <summary>
+        /// 券的适用商品：00000 为全部商品，否则为商品 pid 或商品编号
+        /// </summary>
+        public bool IsApplyPtype(string pid, string suitePTypeId)
+        {
+            if (suitePTypeId == "00000") return true;
+            using (DBHelper dbhelp = new DBHelper(AppUtils.Settings.DbConnectionString))
+            {
+                dbhelp.AddParameter("@pid", pid);
+                dbhelp.AddParameter("@suite", suitePTypeId);
+                return dbhelp.ExecuteFirstRowSQL("select 1 from ptype where pid=@pid and (cast(pid as text)=@suite or usercode=@suite) limit 1") != null;
+            }
+        }
+
+        /// <summary>
+        /// 全部未停用的商品
+        /// </summary>
+        public IList<Ptype> GetPtypeList()
+        {
+            using (DBHelper dbhelp = new DBHelper(AppUtils.Settings.DbConnectionString))
+            {
+                List<Ptype> list = new List<Ptype>();
+                DataTable dt = dbhelp.ExecuteDataTable("select pid,usercode,fullname,name,standard,type,pycode,EntryCode,parentfullname,ifnull(isservice,0) as isservice,ifnull(iscombinationproduct,0) as iscombinationproduct,ifnull(deleted,0) as deleted from ptype where ifnull(deleted,0)=0 order by usercode");
+                foreach (DataRow row in dt.Rows)
+                {
+                    Ptype model = new Ptype();
+                    StringHelper.ConvertProperties<Ptype>(row, model);
+                    list.Add(model);
+                }
+                return list;
             }
         }
 
@@ -146,7 +204,7 @@ namespace Calmebex.PosDAL.Sqllit
                 // input as wildcards.
                 if (isElecCodeQuery || (inputCodeType == (int)EnumPtypeQueryCode.编码查询))
                 {
-                    strSQL = "select distinct  p.ScaleWeightType,p.iscombinationproduct,p.ifusegoodsnum,p.pid,p.usercode,p.fullname,p.name,p.standard,p.customitemid,p.customitemfrom,p.pycode,p.isservice,ext.unitsid,ext.UnitsName,";
+                    strSQL = "select distinct  p.type,p.ifserial,'' as comment,p.ScaleWeightType,p.iscombinationproduct,p.ifusegoodsnum,p.pid,p.usercode,p.fullname,p.name,p.standard,p.customitemid,p.customitemfrom,p.pycode,p.isservice,ext.unitsid,ext.UnitsName,";
                     strSQL = string.Format(@"{0}  CASE WHEN (select StypePriceType from posconfiginfo)=0 THEN
                                                     CASE WHEN ifnull(price.retailprice,0.0)<>0.0 THEN price.retailprice*ext.rate*1.0000000000 ELSE 0.0 END
                                                 ELSE 
@@ -163,7 +221,7 @@ namespace Calmebex.PosDAL.Sqllit
                     // 再用单位条码查询一次
                     if (PtypeResult.Tables[0].Rows.Count == 0)
                     {
-                        strSQL = "select distinct  p.iscombinationproduct,p.ifusegoodsnum,p.pid,p.usercode,p.fullname,p.name,p.standard,p.tax,p.customitemid,p.customitemfrom,p.pycode,p.isservice,ext.unitsid,ext.UnitsName,";
+                        strSQL = "select distinct  p.type,p.ifserial,'' as comment,p.iscombinationproduct,p.ifusegoodsnum,p.pid,p.usercode,p.fullname,p.name,p.standard,p.tax,p.customitemid,p.customitemfrom,p.pycode,p.isservice,ext.unitsid,ext.UnitsName,";
                         strSQL = string.Format(@"{0} CASE WHEN (select StypePriceType from posconfiginfo)=0 THEN
                                                         CASE WHEN ifnull(price.retailprice,0.0)<>0.0 THEN price.retailprice*ext.rate*1.0000000000 ELSE 0.0 END
                                                     ELSE 
@@ -179,7 +237,7 @@ namespace Calmebex.PosDAL.Sqllit
                 }
                 else
                 {
-                    strSQL = "select distinct  p.iscombinationproduct,p.ifusegoodsnum,p.pid,p.usercode,p.fullname,p.name,p.standard,p.customitemid,p.customitemfrom,p.pycode,p.isservice,ext.unitsid,ext.UnitsName,";
+                    strSQL = "select distinct  p.type,p.ifserial,'' as comment,p.iscombinationproduct,p.ifusegoodsnum,p.pid,p.usercode,p.fullname,p.name,p.standard,p.customitemid,p.customitemfrom,p.pycode,p.isservice,ext.unitsid,ext.UnitsName,";
                     strSQL = string.Format(@"{0} CASE WHEN (select StypePriceType from posconfiginfo)=0 THEN
                                                     CASE WHEN ifnull(price.retailprice,0.0)<>0.0 THEN price.retailprice*ext.rate*1.0000000000 ELSE 0.0 END
                                                 ELSE 
@@ -606,7 +664,7 @@ namespace Calmebex.PosDAL.Sqllit
             using (DBHelper dbhelp = new DBHelper(AppUtils.Settings.DbConnectionString))
             {
                 StringBuilder strsql = new StringBuilder();
-                strsql.Append(" select   p.iscombinationproduct,p.ifusegoodsnum,p.pid,p.usercode,p.fullname,p.name,p.standard,p.tax,p.customitemid,p.customitemfrom,p.pycode,p.isservice,ext.unitsid,ext.UnitsName, ");
+                strsql.Append(" select   p.type,p.ifserial,'' as comment,p.iscombinationproduct,p.ifusegoodsnum,p.pid,p.usercode,p.fullname,p.name,p.standard,p.tax,p.customitemid,p.customitemfrom,p.pycode,p.isservice,ext.unitsid,ext.UnitsName, ");
                 strsql.Append("  CASE WHEN (select StypePriceType from posconfiginfo)=0 THEN\r\n                                        CASE WHEN ifnull(price.retailprice,0.0)<>0.0 THEN price.retailprice*ext.rate*1.0000000000 ELSE 0.0 END\r\n                                    ELSE \r\n                                        CASE WHEN ifnull(sp.retailprice,0.0)<>0.0 THEN sp.retailprice*ext.rate*1.0000000000 ELSE 0.0 END\r\n                                    END AS retailprice, ");
                 strsql.Append(" ext.rate,ext.EntryCode,'0' as PromoType ");
                 strsql.Append(" from ptype p ");

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Calmebex.PosLiveUpdate.Model;
+using PosZTInfoModel = Calmebex.PosModel.PosZTInfoModel;
 
 namespace Calmebex.PosLiveUpdate.IDAL
 {

@@ -2,6 +2,8 @@ using System;
 using System.Linq;
 using Calmebex.PosLiveUpdate.IDAL;
 using System.Windows.Forms;
+using Calmebex.AppUtils;
+using Calmebex.DBUtility;
 
 namespace Calmebex.PosLiveUpdate.Sqllit
 {

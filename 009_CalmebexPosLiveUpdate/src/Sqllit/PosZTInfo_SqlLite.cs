@@ -3,6 +3,9 @@ using System.Linq;
 using Calmebex.PosLiveUpdate.IDAL;
 using Calmebex.PosLiveUpdate.Model;
 using System.Data;
+using Calmebex.AppUtils;
+using Calmebex.DBUtility;
+using PosZTInfoModel = Calmebex.PosModel.PosZTInfoModel;
 
 namespace Calmebex.PosLiveUpdate.Sqllit
 {

@@ -22,6 +22,8 @@ namespace Calmebex.PosModel.Selector
         public string serial { set; get; }
         public string fullname { set; get; }
         public string usercode { set; get; }
+        public int ifserial { set; get; }
+        public string model { set; get; }
         public int itemid { set; get; }
         public string customitemfrom { set; get; }
         public string customitemid { set; get; }

@@ -60,5 +60,11 @@ namespace Calmebex.PosModel.Vip
         public int canwashtimes ;//本卡能用的洗车次数(算上了已被使用的次数)
         public string efullname;//制卡人姓名
         public string action;
+        public string jkstypeid;//建卡机构
+        public int isapplyallstype;//适用全部机构(1 是)
+        public string applicablestypeid;//适用机构
+        public int isapplyallpos;//适用全部门店(1 是)
+        public string applicablestoreid;//适用门店
+        public string cardpassword;//卡密码
     }
 }

@@ -1,19 +1,14 @@
 using Calmebex.PosModel;
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using ZalneVio.Controls;
 using Calmebex.PosBLL;
 using Calmebex.MessageBoxForm;
 using Calmebex.PosUI.Balance.Helper;
 using Calmebex.Enums;
 
-using LitJson;
-using aop.api.util;
 using Calmebex.PosUI.AllInPay;
-using Calmebex.PosModel.Common;
 using Calmebex.AppUtils.Logging;
 
 namespace Calmebex.PosUI.Balance
@@ -317,8 +312,8 @@ namespace Calmebex.PosUI.Balance
             {
                 ATypeID = PosConfigInfo.AllInPayID,
                 Money = payMoney,
-                Style = PayStyle.AlIIN,
-                STyleName = Enums.EnumDescription.GetFieldText(PayStyle.AlIIN),
+                Style = PayStyle.AllinPay,
+                STyleName = Enums.EnumDescription.GetFieldText(PayStyle.AllinPay),
                 ReMark = "刷卡/扫码",
                 CanReplace = false,
                 VipCardId = -1
@@ -408,8 +403,8 @@ namespace Calmebex.PosUI.Balance
                 {
                     ATypeID = PosConfigInfo.AllInPayID,
                     Money = payMoney,
-                    Style = PayStyle.AlIIN,
-                    STyleName = Enums.EnumDescription.GetFieldText(PayStyle.AlIIN),
+                    Style = PayStyle.AllinPay,
+                    STyleName = Enums.EnumDescription.GetFieldText(PayStyle.AllinPay),
                     ReMark = AllInPayConfig.DJTD == "1" ? _out_trade_reqsn + ","+ paynm.Substring(0,3).ToString() : "刷卡/扫码",
                     CanReplace = false
                 };

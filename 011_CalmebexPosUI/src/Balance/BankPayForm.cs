@@ -80,8 +80,8 @@ namespace Calmebex.PosUI.Balance
             {
                 ATypeID = PosConfigInfo.BankCardID,
                 Money = moneys,
-                Style = Enums.PayStyle.线下支付,
-                STyleName = Enums.EnumDescription.GetFieldText(Enums.PayStyle.线下支付),
+                Style = Enums.PayStyle.BankCard,
+                STyleName = Enums.EnumDescription.GetFieldText(Enums.PayStyle.BankCard),
                 ReMark = "刷卡/扫码",
             };
             #region 支付成功

@@ -3,12 +3,10 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using ZalneVio.Controls;
 using Calmebex.PosBLL;
 using Calmebex.PosModel;
 using Calmebex.PosModel.Coupon;
 using Calmebex.PosUI.Coupon;
-using Calmebex.PosModel;
 using Calmebex.MessageBoxForm;
 
 namespace Calmebex.PosUI.Balance

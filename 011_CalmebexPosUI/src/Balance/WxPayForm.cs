@@ -4,11 +4,9 @@ using Calmebex.MessageBoxForm;
 using Calmebex.PosBLL;
 using Calmebex.PosModel;
 using Calmebex.PosUI.Balance.Helper;
-using Calmebex.PosUI.ERPClient;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Calmebex.PosUI;
 
 namespace Calmebex.PosUI.Balance
 {
@@ -72,8 +70,8 @@ namespace Calmebex.PosUI.Balance
             {
                 ATypeID = PosConfigInfo.WxPayID,
                 Money = money,
-                Style = PayStyle.WxPay,
-                STyleName = EnumDescription.GetFieldText(PayStyle.WxPay),
+                Style = PayStyle.Wxpay,
+                STyleName = EnumDescription.GetFieldText(PayStyle.Wxpay),
                 ReMark = "刷卡/扫码",
                 CanReplace = false,
                 VipCardId = -1
@@ -177,8 +175,8 @@ namespace Calmebex.PosUI.Balance
                             {
                                 ATypeID = PosConfigInfo.WxPayID,
                                 Money = money,
-                                Style = PayStyle.WxPay,
-                                STyleName = EnumDescription.GetFieldText(PayStyle.WxPay),
+                                Style = PayStyle.Wxpay,
+                                STyleName = EnumDescription.GetFieldText(PayStyle.Wxpay),
 
                                 ReMark = "刷卡/扫码",
                                 CanReplace = false,

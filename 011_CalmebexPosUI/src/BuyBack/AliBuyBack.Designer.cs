@@ -223,8 +223,8 @@ namespace Calmebex.PosUI.BuyBack
         private ZalneVio.Controls.LabelPos labelPos5;
         private System.Windows.Forms.LinkLabel BtnConfirm;
         private System.Windows.Forms.LinkLabel BtnCancel;
-        private Pos.Controls.PanelPos panelPos1;
-        private Pos.Controls.LabelPos LabelState;
-        private Pos.Controls.LabelPos LabelStateTip;
+        private ZalneVio.Controls.PanelPos panelPos1;
+        private ZalneVio.Controls.LabelPos LabelState;
+        private ZalneVio.Controls.LabelPos LabelStateTip;
     }
 }

@@ -4,7 +4,6 @@ using Com.Alipay;
 using Com.Alipay.Business;
 using Com.Alipay.Model;
 using Com.Alipay.Domain;
-using ZalneVio.Controls;
 using Calmebex.Enums;
 using Calmebex.PosModel;
 using Calmebex.PosUI.Balance;
@@ -89,8 +88,8 @@ namespace Calmebex.PosUI.BuyBack
                 {
                     ATypeID = PosConfigInfo.AlipayID,
                     Money = Convert.ToDecimal(total_fee.Text),
-                    Style = PayStyle.AliPay,
-                    STyleName = PayStyle.AliPay.GetFieldText(),
+                    Style = PayStyle.Alipay,
+                    STyleName = PayStyle.Alipay.GetFieldText(),
                     ReMark = WIDout_trade_no.Text.Trim(),
                     CanReplace = false
                 };
@@ -112,8 +111,8 @@ namespace Calmebex.PosUI.BuyBack
                         {
                             ATypeID = PosConfigInfo.AlipayID,
                             Money = d,
-                            Style = PayStyle.AliPay,
-                            STyleName = PayStyle.AliPay.GetFieldText(),
+                            Style = PayStyle.Alipay,
+                            STyleName = PayStyle.Alipay.GetFieldText(),
                             ReMark = "刷卡/扫码",
                             CanReplace = false
                         };      //刷卡的时候把该对象返回

@@ -1,12 +1,10 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Calmebex.PosModel;
 using Calmebex.PosBLL;
 using Calmebex.PosUI.Balance.Helper;
 using Calmebex.Enums;
-using ZalneVio.Controls;
 using Calmebex.MessageBoxForm;
 using Calmebex.PosUI.Balance;
 
@@ -93,13 +91,13 @@ namespace Calmebex.PosUI.BuyBack
 
             // In this mode the result is built without contacting the provider, and the order
             // number is kept as the remark.
-            if (RetailVar.BuyBackType == BuyBackSteps.NoCNY)
+            if (RetailVar.BuyBackType == BuyBackSteps.Local)
             {
                 Result = new BalanceResult();
                 Result.ATypeID = PosConfigInfo.AllInPayID;
                 Result.Money = Convert.ToDecimal(WIDrefund_amount.Text);
-                Result.Style = PayStyle.AllInPay;
-                Result.STyleName = EnumDescription.GetFieldText(PayStyle.AllInPay);
+                Result.Style = PayStyle.AllinPay;
+                Result.STyleName = EnumDescription.GetFieldText(PayStyle.AllinPay);
                 Result.ReMark = WIDout_trade_no.Text.Trim();
                 Result.CanReplace = false;
                 Result.VipCardId = -1;
@@ -110,8 +108,8 @@ namespace Calmebex.PosUI.BuyBack
                 Result = new BalanceResult();
                 Result.ATypeID = PosConfigInfo.AllInPayID;
                 Result.Money = Convert.ToDecimal(WIDrefund_amount.Text);
-                Result.Style = PayStyle.AllInPay;
-                Result.STyleName = EnumDescription.GetFieldText(PayStyle.AllInPay);
+                Result.Style = PayStyle.AllinPay;
+                Result.STyleName = EnumDescription.GetFieldText(PayStyle.AllinPay);
                 // Placeholder remark; on success ReturnPayResult replaces it with the provider's
                 // trade number.
                 Result.ReMark = "刷卡/扫码";

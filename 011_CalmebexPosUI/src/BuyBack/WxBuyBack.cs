@@ -2,13 +2,11 @@ using System;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using ZalneVio.Controls;
 using Calmebex.PosModel;
 using Calmebex.PosBLL;
 using Calmebex.Enums;
 using Calmebex.MessageBoxForm;
 using Calmebex.PosUI.Balance;
-using WxPayAPI;
 using Newtonsoft.Json;
 using Calmebex.AppUtils;
 
@@ -99,9 +97,9 @@ namespace Calmebex.PosUI.BuyBack
 
                 // In card-refund mode no request is sent. The refund is recorded with the order
                 // number as its remark, and the dialog closes.
-                if (RetailVar.BuyBackType== BuyBackSteps.银联)
+                if (RetailVar.BuyBackType== BuyBackSteps.Local)
                 {
-                    Result = new BalanceResult() { ATypeID = PosConfigInfo.WxPayID, Money = Convert.ToDecimal(refund_fee.Text), Style = PayStyle.银联卡, STyleName = PayStyle.银联卡.GetFieldText(), ReMark = out_trade_no.Text.Trim(), CanReplace = false };
+                    Result = new BalanceResult() { ATypeID = PosConfigInfo.WxPayID, Money = Convert.ToDecimal(refund_fee.Text), Style = PayStyle.Wxpay, STyleName = PayStyle.Wxpay.GetFieldText(), ReMark = out_trade_no.Text.Trim(), CanReplace = false };
                     DelayClose();
                 }
                 else
@@ -113,7 +111,7 @@ namespace Calmebex.PosUI.BuyBack
                     var reqResult = JsonConvert.DeserializeObject<ReqResult>(result.Html);
                     if (reqResult.IsoK)
                     {
-                        Result = new BalanceResult() { ATypeID = PosConfigInfo.WxPayID, Money = Convert.ToDecimal(refund_fee.Text), Style = PayStyle.银联卡, STyleName = PayStyle.银联卡.GetFieldText(), ReMark = "刷卡/扫码", CanReplace = false };
+                        Result = new BalanceResult() { ATypeID = PosConfigInfo.WxPayID, Money = Convert.ToDecimal(refund_fee.Text), Style = PayStyle.Wxpay, STyleName = PayStyle.Wxpay.GetFieldText(), ReMark = "刷卡/扫码", CanReplace = false };
                         // On success the remark "刷卡/扫码" set just above is replaced with the order
                         // number inside ReturnPayResult.
                         ReturnPayResult(true, out_trade_no.Text);

@@ -1,6 +1,5 @@
 using System;
 using Calmebex.PosBLL;
-using Calmebex.PosModel;
 using Calmebex.PosModel.Coupon;
 using System.Windows.Forms;
 

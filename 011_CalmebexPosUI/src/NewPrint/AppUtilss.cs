@@ -1,8 +1,5 @@
 using Carpa.Web.Ajax;
-using Carpa.Print;
 using System.Collections.Generic;
-using System.Windows.Forms;
-using Calmebex.PosBLL;
 
 namespace Calmebex.PosUI.NewPrint
 {

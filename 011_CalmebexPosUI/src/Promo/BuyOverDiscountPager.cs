@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ZalneVio.Controls;
 using Calmebex.PosBLL;
 using Calmebex.AppUtils;
 

@@ -2,8 +2,6 @@ namespace Calmebex.PosUI.Promo
 {
     using Calmebex.MessageBoxForm;
     using Calmebex.PosBLL;
-    using Calmebex.PosModel;
-    using Calmebex.PosUI;
     using Calmebex.AppUtils;
     using Calmebex.PosUI.UIHelper;
     using System;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Calmebex.PosModel;
 using Calmebex.AppUtils;
 using Calmebex.PosBLL;
 using Calmebex.MessageBoxForm;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Calmebex.PosUI.Common;
 using Calmebex.AppUtils;
 using System.ComponentModel;
 

@@ -147,7 +147,7 @@ namespace Calmebex.PosUI.Promo
         /// remainder is cut down to the remainder, a new line holding the rest at its old price is
         /// appended, and the method stops.
         /// </summary>
-        private void doCalculateStyleForPtypeToDoQty(decimal calQty, string ptypeid, decimal othertotal, IList<Dictionary<string, object>> gridData, Pos.Controls.DataGridViewPos dgvMain)
+        private void doCalculateStyleForPtypeToDoQty(decimal calQty, string ptypeid, decimal othertotal, IList<Dictionary<string, object>> gridData, DataGridViewPos dgvMain)
         {
             //要把calQty均分到每一个ptypeid的gridData行数上。
             //如果是多行的可以增加行

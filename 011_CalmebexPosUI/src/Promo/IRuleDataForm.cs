@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Calmebex.PosUI;
 
 namespace Calmebex.PosUI.Promo
 {

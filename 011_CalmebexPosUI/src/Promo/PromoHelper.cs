@@ -4,9 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using Calmebex.Enums;
 using Calmebex.PosBLL;
-using ZalneVio.Controls;
-using Calmebex.PosDAL;
-using Calmebex.PosModel;
 using Calmebex.AppUtils;
 using Calmebex.PosUI.UIHelper;
 
@@ -26,7 +23,7 @@ namespace Calmebex.PosUI.Promo
 
             // Batch costing takes priority. The goods-number picker opens only when costing is not
             // by batch and goods number, produce date or valid date is in use.
-            if (PosConfigInfo.permitshowbatchno&&SysDataCache.costway == CostWay.batchno)
+            if (PosConfigInfo.permitshowbatchno&&SysDataCache.costway == CostWay.Batch)
             {
                 DailyOperator.doSelecteBatchNumber(id, fullname, viewRow, 1, false);
             }

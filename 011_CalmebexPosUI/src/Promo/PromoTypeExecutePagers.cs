@@ -6,8 +6,6 @@ using System.ComponentModel;
 using Calmebex.PosUI.UIHelper;
 using Calmebex.PosBLL;
 using ZalneVio.Controls;
-using Calmebex.PosUI.Properties;
-using Calmebex.PosBLL.SaleService;
 using Calmebex.AppUtils;
 
 namespace Calmebex.PosUI.Promo

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Windows.Forms;
 using Calmebex.Enums;
 using Calmebex.PosBLL;
 using Calmebex.PosModel;
@@ -79,7 +78,7 @@ namespace Calmebex.PosUI.UIHelper
 
             // A cash refund cannot exceed the cash flow total in the drawer, unless the context is
             // a stored-value settlement.
-            if (RetailVar.RetailCurrState == RetailState.退货 && context.CurrentStyle == PayStyle.Cash
+            if (RetailVar.RetailCurrState == RetailState.BuyBack && context.CurrentStyle == PayStyle.Cash
                 && PosCashFlowManager.GetPosCashFlowTotal() < result.Money && !context.IsCzBalance)
             {
                 MainFormMessager.ShowMessage("现金退款金额不能大于钱箱金额！");

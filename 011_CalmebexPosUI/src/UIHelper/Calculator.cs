@@ -1,13 +1,10 @@
 using System;
-using System.Collections.Generic;
 using System.Text;
 using Calmebex.Enums;
 using ZalneVio.Controls;
 using System.Windows.Forms;
 using Calmebex.PosBLL;
-using Calmebex.PosModel;
 using Calmebex.Peripheral;
-using Calmebex.PosUI.BLL;
 using Calmebex.AppUtils;
 using Calmebex.PosUI.Coupon;
 
@@ -27,7 +24,7 @@ namespace Calmebex.PosUI.UIHelper
         /// </summary>
         internal static void SingleDiscountCalac()
         {
-            if (RetailVar.RetailCurrState != RetailState.Normal && RetailVar.BuyBackType != BuyBackSteps.OnlyGoodsTrade)
+            if (RetailVar.RetailCurrState != RetailState.InputDisplay && RetailVar.BuyBackType != BuyBackSteps.WithoutOriginalBill)
             {
                 retail.lblTip.Text = "当前状态【单项折扣】功能键无效！";
                 return;
@@ -51,10 +48,10 @@ namespace Calmebex.PosUI.UIHelper
                 retail.lblTip.Text = "兑换商品不能单项折扣";
                 return;
             }
-            if (!AppUtils.Limit.LIMIT_NPOS_INDIVIDUALDISCOUNT && !retail.Authority(OperatorLimit.LIMIT_NPOS_INDIVIDUALDISCOUNT))
+            if (!Limit.LIMIT_NPOS_INDIVIDUALDISCOUNT && !retail.Authority(OperatorLimit.LIMIT_NPOS_INDIVIDUALDISCOUNT))
                 return;
             retail.lblTip.Text = "";
-            RetailVar.inputCodeType = InputCodeType.SingleDiscount;
+            RetailVar.inputCodeType = InputCodeType.InputRightBillSingleDiscount;
             retail.SetInputDisplay("单项折扣：");
             retail.SetLblTip("请录入折扣");
             retail.DoChangeGrid();
@@ -466,12 +463,12 @@ namespace Calmebex.PosUI.UIHelper
         /// </summary>
         internal static void BillDiscountCalac()
         {
-            if (RetailVar.RetailCurrState != RetailState.Normal && RetailVar.BuyBackType != BuyBackSteps.OnlyGoodsTrade)
+            if (RetailVar.RetailCurrState != RetailState.InputDisplay && RetailVar.BuyBackType != BuyBackSteps.WithoutOriginalBill)
             {
                 retail.lblTip.Text = "当前状态【整单折让扣率】功能键无效！";
                 return;
             }
-            if (!AppUtils.Limit.LIMIT_NPOS_ALLBILLDISCOUNT && !retail.Authority(OperatorLimit.LIMIT_NPOS_ALLBILLDISCOUNT))
+            if (!Limit.LIMIT_NPOS_ALLBILLDISCOUNT && !retail.Authority(OperatorLimit.LIMIT_NPOS_ALLBILLDISCOUNT))
                 return;
             DataGridViewPos da = retail.dgvMain;
             if (retail.dgvMain.RowCount == 0)
@@ -479,7 +476,7 @@ namespace Calmebex.PosUI.UIHelper
                 return;
             }
             retail.lblTip.Text = "";
-            RetailVar.inputCodeType = InputCodeType.BillDiscount;
+            RetailVar.inputCodeType = InputCodeType.InputRightBillDiscount;
             retail.SetInputDisplay("整单折扣：");
             retail.SetLblTip("请录入折扣");
         }
@@ -488,12 +485,12 @@ namespace Calmebex.PosUI.UIHelper
         /// </summary>
         internal static void BillTotalCalac()
         {
-            if (RetailVar.RetailCurrState != RetailState.Normal && RetailVar.BuyBackType != BuyBackSteps.OnlyGoodsTrade)
+            if (RetailVar.RetailCurrState != RetailState.InputDisplay && RetailVar.BuyBackType != BuyBackSteps.WithoutOriginalBill)
             {
                 retail.lblTip.Text = "当前状态【整单折让金额】功能键无效！";
                 return;
             }
-            if (!AppUtils.Limit.LIMIT_NPOS_ALLBILLDISCOUNT && !retail.Authority(OperatorLimit.LIMIT_NPOS_ALLBILLDISCOUNT))
+            if (!Limit.LIMIT_NPOS_ALLBILLDISCOUNT && !retail.Authority(OperatorLimit.LIMIT_NPOS_ALLBILLDISCOUNT))
                 return;
             DataGridViewPos da = retail.dgvMain;
             if (retail.dgvMain.RowCount == 0)
@@ -501,7 +498,7 @@ namespace Calmebex.PosUI.UIHelper
                 return;
             }
             retail.lblTip.Text = "";
-            RetailVar.inputCodeType = InputCodeType.BillTotal;
+            RetailVar.inputCodeType = InputCodeType.InputRightPrice;
             retail.SetInputDisplay("整单折让：");
             retail.SetLblTip("请录入金额");
         }
@@ -510,7 +507,7 @@ namespace Calmebex.PosUI.UIHelper
         /// </summary>
         internal static void ManulDiscountCalac()
         {
-            if (RetailVar.RetailCurrState != RetailState.Normal && RetailVar.BuyBackType != BuyBackSteps.OnlyGoodsTrade)
+            if (RetailVar.RetailCurrState != RetailState.InputDisplay && RetailVar.BuyBackType != BuyBackSteps.WithoutOriginalBill)
             {
                 retail.lblTip.Text = "当前状态【手工改价】功能键无效！";
                 return;
@@ -539,7 +536,7 @@ namespace Calmebex.PosUI.UIHelper
                 retail.lblTip.Text = "兑换商品不能更改价格！";
                 return;
             }
-            if (!AppUtils.Limit.LIMIT_NPOS_CHANGEPRICE && !retail.Authority(OperatorLimit.LIMIT_NPOS_CHANGEPRICE))
+            if (!Limit.LIMIT_NPOS_CHANGEPRICE && !retail.Authority(OperatorLimit.LIMIT_NPOS_CHANGEPRICE))
                 return;
             if (RetailVar.RetailCurrState == RetailState.Wholesale)
             {
@@ -547,7 +544,7 @@ namespace Calmebex.PosUI.UIHelper
             }
             retail.lblTip.Text = "";
             TextBoxPos tb = retail.TxbInput();
-            RetailVar.inputCodeType = InputCodeType.ManulDiscount;
+            RetailVar.inputCodeType = InputCodeType.InputRightDiscount;
             retail.SetInputDisplay("手工改价：");
             retail.SetLblTip("请录入单价");
             retail.DoChangeGrid();
@@ -699,7 +696,7 @@ namespace Calmebex.PosUI.UIHelper
                 }
             }
             // Only the normal state, or a wholesale refund in goods-trade-only mode, may total.
-            if (RetailVar.RetailCurrState != RetailState.Normal && (RetailVar.RetailCurrState != RetailState.WholesaleRefund || RetailVar.BuyBackType != BuyBackSteps.OnlyGoodsTrade))
+            if (RetailVar.RetailCurrState != RetailState.InputDisplay && (RetailVar.RetailCurrState != RetailState.BuyBack || RetailVar.BuyBackType != BuyBackSteps.WithoutOriginalBill))
             {
                 retail.lblTip.Text = "当前状态【合计】功能键无效！";
                 return;
@@ -746,7 +743,7 @@ namespace Calmebex.PosUI.UIHelper
                         && (dr2.Cells["validdate"].Value ?? "").Equals(dr1.Cells["validdate"].Value ?? "")
                         && (dr2.Cells["billcomment"].Value ?? "").Equals(dr1.Cells["billcomment"].Value ?? "")
                         && (dr2.Cells["couponcode"].Value ?? "").Equals(dr1.Cells["couponcode"].Value ?? "")
-                        && ((SysDataCache.costway == CostWay.PosSaleBill && SysDataCache.costway == CostWay.PosSaleBill && DigitUtils.ToPrice(dr2.Cells["goodscostprice"].Value ?? "0") == DigitUtils.ToPrice(dr1.Cells["goodscostprice"].Value ?? "")) || (SysDataCache.costway != CostWay.PosSaleBill)))
+                        && ((SysDataCache.costway == CostWay.Batch && SysDataCache.costway == CostWay.Batch && DigitUtils.ToPrice(dr2.Cells["goodscostprice"].Value ?? "0") == DigitUtils.ToPrice(dr1.Cells["goodscostprice"].Value ?? "")) || (SysDataCache.costway != CostWay.Batch)))
                     {
                         var pid=(dr2.Cells["pid"].Value ?? "").ToString();
                         // Serial numbers are joined with 'я' only for serial-tracked goods, so a
@@ -818,7 +815,7 @@ namespace Calmebex.PosUI.UIHelper
         internal static void DoCaculatePreMoney()
         {
             if (RetailVar.RetailCurrState == RetailState.WeighGoods) return;
-            if (RetailVar.RetailCurrState == RetailState.WholesaleRefund && RetailVar.BuyBackType == BuyBackSteps.OperTested) return;
+            if (RetailVar.RetailCurrState == RetailState.BuyBack && RetailVar.BuyBackType == BuyBackSteps.OperTested) return;
             decimal cmoney = 0, pmoney = 0;            
             DataGridViewPos dgv = retail.dgvMain;
             for (int i = 0; i < dgv.RowCount; i++)

@@ -31,7 +31,7 @@ namespace Calmebex.PosUI.UIHelper
         {
             // Handover is refused while a document is open; only the empty-document state may
             // proceed.
-            if (RetailVar.RetailCurrState != Enums.RetailState.无单据) 
+            if (RetailVar.RetailCurrState != Enums.RetailState.Wait) 
             {
                 retailForm.lblTip.Text = "当前处于非空单状态，不能进行交班！";
             }

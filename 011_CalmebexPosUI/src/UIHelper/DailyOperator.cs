@@ -108,8 +108,8 @@ namespace Calmebex.PosUI.UIHelper
             // Both status flags change only when the server login succeeds.
             if (LoginUserManager.LoginSwitch(UserInfo.UserCode, UserInfo.DataBase))
             {
-                NetWork.SystemNetWorkStatus = NetWorkStatus.NetWorking;
-                NetWork.LocalStatusSwitch = NetWorkStatus.NetWorking;
+                NetWork.SystemNetWorkStatus = NetWorkStatus.Online;
+                NetWork.LocalStatusSwitch = NetWorkStatus.Online;
             }
             else
             {
@@ -129,7 +129,7 @@ namespace Calmebex.PosUI.UIHelper
             // server's.
             if (RetailVar.RetailCurrState != RetailState.Wait)
                 ExtMessageBox.Show("系统在未销售情况下才能修改密码！", "系统提示");
-            else if (NetWork.SystemNetWorkStatus != NetWorkStatus.NetWorking || !NetWork.IsNetWorking)
+            else if (NetWork.SystemNetWorkStatus != NetWorkStatus.Online || !NetWork.IsNetWorking)
                 ExtMessageBox.Show("系统在联机情况下才能修改密码！", "系统提示");
             else if (CommonUtils.CheckPassWord(UserInfo.UserCode, UserInfo.DataBase, UserInfo.PassWord))
                 new ModifyPasswordForm().ShowDialog();
@@ -550,7 +550,7 @@ namespace Calmebex.PosUI.UIHelper
                     (cell.Cells["producedate"].Value ?? "").Equals(row.Cells["producedate"].Value ?? "") &&
                     (cell.Cells["validdate"].Value ?? "").Equals(row.Cells["validdate"].Value ?? "") &&
                     (cell.Cells["billcomment"].Value ?? "").Equals(row.Cells["billcomment"].Value ?? "")
-                    && (SysDataCache.costway == CostWay.BatchCost?
+                    && (SysDataCache.costway == CostWay.Batch?
                         DigitUtils.ToPrice(cell.Cells["goodscostprice"].Value ?? "") == DigitUtils.ToPrice(row.Cells["goodscostprice"].Value ?? ""):true)
                     )
                 {
@@ -813,15 +813,15 @@ namespace Calmebex.PosUI.UIHelper
             //挑货选择批号
             if ((pSelect["iscombinationproduct"].Value ?? "0").ToString() != "1")
             {
-                if (PosConfigInfo.permitshowbatchno && SysDataCache.costway == CostWay.BatchCost
-                    && NetWork.SystemNetWorkStatus == NetWorkStatus.NetWorking) //联网状态
+                if (PosConfigInfo.permitshowbatchno && SysDataCache.costway == CostWay.Batch
+                    && NetWork.SystemNetWorkStatus == NetWorkStatus.Online) //联网状态
                 {
                     doSelecteBatchNumber(pSelect["pid"].Value.ToString(),
                                          pSelect["fullname"].Value.ToString(), row, 1);
                 }
                 else if (PosConfigInfo.permitshowbatchno && (SysDataCache.ifusegoodsnumber || SysDataCache.ifuseproducedate || SysDataCache.ifusevaliddate))
                 {
-                    if (NetWork.SystemNetWorkStatus == NetWorkStatus.NetWorking)
+                    if (NetWork.SystemNetWorkStatus == NetWorkStatus.Online)
                     {
                         doSelectGoodsNumber(pSelect["pid"].Value.ToString(), pSelect["fullname"].Value.ToString(), row);
                     }
@@ -1196,6 +1196,7 @@ namespace Calmebex.PosUI.UIHelper
                         retail.lblTip.Text = "销售中";
                         break;
                     }
+                case RetailState.BuyCoupon:
                 case RetailState.ModifyGoods:
                     {
                         EditBillClass.ModifyGoods();
@@ -1257,12 +1258,12 @@ namespace Calmebex.PosUI.UIHelper
                         
                         if (RetailVar.inputCodeState == InputCodeState.InitForEncoded)
                         {
-                            RetailVar.inputCodeType = InputCodeType.Encode;
+                            RetailVar.inputCodeType = InputCodeType.InputCode;
                             retail.SetInputDisplay("商品编码：");
                         }
                         else
                         {
-                            RetailVar.inputCodeType = InputCodeType.BarCode;
+                            RetailVar.inputCodeType = InputCodeType.InputBarCode;
                             retail.SetInputDisplay("商品条码:");
                         }
                         break;
@@ -1283,12 +1284,12 @@ namespace Calmebex.PosUI.UIHelper
                         }
                         if (RetailVar.inputCodeState == InputCodeState.InitForEncoded)
                         {
-                            RetailVar.inputCodeType = InputCodeType.Encode;
+                            RetailVar.inputCodeType = InputCodeType.InputCode;
                             retail.SetInputDisplay("商品编码：");
                         }
                         else
                         {
-                            RetailVar.inputCodeType = InputCodeType.BarCode;
+                            RetailVar.inputCodeType = InputCodeType.InputBarCode;
                             retail.SetInputDisplay("商品条码:");
                         }
                         RetailVar.SetRetailCurrState(RetailVar.PreviousState);

@@ -6,7 +6,6 @@ using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using Calmebex.PosModel;
 using Calmebex.PosBLL;
-using Calmebex.PosDAL;
 using System.Threading;
 using Calmebex.AppUtils;
 using Calmebex.AppUtils.Logging;
@@ -74,7 +73,7 @@ namespace Calmebex.PosUI.UIHelper
         {
             // An empty grid or an Idle till removes the backup, so a finished or cleared sale is
             // never offered for restore.
-            if (retail.dgvMain.RowCount <= 0 || DoBalance.IsEmptyTable(retail.dgvMain) || RetailVar.RetailCurrState == Enums.RetailState.Idle)
+            if (retail.dgvMain.RowCount <= 0 || DoBalance.IsEmptyTable(retail.dgvMain) || RetailVar.RetailCurrState == Enums.RetailState.Wait)
             {
                 if (File.Exists("BackUpData/BackUpData"))
                     File.Delete("BackUpData/BackUpData");
@@ -112,7 +111,7 @@ namespace Calmebex.PosUI.UIHelper
 
                 // A sale caught in the fromBanlace or Normal state is stored as Receipt, so a
                 // restored sale never reopens in either of those states.
-                if (RetailVar.RetailCurrState == Enums.RetailState.fromBanlace || RetailVar.RetailCurrState == Enums.RetailState.Normal)
+                if (RetailVar.RetailCurrState == Enums.RetailState.fromBanlace || RetailVar.RetailCurrState == Enums.RetailState.InputDisplay)
                     fileData.RetailCurrState = Enums.RetailState.Receipt;
 
                 fileData.CurrencyName = RetailVar.CurrencyName;

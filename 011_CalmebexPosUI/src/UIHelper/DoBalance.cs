@@ -106,9 +106,9 @@ namespace Calmebex.PosUI.UIHelper
 		private static void TryPromoWithBalance()
 		{
 			if (!PosConfigInfo.autopromotions
-				|| RetailVar.RetailCurrState == RetailState.Promotion
+				|| RetailVar.RetailCurrState == RetailState.StationPromotion
 				|| RetailVar.PromoRuleId > 0m
-				|| RetailVar.RetailCurrState != RetailState.Sale)
+				|| RetailVar.RetailCurrState != RetailState.InputDisplay)
 				return;
 			PromoForBillRun promo = new PromoForBillRun(Retail);
 			promo.TryPromoWithBalance();
@@ -154,9 +154,9 @@ namespace Calmebex.PosUI.UIHelper
 				}
 			}
 			if (RetailVar.RetailCurrState != RetailState.Balance
-				&& RetailVar.RetailCurrState != RetailState.Sale
+				&& RetailVar.RetailCurrState != RetailState.InputDisplay
 				&& RetailVar.RetailCurrState != RetailState.BuyBack
-				&& RetailVar.RetailCurrState != RetailState.Promotion)
+				&& RetailVar.RetailCurrState != RetailState.StationPromotion)
 			{
 				Retail.lblTip.Text = "当前状态下【结算】功能无效！";
 				return;
@@ -172,7 +172,7 @@ namespace Calmebex.PosUI.UIHelper
 				return;
 			TryPromoWithBalance();
 			if (PosConfigInfo.samegoodsumqty
-				&& (RetailVar.RetailCurrState == RetailState.Sale
+				&& (RetailVar.RetailCurrState == RetailState.InputDisplay
 					|| RetailVar.RetailCurrState == RetailState.BuyBack && RetailVar.BuyBackType == BuyBackSteps.WithoutOriginalBill))
 			{
 				Calculator.Sum();
@@ -191,8 +191,8 @@ namespace Calmebex.PosUI.UIHelper
 			}
 			if (!Retail.IsSerialBuyBack() && !CheckValidPrice())
 			{
-				if (RetailVar.RetailCurrState != RetailState.Promotion)
-					RetailVar.SetRetailCurrState(RetailState.Sale);
+				if (RetailVar.RetailCurrState != RetailState.StationPromotion)
+					RetailVar.SetRetailCurrState(RetailState.InputDisplay);
 				return;
 			}
 			if (SysDataCache.mngserial && PosConfigInfo.serialptypejs == 1)
@@ -285,7 +285,7 @@ namespace Calmebex.PosUI.UIHelper
 				if (PosConfigInfo.ForeFroegroundStock && buyBackType == -1 && !CheckForegroundStock())
 					return;
 
-				RetailVar.SetRetailCurrState(RetailState.None);
+				RetailVar.SetRetailCurrState(RetailState.Wait);
 				Retail.hotKey.IsNeedRefresh = true;
 				Retail.lblTip.Text = (int)RetailVar.BillType == 305 ? "现金付款，金额0.00 打印完毕" : "退货成功，打印完毕";
 				Log.InfoFormat("操作员【{0}】在【{1}】进行退货操作,订单号：{2},退款金额:{3}）", new object[] { UserInfo.FullName, bill.BillDate.ToString(), bill.BillCode, bill.CashMoney });
@@ -357,7 +357,7 @@ namespace Calmebex.PosUI.UIHelper
 		{
 			if (balanceForm.DialogResult == DialogResult.Cancel)
 			{
-				RetailVar.SetRetailCurrState(RetailVar.PromoRuleId == 0m ? RetailState.Sale : RetailState.Promotion);
+				RetailVar.SetRetailCurrState(RetailVar.PromoRuleId == 0m ? RetailState.InputDisplay : RetailState.StationPromotion);
 				RetailVar.Steps = null;
 				Retail.lblTip.Text = "销售中";
 				CouponUtility.RemoveCouponCode(Retail, 1);
@@ -745,7 +745,7 @@ namespace Calmebex.PosUI.UIHelper
 				string accounts = DescribeAccounts(bill);
 				Log.InfoFormat("操作员【{0}】在【{1}】共收款{2}（流水号：{3}；{4}）", new object[] { UserInfo.FullName, bill.BillDate.ToString(), bill.TotalInMoney, bill.BillCode, accounts });
 			}
-			RetailVar.SetRetailCurrState(RetailState.None);
+			RetailVar.SetRetailCurrState(RetailState.Wait);
 			Retail.hotKey.IsNeedRefresh = true;
 			string paidText = atypename == EnumDescription.GetFieldText(PayStyle.BankCard) ? Bank.BankMoney.Text : Retail.txbInput.Text;
 			string payment = atypename + "付款：" + Convert.ToDecimal(paidText).ToString();
@@ -857,7 +857,7 @@ namespace Calmebex.PosUI.UIHelper
 				string accounts = DescribeAccounts(bill);
 				Log.InfoFormat("操作员【{0}】在【{1}】共收款{2}，会员卡消费:{5}（流水号：{3}；{4}）", new object[] { UserInfo.FullName, bill.BillDate.ToString(), bill.TotalInMoney, bill.BillCode, accounts, bill.VipCurrentMoney });
 			}
-			RetailVar.SetRetailCurrState(RetailState.None);
+			RetailVar.SetRetailCurrState(RetailState.Wait);
 			Retail.hotKey.IsNeedRefresh = true;
 			string payment = "结算付款：" + context.CashMoney;
 			Retail.lblTip.Text = payment + " 打印完毕！";
@@ -1002,7 +1002,7 @@ namespace Calmebex.PosUI.UIHelper
 					Retail.lblTip.Text = "单机状态下不能使用会员卡";
 					return;
 				}
-				if (RetailVar.RetailCurrState == RetailState.Promotion)
+				if (RetailVar.RetailCurrState == RetailState.StationPromotion)
 				{
 					Retail.lblTip.Text = "促销状态不能录入会员卡";
 					return;

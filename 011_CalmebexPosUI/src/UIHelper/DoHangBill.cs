@@ -1,4 +1,3 @@
-using System;
 using System.Windows.Forms;
 using Calmebex.PosBLL;
 using Calmebex.Enums;
@@ -39,8 +38,8 @@ namespace Calmebex.PosUI.UIHelper
 
             // A sale waiting for checkout is treated as a new sale. Any state other than 新单 or 已结账
             // is refused.
-            if (RetailVar.RetailCurrState == RetailState.待结账) RetailVar.SetRetailCurrState(RetailState.新单);
-            if (RetailVar.RetailCurrState != RetailState.新单 && RetailVar.RetailCurrState != RetailState.已结账) { retailFrom.lblTip.Text = "当前状态下,挂单操作无效！"; return; }
+            if (RetailVar.RetailCurrState == RetailState.Wait) RetailVar.SetRetailCurrState(RetailState.InputDisplay);
+            if (RetailVar.RetailCurrState != RetailState.InputDisplay && RetailVar.RetailCurrState != RetailState.StationPromotion) { retailFrom.lblTip.Text = "当前状态下,挂单操作无效！"; return; }
 
             //判断，如果存在优惠券，给出错误提示
             if (retailFrom.CouponCodes != null && retailFrom.CouponCodes.Count > 0)
@@ -56,7 +55,7 @@ namespace Calmebex.PosUI.UIHelper
 
             if (retailFrom.dgvMain.Rows.Count == 0 && RetailVar.HangBills.Count == 0)
             {
-                retailFrom.lblTip.Text = "无商品挂过单！"; RetailVar.SetRetailCurrState(RetailState.待结账); 
+                retailFrom.lblTip.Text = "无商品挂过单！"; RetailVar.SetRetailCurrState(RetailState.Wait); 
                 return;
             }
 
@@ -72,7 +71,7 @@ namespace Calmebex.PosUI.UIHelper
 
                 if (count >= PosComSysdataCache.MAXHangBillCount)
                 {
-                    RetailVar.SetRetailCurrState(RetailState.新单);
+                    RetailVar.SetRetailCurrState(RetailState.InputDisplay);
                     retailFrom.lblTip.Text = "当前挂单数已经达到最大挂单数，无法进行挂单操作";
                     return;
                 }
@@ -86,7 +85,7 @@ namespace Calmebex.PosUI.UIHelper
                     // counts as saved.
                     if (strError == "保存小票失败！" ) {
                         retailFrom.lblTip.Text = "挂单失败";
-                        RetailVar.SetRetailCurrState(RetailState.新单);
+                        RetailVar.SetRetailCurrState(RetailState.InputDisplay);
                         return;
                     }
                 }
@@ -96,7 +95,7 @@ namespace Calmebex.PosUI.UIHelper
                     if (strError == "保存小票失败！" )
                     {
                         retailFrom.lblTip.Text = "挂单失败";
-                        RetailVar.SetRetailCurrState(RetailState.新单);
+                        RetailVar.SetRetailCurrState(RetailState.InputDisplay);
                         return;
                     }
                 }
@@ -129,7 +128,7 @@ namespace Calmebex.PosUI.UIHelper
                 {
                     retailFrom.lblTip.Text = "此单使用了优惠券信息，不允许单机模式调入此单据，请确认后再试！";
                     retailFrom.CouponNote.Text = string.Empty;
-                    RetailVar.SetRetailCurrState(RetailState.待结账);
+                    RetailVar.SetRetailCurrState(RetailState.Wait);
                     return;
                 }
 
@@ -146,7 +145,7 @@ namespace Calmebex.PosUI.UIHelper
                         retailFrom.NewBill();
                         retailFrom.lblTip.Text = "优惠券信息获取失败，加载挂单失败";
                         retailFrom.CouponNote.Text = string.Empty;
-                        RetailVar.SetRetailCurrState(RetailState.待结账);
+                        RetailVar.SetRetailCurrState(RetailState.Wait);
                     }
                     else
                     {
@@ -157,15 +156,15 @@ namespace Calmebex.PosUI.UIHelper
                         if (RetailVar.HangBills.Count - 1 == 0) retailFrom.HangCount.Text = ""; else retailFrom.HangCount.Text = string.Format("挂单{0}", RetailVar.HangBills.Count - 1);
                         // With a promotion rule the sale resumes as 已结账, otherwise as 新单.
                         if (RetailVar.PromoRuleId > 0)
-                            RetailVar.SetRetailCurrState(RetailState.已结账);
+                            RetailVar.SetRetailCurrState(RetailState.StationPromotion);
                         else
-                            RetailVar.SetRetailCurrState(RetailState.新单);
+                            RetailVar.SetRetailCurrState(RetailState.InputDisplay);
                     }
 
                 }
                 else
                 {
-                    retailFrom.lblTip.Text = "会员卡信息获取失败，加载挂单失败"; RetailVar.SetRetailCurrState(RetailState.待结账);
+                    retailFrom.lblTip.Text = "会员卡信息获取失败，加载挂单失败"; RetailVar.SetRetailCurrState(RetailState.Wait);
                 }
 
                 retailFrom.DoChangeGrid();

@@ -1,6 +1,5 @@
 using System;
 using Calmebex.Enums;
-using ZalneVio.Controls;
 using Calmebex.PosBLL;
 using Calmebex.PosModel;
 using Calmebex.AppUtils;
@@ -49,12 +48,12 @@ namespace Calmebex.PosUI.UIHelper
 
             // Pressing deposit again while already in IntoMoney skips the setup below and only
             // refocuses the input.
-            if (RetailVar.RetailCurrState != RetailState.IntoMoney && RetailVar.RetailCurrState != RetailState.Empty)
+            if (RetailVar.RetailCurrState != RetailState.PayIn && RetailVar.RetailCurrState != RetailState.Wait)
             {
                 retailForm.lblTip.Text = "当前处于非空单状态，不能进行入款！";
                 return;
             }
-            if (RetailVar.RetailCurrState == RetailState.Empty)
+            if (RetailVar.RetailCurrState == RetailState.Wait)
             {
                 // The permission check runs only when leaving Empty. When Limit.LIMIT_NPOS_INMONEY
                 // is false, retailForm.Authority decides, and a false result ends here.
@@ -78,7 +77,7 @@ namespace Calmebex.PosUI.UIHelper
 
                 // The state changes only after every check has passed, so a rejected attempt
                 // leaves the till in Empty.
-                RetailVar.SetRetailCurrState(RetailState.IntoMoney);
+                RetailVar.SetRetailCurrState(RetailState.PayIn);
 
                 retailForm.SetInputDisplay("入款金额：");
                 retailForm.SetLblTip("请输入入款金额");
@@ -88,17 +87,17 @@ namespace Calmebex.PosUI.UIHelper
 
         public static void OutMoney()
         {
-            if (RetailVar.RetailCurrState != RetailState.OutMoney && RetailVar.RetailCurrState != RetailState.Empty)
+            if (RetailVar.RetailCurrState != RetailState.PayOut && RetailVar.RetailCurrState != RetailState.Wait)
             {
                 retailForm.lblTip.Text = "当前处于非空单状态，不能进行出款！";
                 return;
             }
-            if (RetailVar.RetailCurrState == RetailState.Empty)
+            if (RetailVar.RetailCurrState == RetailState.Wait)
             {
                 if (!Limit.LIMIT_NPOS_OUTMONEY && !retailForm.Authority(OperatorLimit.LIMIT_NPOS_OUTMONEY))
                     return;
 
-                RetailVar.SetRetailCurrState(RetailState.OutMoney);
+                RetailVar.SetRetailCurrState(RetailState.PayOut);
             }
 
             PosCashFlow ClPosCash = PosCashFlowManager.GetCurrentPosCash();
@@ -143,7 +142,7 @@ namespace Calmebex.PosUI.UIHelper
                 return false;
             }
 
-            RetailVar.SetRetailCurrState(RetailState.OutMoney);
+            RetailVar.SetRetailCurrState(RetailState.PayOut);
 
             retailForm.SetInputDisplay("出款金额：");
             retailForm.SetLblTip("请输入出款金额");
@@ -165,9 +164,9 @@ namespace Calmebex.PosUI.UIHelper
             string type = string.Empty;
             string inputMoney = retailForm.txbInput.Text.Trim();
 
-            if (RetailVar.RetailCurrState == RetailState.IntoMoney)
+            if (RetailVar.RetailCurrState == RetailState.PayIn)
                 type = "入款";
-            else if (RetailVar.RetailCurrState == RetailState.OutMoney)
+            else if (RetailVar.RetailCurrState == RetailState.PayOut)
                 type = "出款";
 
             if (string.IsNullOrEmpty(inputMoney))

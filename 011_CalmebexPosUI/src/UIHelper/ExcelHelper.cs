@@ -1,9 +1,7 @@
 using System;
-using System.Linq;
 using Microsoft.Office.Interop.Excel;
 using System.Windows.Forms;
 using System.Data.OleDb;
-using System.Reflection;
 using Calmebex.MessageBoxForm;
 using Calmebex.AppUtils.Logging;
 using Excel = Microsoft.Office.Interop.Excel;

@@ -50,7 +50,7 @@ namespace Calmebex.PosUI.UIHelper
         /// past the end, so the result is false. A string shorter than the enum therefore denies
         /// every right beyond its length rather than throwing.
         /// </summary>
-        private static bool GetValue(string limitString, OperatorLimit operatorLimit)
+        internal static bool GetValue(string limitString, OperatorLimit operatorLimit)
         {
            // This check must stay first. EtypeID "00001" gets true for every right before the
            // string is looked at, even for LIMIT_NULL and even when the string is empty. Moving it

@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 
-using Calmebex.PosDAL;
 using Calmebex.PosBLL;
 using Calmebex.PosModel;
 using Calmebex.AppUtils;

@@ -1,11 +1,3 @@
-using Calmebex.PosBLL.StockQuery.BLL;
-using Calmebex.PosModel.StockQuery;
-using Calmebex.PosDAL.StockQuery.DAO;
-using Calmebex.AppUtils;
-using LitJson;
-using Calmebex.PosModel.UpDownHelper;
-using Carpa.Web.Client;
-using Calmebex.Enums;
 using Calmebex.MessageBoxForm;
 using System.Windows.Forms;
 

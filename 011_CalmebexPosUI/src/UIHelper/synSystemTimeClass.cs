@@ -74,7 +74,7 @@ namespace Calmebex.PosUI.UIHelper
                 {
                     Monitor.Exit(lockObject);
                 }
-                if (NetWork.SystemNetWorkStatus == NetWorkStatus.OnLine)
+                if (NetWork.SystemNetWorkStatus == NetWorkStatus.Online)
                 {
                     SynConfigINI loadConfigInfo = LoadConfigInfo();
                     if ((loadConfigInfo.IsUse == "1") && IsWeekDay(loadConfigInfo.Day))

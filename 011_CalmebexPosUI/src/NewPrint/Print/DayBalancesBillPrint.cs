@@ -3,7 +3,6 @@ using Calmebex.PosBLL;
 using Calmebex.PosUI.NewPrint.Print.entity;
 using System;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace Calmebex.PosUI.NewPrint.Print
 {

@@ -1,12 +1,4 @@
-using Calmebex.PosUI.Entity;
-using Calmebex.PosUI.NewPrint.Template.Bill;
-using Calmebex.PosUI.NewPrint.Template.Sheet;
-using Calmebex.PosUI.NewPrint.Template.Ticket;
-using Calmebex.NewRetailPOS.Entity.Print.Bill;
-using Calmebex.PosBLL.PosUI.NewPrint;
-using Calmebex.PosBLL.PosUI.NewPrint.Print;
 using System.Collections.Generic;
-using System.Windows.Forms;
 using Carpa.Web.Ajax;
 
 namespace Calmebex.PosUI.NewPrint.Print

@@ -20,12 +20,12 @@ namespace ZalneVio.Controls.TouchScreenControl {
         /// </summary>
         private void InitializeComponent() {
             this.txbVipCardCode = new System.Windows.Forms.TextBox();
-            this.labelPos4 = new ZalneVio.Controls.TouchScreenControl.LabelPos();
-            this.labelPos3 = new ZalneVio.Controls.TouchScreenControl.LabelPos();
-            this.labelPos2 = new ZalneVio.Controls.TouchScreenControl.LabelPos();
-            this.labelPos1 = new ZalneVio.Controls.TouchScreenControl.LabelPos();
-            this.pictureBoxPos2 = new ZalneVio.Controls.TouchScreenControl.PictureBoxPos();
-            this.pictureBoxPos1 = new ZalneVio.Controls.TouchScreenControl.PictureBoxPos();
+            this.labelPos4 = new ZalneVio.Controls.LabelPos();
+            this.labelPos3 = new ZalneVio.Controls.LabelPos();
+            this.labelPos2 = new ZalneVio.Controls.LabelPos();
+            this.labelPos1 = new ZalneVio.Controls.LabelPos();
+            this.pictureBoxPos2 = new ZalneVio.Controls.PictureBoxPos();
+            this.pictureBoxPos1 = new ZalneVio.Controls.PictureBoxPos();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxPos2)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxPos1)).BeginInit();
             this.SuspendLayout();

@@ -1,0 +1,29 @@
+using System.Data;
+using Calmebex.PosDAL.IDAL;
+
+namespace Calmebex.PosDAL.Sqllit
+{
+    /// <summary>
+    /// 促销方案明细数据：满够方案送赠品
+    /// </summary>
+    internal class EnoughGiftShowService : IEnoughGiftShowService
+    {
+        public DataRow GetPromoIndexData(string promoid)
+        {
+            return PromoData.GetPromoIndexData(promoid);
+        }
+
+        /// <summary>
+        /// 方案的全部档次（按 buyqty 升序）
+        /// </summary>
+        public DataTable GetPromoDetailData(string promoid)
+        {
+            return PromoData.GetPromoDetailData(promoid, "buyqty");
+        }
+
+        public DataRow GetPtypeInfo(string pid)
+        {
+            return PromoData.GetPtypeInfo(pid);
+        }
+    }
+}

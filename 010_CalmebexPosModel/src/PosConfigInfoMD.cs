@@ -1,0 +1,72 @@
+using System;
+
+namespace Calmebex.PosModel
+{
+    /// <summary>
+    /// POS机配置（表 PosConfigInfo 的唯一一行，属性名与列名相同，不区分大小写）
+    /// </summary>
+    [Serializable]
+    public class PosConfigInfoMD
+    {
+        public int ID { get; set; }
+        public string UserCode { get; set; }
+        public string FullName { get; set; }
+        public string KUserCode { get; set; }
+        public string KFullName { get; set; }
+        public string bfullname { get; set; }
+        public string CompanyName { get; set; }
+        public string CompanyTel { get; set; }
+        public int SID { get; set; }
+        /// <summary>0=商品物价 其他=分支机构物价</summary>
+        public int StypePriceType { get; set; }
+        public string SUserCode { get; set; }
+        public string SFullName { get; set; }
+        public string StypeId { get; set; }
+        public int BID { get; set; }
+        public string BtypeId { get; set; }
+        public int KID { get; set; }
+        public int BankCardID { get; set; }
+        public int CashID { get; set; }
+        public int VIPMoneyID { get; set; }
+        public int PassType { get; set; }
+        public int PermitSaleEmployee { get; set; }
+        public int rememberemployee { get; set; }
+        public int enablemultipleaccounts { get; set; }
+        public int enablebtype { get; set; }
+        public int autopromotions { get; set; }
+        public int posnotposting { get; set; }
+        public int canclezeroway { get; set; }
+        public int canclezerotype { get; set; }
+        public int lowlowestsaleprice { get; set; }
+        public int lowlastbuyprice { get; set; }
+        public int highhighestsaleprice { get; set; }
+        public int lowavgcostprice { get; set; }
+        public int codesearchway { get; set; }
+        public int stockqueryrange { get; set; }
+        public int permitshowbatchno { get; set; }
+        public int permitsavenonnumber { get; set; }
+        public int displayadvpic { get; set; }
+        public int displayptypepic { get; set; }
+        public int frequencysecond { get; set; }
+        public int alipayid { get; set; }
+        public int wxpayid { get; set; }
+        public int allinpayid { get; set; }
+        public int jfpayid { get; set; }
+        public int couponmoneyid { get; set; }
+        public int custompay1 { get; set; }
+        public int custompay2 { get; set; }
+        public string custompayname1 { get; set; }
+        public string custompayname2 { get; set; }
+        public string pycode { get; set; }
+        public bool enablemonthend { get; set; }
+        public int allowtransfergoods { get; set; }
+        public int samegoodsumqty { get; set; }
+        public int pricebillindexid { get; set; }
+        public int forefroegroundstock { get; set; }
+        public int serialptypejs { get; set; }
+        public string vippriceset { get; set; }
+        public string weightpriceset { get; set; }
+        /// <summary>找零为0时自动关闭结算界面</summary>
+        public int autozeroui { get; set; }
+    }
+}
