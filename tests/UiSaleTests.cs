@@ -28,7 +28,7 @@ namespace Calmebex.Tests
     [Collection("UiSaleForm")]
     public class UiSaleFormTests : IDisposable
     {
-        private readonly string programDir;
+        internal readonly string programDir;
         private readonly string originalBase;
 
         public UiSaleFormTests()
@@ -78,7 +78,7 @@ namespace Calmebex.Tests
             Calmebex.AppUtils.CacheList.InvalidateAllCache();
         }
 
-        private static DataTable Exec(string sql, params object[] values)
+        internal static DataTable Exec(string sql, params object[] values)
         {
             using (Calmebex.DBUtility.DBHelper db = new Calmebex.DBUtility.DBHelper(Calmebex.AppUtils.Settings.DbConnectionString))
             {
@@ -88,7 +88,7 @@ namespace Calmebex.Tests
             }
         }
 
-        private static T Member<T>(object target, string name)
+        internal static T Member<T>(object target, string name)
         {
             FieldInfo field = target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
             return (T)field.GetValue(target);
@@ -97,14 +97,14 @@ namespace Calmebex.Tests
         /// <summary>
         /// 测试中弹出的对话框（提示框等）由定时器关闭并记下标题和内容，避免模态窗口挂住测试
         /// </summary>
-        private static Timer CloseDialogs(Form mainForm, List<string> shown)
+        internal static Timer CloseDialogs(Form mainForm, List<string> shown, Func<Form, bool> answer = null)
         {
             Timer timer = new Timer { Interval = 200 };
             timer.Tick += (sender, e) =>
             {
                 foreach (Form open in new List<Form>(Application.OpenForms.Cast<Form>()))
                 {
-                    if (open == mainForm || !open.Visible)
+                    if (open == mainForm || !open.Visible || (answer != null && answer(open)))
                         continue;
                     if (open is BaseForm)
                     {

@@ -114,7 +114,8 @@ namespace Calmebex.PosBLL
                 {
                     // The card is charged on the server before the local save, so if the local
                     // save fails later the charge is not reversed here.
-                    err = UpdateVipCardInfo(ba, bill.VipCardCode, bill);
+                    // 主界面未录会员卡时，扣结算中刷的储值卡（收款行备注为卡号）
+                    err = UpdateVipCardInfo(ba, string.IsNullOrEmpty(bill.VipCardCode) ? ba.Comment : bill.VipCardCode, bill);
                     if (err != "") return err;
                     break;
                 }

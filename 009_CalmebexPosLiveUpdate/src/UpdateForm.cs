@@ -60,7 +60,13 @@ namespace Calmebex.PosLiveUpdate
             //读取本地版本号
             string posVersionSuffix = PosLiveUpdateManager.GetDBPosVersionSuffixVersion();
             int ipv = PosLiveUpdateManager.GetLocalPosVerNum();
-            if (_posvernum <= ipv)
+            //与POS客户端检测新版本（LiveUpdateHelper.CheckUpdate）一致：先比版本号，再比后缀，最后比内部版本号
+            decimal dPosVersion, dPosVersionSuffix, dNewPosVersion, dNewPosVersionSuffix;
+            decimal.TryParse(posVersion, out dPosVersion);
+            decimal.TryParse(posVersionSuffix, out dPosVersionSuffix);
+            decimal.TryParse(_newPosVersion, out dNewPosVersion);
+            decimal.TryParse(_newPosVersionSuffix, out dNewPosVersionSuffix);
+            if (!(dNewPosVersion > dPosVersion || (dNewPosVersion == dPosVersion && (dNewPosVersionSuffix > dPosVersionSuffix || (dNewPosVersionSuffix == dPosVersionSuffix && _posvernum > ipv)))))
             {
                 MessageBox.Show("没有检测到需要升级", "系统提示", MessageBoxButtons.OK);
                 myProceses = GetProcesses();

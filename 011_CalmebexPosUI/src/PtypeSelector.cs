@@ -111,6 +111,9 @@ namespace Calmebex.PosUI
 
             string code = filter.Substring(recogniseAmount, codingAmount);
             DataSet ds = PtypeManager.GetPtypeWithFilter(code, true, (int)RetailVar.inputCodeType);
+            // 商品条码也可以是识别码加商品码（如 20 + 00001 = 2000001）
+            if (ds == null || ds.Tables.Count == 0 || ds.Tables[0].Rows.Count == 0)
+                ds = PtypeManager.GetPtypeWithFilter(filter.Substring(0, recogniseAmount + codingAmount), true, (int)RetailVar.inputCodeType);
             if (ds == null || ds.Tables.Count == 0 || ds.Tables[0].Rows.Count == 0) return false;
             Bind(ds);
 

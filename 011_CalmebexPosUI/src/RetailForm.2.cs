@@ -149,6 +149,8 @@ namespace Calmebex.PosUI
             this.Height = Screen.PrimaryScreen.Bounds.Height;
             WindowState = FormWindowState.Maximized;
             FormBorderStyle = FormBorderStyle.None;
+            // 没有窗口管理器时（Mono/X11）最大化不生效，从屏幕左上角开始放置
+            StartPosition = FormStartPosition.Manual;
             this.ActiveControl = txbInput;
             SetGridColumnVisible();
             SetFormButtonVisible();

@@ -285,7 +285,7 @@ namespace Calmebex.PosUI
                 this.tbPannelTop.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 252F));
                 this.tbPannelTop.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
                 this.tbPannelTop.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
-                this.tbPannelTop.Controls.Add(this.tableLayoutPanelPos1, 0, 0);
+                this.tbPannelTop.Controls.Add(this.tableLayoutPanelPos1, 1, 0);
                 this.tbPannelTop.Controls.Add(this.logo, 0, 0);
                 this.tbPannelTop.Controls.Add(this.labelPos12, 2, 0);
                 this.tbPannelTop.Location = new System.Drawing.Point(0, 0);

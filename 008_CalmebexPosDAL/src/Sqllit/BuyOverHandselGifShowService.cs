@@ -14,11 +14,13 @@ namespace Calmebex.PosDAL.Sqllit
         }
 
         /// <summary>
-        /// 方案的全部档次（按 buytotal 升序）
+        /// 方案的全部档次（按 buytotal 升序），带空的达标标记 flag（由 BuyOverHandselGifShowManager 标记达到的档次）
         /// </summary>
         public DataTable GetPromoDetailData(string promoid)
         {
-            return PromoData.GetPromoDetailData(promoid, "buytotal");
+            DataTable dt = PromoData.GetPromoDetailData(promoid, "buytotal");
+            dt.Columns.Add(new DataColumn("flag", typeof(string)) { DefaultValue = "" });
+            return dt;
         }
     }
 }

@@ -14,11 +14,15 @@ namespace Calmebex.PosDAL.Sqllit
         }
 
         /// <summary>
-        /// 方案的全部档次（按 buytotal 升序）
+        /// 方案的全部档次（按 buytotal 升序），不带 id 列（档次序号 id 由 BuyOverMinusTotalShowManager 编排），
+        /// 带空的达标标记 flag（由 BuyOverMinusTotalShowManager 标记达到的档次）
         /// </summary>
         public DataTable GetPromoDetailData(string promoid)
         {
-            return PromoData.GetPromoDetailData(promoid, "buytotal");
+            DataTable dt = PromoData.GetPromoDetailData(promoid, "buytotal");
+            dt.Columns.Remove("id");
+            dt.Columns.Add(new DataColumn("flag", typeof(string)) { DefaultValue = "" });
+            return dt;
         }
     }
 }

@@ -241,7 +241,7 @@ and  ( ifnull(priceday,'')=='' or   priceday like '%" + weekDay + @"%'  )
         public decimal GetRowStypePrice(string pid, string unitid, bool isstypeprice)
         {
             string sql = isstypeprice
-                ? "select retailprice from ptype_stypeprice where pid=@pid and ifnull(UnitID,0)=@unitid"
+                ? "select retailprice from ptype_stypeprice where pid=@pid and ifnull(UnitID,0)=cast(@unitid as integer)"
                 : "select p.retailprice from ptype_price p where p.pid=@pid and exists(select 1 from PType_Units_Ext u where u.pid=p.pid and u.unitsid=@unitid and u.IsDefaultUnit=1)";
             return GetPrice(sql, pid, unitid);
         }
@@ -252,7 +252,7 @@ and  ( ifnull(priceday,'')=='' or   priceday like '%" + weekDay + @"%'  )
         public decimal GetRowWeightPrice(string pid, string unitid, bool isstypeprice)
         {
             string sql = isstypeprice
-                ? "select RecPrice from ptype_stypeprice where pid=@pid and (@unitid is null or ifnull(UnitID,0)=@unitid) order by ifnull(UnitID,0)"
+                ? "select RecPrice from ptype_stypeprice where pid=@pid and (@unitid is null or ifnull(UnitID,0)=cast(@unitid as integer)) order by ifnull(UnitID,0)"
                 : "select p.recprice from ptype p where p.pid=@pid and (@unitid is null or exists(select 1 from PType_Units_Ext u where u.pid=p.pid and u.unitsid=@unitid and u.IsDefaultUnit=1))";
             return GetPrice(sql, pid, unitid);
         }

@@ -76,7 +76,7 @@ namespace Calmebex.PosUI.Promo
             Dictionary<string, object> rule = ToDic(indexRow);
             if (!rule.ContainsKey("promoname") || string.IsNullOrEmpty((rule["promoname"] ?? "").ToString()))
                 rule["promoname"] = rule.ContainsKey("fullname") ? rule["fullname"] : Text;
-            if (!rule.ContainsKey("promotionmsg") || rule["promotionmsg"] == null)
+            if (!rule.ContainsKey("promotionmsg") || string.IsNullOrEmpty((rule["promotionmsg"] ?? "").ToString()))
                 rule["promotionmsg"] = rule["promoname"].ToString();
             if (!rule.ContainsKey("calculatestyle"))
                 rule["calculatestyle"] = Context.CalculateStyle;
@@ -180,6 +180,55 @@ namespace Calmebex.PosUI.Promo
         }
 
         /// <summary>
+        /// 买够商品方案（满够减免、打折、特价）按执行时的取值改写规则：计算方式 0 为"按总计"、其他为"按指定单品"，
+        /// 达标条件 0 "达标让利"、1 "超标让利"、其他"整体让利"；参与商品（ptypeinfo）只取方案指定的商品；
+        /// 档次带上商品 typeid 和单据中参与商品的数量 totalqty（档次指定商品时只算该商品），只留数量达到 buyqty 的档次，
+        /// 按 buyqty、buytotal 从高到低，每个商品只留最高的一档
+        /// </summary>
+        protected void EnoughRule(Dictionary<string, object> rule, IList details)
+        {
+            rule["calculatestyle"] = (rule["calculatestyle"] ?? "").ToString() == "0" ? "按总计" : "按指定单品";
+            string reach = (rule["reachcondition"] ?? "").ToString();
+            rule["reachcondition"] = reach == "0" ? "达标让利" : reach == "1" ? "超标让利" : "整体让利";
+            Dictionary<string, object> promoPtypes = PosBLL.PromoManager.GetPromoPtypeQty(PromoId);
+            List<Dictionary<string, object>> goods = new List<Dictionary<string, object>>();
+            foreach (Dictionary<string, object> item in ToList(PageParams != null && PageParams.ContainsKey("details") ? PageParams["details"] as IList : null))
+            {
+                if (promoPtypes.Count == 0 || promoPtypes.ContainsKey(item["ptypeid"].ToString()))
+                    goods.Add(item);
+            }
+            Dictionary<string, object> ptypeinfo = new Dictionary<string, object>(PageParams ?? new Dictionary<string, object>());
+            ptypeinfo["details"] = goods;
+            rule["ptypeinfo"] = ptypeinfo;
+
+            List<Dictionary<string, object>> tiers = ToList(details);
+            tiers.Sort((a, b) => Convert.ToDecimal(b["buyqty"]) != Convert.ToDecimal(a["buyqty"])
+                ? Convert.ToDecimal(b["buyqty"]).CompareTo(Convert.ToDecimal(a["buyqty"]))
+                : Convert.ToDecimal(b["buytotal"]).CompareTo(Convert.ToDecimal(a["buytotal"])));
+            List<Dictionary<string, object>> reached = new List<Dictionary<string, object>>();
+            foreach (Dictionary<string, object> tier in tiers)
+            {
+                string pid = (tier.ContainsKey("pid") ? tier["pid"] ?? "" : "").ToString();
+                decimal qty = 0;
+                foreach (Dictionary<string, object> item in goods)
+                {
+                    if (pid == "" || pid == "0" || item["ptypeid"].ToString() == pid)
+                        qty += Convert.ToDecimal(item["qty"]);
+                }
+                tier["typeid"] = pid;
+                tier["totalqty"] = qty;
+                tier["buyqty"] = Convert.ToDecimal(tier["buyqty"]);
+                tier["othertotal"] = Convert.ToDecimal(tier.ContainsKey("othertotal") ? tier["othertotal"] : 0);
+                tier["discount"] = Convert.ToDecimal(tier.ContainsKey("discount") ? tier["discount"] : 1);
+                if (qty <= 0 || qty < (decimal)tier["buyqty"] || reached.Exists(r => r["typeid"].ToString() == pid))
+                    continue;
+                tier["flag"] = ">=";
+                reached.Add(tier);
+            }
+            rule["details"] = reached;
+        }
+
+        /// <summary>
         /// 近效期方案明细：单据中该商品（validdatedetails）距有效期的天数不超过days时标记flag
         /// </summary>
         protected List<Dictionary<string, object>> NearOutDateDetails(DataTable table)
@@ -189,6 +238,9 @@ namespace Calmebex.PosUI.Promo
             foreach (Dictionary<string, object> detail in details)
             {
                 detail["flag"] = "";
+                // 下载的方案明细中近效期天数在 InDatesNum、特价在 OtherTotal
+                detail["days"] = detail.ContainsKey("indatesnum") ? detail["indatesnum"] : "";
+                detail["price"] = detail.ContainsKey("othertotal") ? detail["othertotal"] : 0;
                 int days;
                 int.TryParse((detail.ContainsKey("days") ? detail["days"] : "").ToString(), out days);
                 foreach (Dictionary<string, object> goods in ToList(validDetails))

@@ -26,7 +26,11 @@ namespace Calmebex.PosUI.Promo
             List<Dictionary<string, object>> goods = new List<Dictionary<string, object>>();
             foreach (Dictionary<string, object> detail in ToList(rule["details"] as IList))
             {
-                Dictionary<string, object> item = GiftInfo(detail);
+                // 档次的pid为购买的商品，捆绑的商品为bindpid
+                Dictionary<string, object> bind = new Dictionary<string, object>(detail);
+                bind["pid"] = (detail["bindpid"] ?? "").ToString() != "" ? detail["bindpid"] : detail["pid"];
+                bind["cxpid"] = detail["pid"];
+                Dictionary<string, object> item = GiftInfo(bind);
                 if (item != null)
                     goods.Add(item);
             }

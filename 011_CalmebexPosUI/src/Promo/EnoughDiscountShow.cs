@@ -23,7 +23,9 @@ namespace Calmebex.PosUI.Promo
             if (rule == null)
                 return;
             rule = EnoughDiscountShowManager.GetPromoDetailData(PromoId, rule, BillTotalMoney);
-            rule["doublediscount"] = ToBool(rule.ContainsKey("doublediscount") ? rule["doublediscount"] : null);
+            rule["doublediscount"] = ToBool(rule.ContainsKey("doublediscount") ? rule["doublediscount"] : null) ? "1" : "0";
+            rule["isdiscount"] = ToBool(rule.ContainsKey("isdiscount") ? rule["isdiscount"] : null);
+            EnoughRule(rule, rule["details"] as IList);
             RuleData = rule;
         }
     }

@@ -22,7 +22,7 @@ namespace Calmebex.PosUI.Promo
             Dictionary<string, object> rule = NewRule(indexRow);
             if (rule == null)
                 return;
-            rule["details"] = ToList(PromoManager.GetPromoRest(PageParams, PromoId));
+            EnoughRule(rule, PromoManager.GetPromoRest(PageParams, PromoId));
             RuleData = rule;
         }
     }

@@ -22,7 +22,9 @@ namespace Calmebex.PosUI.Promo
             Dictionary<string, object> rule = NewRule(indexRow);
             if (rule == null)
                 return;
-            RuleData = EnoughSpecialPriceShowManager.GetPromoDetailData(PromoId, rule, BillTotalMoney);
+            rule = EnoughSpecialPriceShowManager.GetPromoDetailData(PromoId, rule, BillTotalMoney);
+            EnoughRule(rule, rule["details"] as IList);
+            RuleData = rule;
         }
     }
 }

@@ -244,7 +244,7 @@ namespace Calmebex.PosUI.UIHelper
 							if (backMoney != 0m)
 								context.Result.Add(CreateCashResult(backMoney));
 						});
-					if (buyBackForm.ShowDialog() == DialogResult.Cancel)
+					if (buyBackForm.ShowDialog() != DialogResult.OK)
 						return;
 				}
 				else
@@ -355,7 +355,7 @@ namespace Calmebex.PosUI.UIHelper
 
 		private static void OnBalanceFormClosed(BalanceForm balanceForm)
 		{
-			if (balanceForm.DialogResult == DialogResult.Cancel)
+			if (balanceForm.DialogResult != DialogResult.OK)//取消或直接关闭（Mono 下 Close() 时此处仍为 None）
 			{
 				RetailVar.SetRetailCurrState(RetailVar.PromoRuleId == 0m ? RetailState.InputDisplay : RetailState.StationPromotion);
 				RetailVar.Steps = null;
@@ -672,7 +672,7 @@ namespace Calmebex.PosUI.UIHelper
 					Retail.txbInput.Text = "";
 					return;
 				}
-				if (payMoney > 0m)
+				if (payMoney > totalMoney - Convert.ToDecimal(Retail.CashMoney.Text))
 				{
 					Retail.lblTip.Text = "会员支付不能大于单据待收金额，请重新输入付款金额！";
 					Retail.txbInput.AppendBoolean = true;
@@ -783,8 +783,8 @@ namespace Calmebex.PosUI.UIHelper
 			data["PromoRuleId"] = RetailVar.PromoRuleId;
 			data["PromoIDs"] = RetailVar.PromoIDs;
 			RetailVar.PromoIDs = "";
-			RetailVar.PromotionMsg = "";
 			data["PromotionMsg"] = RetailVar.PromotionMsg;
+			RetailVar.PromotionMsg = "";
 			data["BillDescription"] = RetailVar.BillDescription;
 			data["VipBeforeMoney"] = RetailVar.VipBeforeMoney;
 			data["IsMulAccountPay"] = PosConfigInfo.enablemultipleaccounts;

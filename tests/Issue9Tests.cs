@@ -1,0 +1,398 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Calmebex.Enums;
+using Calmebex.PosBLL;
+using Calmebex.PosModel;
+using Calmebex.PosUI;
+using Calmebex.PosUI.UIHelper;
+using Xunit;
+using U = Calmebex.Tests.UiSaleFormTests;
+
+namespace Calmebex.Tests
+{
+    /// <summary>
+    /// 问题9：结算（BalanceForm）与退货结算（BuyBackBalanceForm）。在开单界面按【结算】键，由 DoBalance 打开结算窗体，
+    /// 在窗体上按支付方式键、录金额回车、确认；查保存的单据、收款行、钱箱流水、小票（打印机替身记录）、钱箱与客显。
+    /// 数据环境用 UiSaleFormTests 的临时程序目录（可乐 pid 11，条码 6901001，零售价 3.5）
+    /// </summary>
+    [Collection("UiSaleForm")]
+    public class Issue9Tests : IDisposable
+    {
+        private readonly UiSaleFormTests env = new UiSaleFormTests();
+        private readonly List<string> dialogs = new List<string>();
+        private RetailForm form;
+        private Timer closer;
+        private RetailHotKey hotKey;
+        private TextBox input;
+        private Action<Form> onCheckout;
+        private bool checkoutStarted;
+
+        public Issue9Tests()
+        {
+            U.Exec("INSERT INTO Ptype(pid,usercode,fullname,name,EntryCode,deleted) VALUES(2,'0002','矿泉水','矿泉水','6902002',0)");
+            U.Exec("INSERT INTO PType_Units_Ext(pid,unitsid,UnitsName,rate,IsDefaultUnit,ratetype) VALUES(2,1,'瓶',1,1,0)");
+            U.Exec("INSERT INTO PType_Price(pid,retailprice) VALUES(2,2)");
+            U.Exec("INSERT INTO Sysdata(subname,subvalue) VALUES('costing','0')");
+            // 结算后打印小票（开钱箱），自定义支付、挂往来、多账户启用
+            U.Exec("UPDATE PosComSysdata SET DefaultPrint=1");
+            U.Exec("UPDATE PosConfigInfo SET enablebtype=1, custompay1=11, custompayname1='美团', custompay2=12, custompayname2='购物卡'");
+            UserInfo.SetLoginUser(new PosLoginUser { EId = 1, EtypeId = "00001", UserCode = "001", FullName = "收银员", MaxPre = 0.5 });
+            Limit.LimitString = new string('1', 3000);
+        }
+
+        public void Dispose()
+        {
+            if (closer != null) closer.Dispose();
+            if (form != null) form.Dispose();
+            Limit.LimitString = string.Empty;
+            env.Dispose();
+        }
+
+        #region 驱动
+        private void Open()
+        {
+            form = new RetailForm();
+            form.Show();
+            closer = U.CloseDialogs(form, dialogs, Answer);
+            hotKey = U.Member<RetailHotKey>(form, "hotKey");
+            input = U.Member<TextBox>(form, "txbInput");
+        }
+
+        /// <summary>
+        /// 结算/退货结算窗体弹出（模态）后，从消息循环里执行 onCheckout；没关掉的窗体按取消关闭，测试不会挂住
+        /// </summary>
+        private bool Answer(Form open)
+        {
+            if (open.Text == "删除收款记录提示")
+            {
+                dialogs.Add(open.Text);
+                open.DialogResult = DialogResult.Yes;
+                open.Close();
+                return true;
+            }
+            if (!(open is BalanceForm) && !(open is BuyBackBalanceForm))
+                return false;
+            if (!checkoutStarted)
+            {
+                checkoutStarted = true;
+                open.BeginInvoke(new Action(() =>
+                {
+                    try { if (onCheckout != null) onCheckout(open); }
+                    finally { if (open.Visible) open.Close(); }
+                }));
+            }
+            return true;
+        }
+
+        private void Type(string text)
+        {
+            input.Text = text;
+            hotKey.KeyDown(form, new KeyEventArgs(Keys.Return));
+        }
+
+        /// <summary>
+        /// 在开单界面按结算键，窗体里执行 act
+        /// </summary>
+        private void Checkout(Action<Form> act)
+        {
+            onCheckout = act;
+            checkoutStarted = false;
+            hotKey.KeyDown(form, new KeyEventArgs(RetailHotKey.ArryKey["Balance"].KeysDown.KeyCode));
+            Assert.True(checkoutStarted, "结算窗体未打开：" + Tip + " " + string.Join(" | ", dialogs));
+        }
+
+        /// <summary>
+        /// 结算窗体上按键（支付方式键、Delete、Enter 确认）
+        /// </summary>
+        private static void Key(Form f, Keys key)
+        {
+            HotKey register = (HotKey)f.GetType().GetProperty("HotKeyRegister", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f, null);
+            register.KeyDown(f, new KeyEventArgs(key));
+        }
+
+        /// <summary>
+        /// 金额框录入金额回车
+        /// </summary>
+        private static void Pay(Form f, string money)
+        {
+            TextBox box = U.Member<TextBox>(f, "TxtMoneyBox");
+            box.Text = money;
+            f.GetType().GetMethod("OnTxtMoneyBox_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(f, new object[] { box, new KeyEventArgs(Keys.Return) });
+        }
+
+        private static BalanceContext Ctx(Form f)
+        {
+            return (BalanceContext)f.GetType().GetProperty("Context").GetValue(f, null);
+        }
+
+        private string Tip { get { return U.Member<Label>(form, "lblTip").Text; } }
+
+        private string Devices
+        {
+            get
+            {
+                string file = Path.Combine(env.programDir, "PosDevices.txt");
+                return File.Exists(file) ? File.ReadAllText(file) : "";
+            }
+        }
+
+        private static DataTable Bills()
+        {
+            return U.Exec("SELECT * FROM PosSaleBillIndex ORDER BY PosBillNumberID");
+        }
+
+        private static DataTable Accounts(object billId)
+        {
+            return U.Exec("SELECT ATypeID, Paystyle, ATotal, comment FROM PosMulAccount WHERE billnumberid=@p0 ORDER BY id", billId);
+        }
+
+        private static decimal Cash()
+        {
+            return PosCashFlowManager.GetPosCashFlowTotal();
+        }
+        #endregion
+
+        [Fact]
+        public void Cash_WithChange_SavesBill_PrintsReceipt_OpensDrawer_FeedsDisplay()
+        {
+            Open();
+            Type("6901001");
+            Type("6902002");
+            Checkout(f =>
+            {
+                Key(f, Keys.X);
+                Pay(f, "10");
+                Assert.Equal(4.5m, Ctx(f).ChangeMoney);
+                Assert.Equal(0m, Ctx(f).WaitMoney);
+                Key(f, Keys.Return);
+            });
+            Assert.True(dialogs.Count == 0, string.Join(" | ", dialogs));
+            DataTable bills = Bills();
+            Assert.Equal(1, bills.Rows.Count);
+            DataRow bill = bills.Rows[0];
+            Assert.Equal(305, Convert.ToInt32(bill["BillType"]));
+            Assert.Equal(5.5m, Convert.ToDecimal(bill["TotalInMoney"]));
+            Assert.Equal(10m, Convert.ToDecimal(bill["CashMoney"]));
+            Assert.Equal(4.5m, Convert.ToDecimal(bill["ChangeMoney"]));
+            Assert.Equal(2, U.Exec("SELECT * FROM PosSaleBill WHERE billnumberid=@p0", bill["PosBillNumberID"]).Rows.Count);
+            DataTable accounts = Accounts(bill["PosBillNumberID"]);
+            Assert.Equal(1, accounts.Rows.Count);
+            Assert.Equal("现金", accounts.Rows[0]["Paystyle"].ToString());
+            Assert.Equal(5.5m, Convert.ToDecimal(accounts.Rows[0]["ATotal"]));
+            Assert.Equal(5.5m, Cash());
+            Assert.Equal(1, U.Exec("SELECT * FROM billcode_seed").Rows.Count);
+            Assert.Equal(1, U.Exec("SELECT * FROM posclearbill").Rows.Count);
+
+            // 小票：明细、收款、合计、找零；开钱箱；客显找零
+            string devices = Devices;
+            Assert.Contains("可乐", devices);
+            Assert.Contains("矿泉水", devices);
+            Assert.Contains("\"fullname\":\"现金\",\"total\":\"5.50\"", devices);
+            Assert.Contains("\"caption\":\"找回\",\"key\":\"\",\"value\":\"4.50\"", devices);
+            Assert.Contains("钱箱", devices);
+            Assert.Contains("Change=4.50", devices);
+            Assert.Equal(0, U.Member<DataGridView>(form, "dgvMain").Rows.Count);
+        }
+
+        [Fact]
+        public void BankAndCash_DeleteLine_CashLinesMerged_Underpay_Cancel()
+        {
+            Open();
+            Type("6901001");
+            Type("6902002");
+            Checkout(f =>
+            {
+                Key(f, Keys.Y);
+                Pay(f, "2");
+                Key(f, Keys.X);
+                Pay(f, "1");
+                Assert.Equal(2.5m, Ctx(f).WaitMoney);
+                // 金额不够时确认：程序自己的提示
+                Key(f, Keys.Return);
+                Assert.Contains("请先进行结算", string.Join(" | ", dialogs));
+                // 删除当前行（现金 1）
+                DataGridView grid = U.Member<DataGridView>(f, "BalanceResultGrid");
+                grid.CurrentCell = grid.Rows[1].Cells[1];
+                Key(f, Keys.Delete);
+                Assert.Equal(1, Ctx(f).Result.Count);
+                Key(f, Keys.X);
+                Pay(f, "2");
+                Pay(f, "1.5");
+                Assert.Equal(0m, Ctx(f).WaitMoney);
+                Assert.Equal(0m, Ctx(f).ChangeMoney);
+            });
+            DataTable bills = Bills();
+            Assert.Equal(1, bills.Rows.Count);
+            DataTable accounts = Accounts(bills.Rows[0]["PosBillNumberID"]);
+            // 两笔现金合并为一行
+            Assert.Equal(2, accounts.Rows.Count);
+            Assert.Equal("银行卡", accounts.Rows[0]["Paystyle"].ToString());
+            Assert.Equal(2m, Convert.ToDecimal(accounts.Rows[0]["ATotal"]));
+            Assert.Equal(3.5m, Convert.ToDecimal(accounts.Rows[1]["ATotal"]));
+            Assert.Equal(3.5m, Cash());
+
+            // 再开一单，结算后取消：不保存，商品留在开单界面
+            Type("6901001");
+            Checkout(f => Key(f, Keys.Escape));
+            Assert.Equal(1, Bills().Rows.Count);
+            Assert.Equal(1, U.Member<DataGridView>(form, "dgvMain").Rows.Count);
+            Assert.Equal(RetailState.InputDisplay, RetailVar.RetailCurrState);
+        }
+
+        [Fact]
+        public void Rounding_WithinCashierLimit_AboveLimitRefused()
+        {
+            Open();
+            Type("6901001");
+            Type("6902002");
+            Checkout(f =>
+            {
+                // 抹零 0.6 超过收银员限额 0.5
+                Key(f, Keys.M);
+                Pay(f, "0.6");
+                Key(f, Keys.X);
+                Pay(f, "4.9");
+                Key(f, Keys.Return);
+                Assert.Contains("已超过每单抹零限额", string.Join(" | ", dialogs));
+                // 抹零大于待收
+                Key(f, Keys.Delete);
+                Key(f, Keys.M);
+                Pay(f, "9");
+            });
+            Assert.Equal(0, Bills().Rows.Count);
+            Assert.Contains("抹零金额不能大于待收金额", Tip + string.Join(" | ", dialogs));
+
+            dialogs.Clear();
+            Checkout(f =>
+            {
+                Key(f, Keys.M);
+                Pay(f, "0.5");
+                Key(f, Keys.X);
+                Pay(f, "5");
+            });
+            Assert.True(dialogs.Count == 0, string.Join(" | ", dialogs));
+            DataRow bill = Bills().Rows[0];
+            Assert.Equal(0.5m, Convert.ToDecimal(bill["PreMoney"]));
+            Assert.Equal(5m, Cash());
+        }
+
+        [Fact]
+        public void CustomPays_AndChargeToCustomer_SaveTheirAccounts()
+        {
+            Open();
+            Type("6901001");
+            Type("6902002");
+            Checkout(f =>
+            {
+                Key(f, Keys.B);
+                Pay(f, "1");
+                Key(f, Keys.N);
+                Pay(f, "2");
+                Key(f, Keys.G);
+                Pay(f, "2.5");
+            });
+            DataTable accounts = Accounts(Bills().Rows[0]["PosBillNumberID"]);
+            Assert.Equal(3, accounts.Rows.Count);
+            Assert.Equal("美团", accounts.Rows[0]["Paystyle"].ToString());
+            Assert.Equal(11, Convert.ToInt32(accounts.Rows[0]["ATypeID"]));
+            Assert.Equal("购物卡", accounts.Rows[1]["Paystyle"].ToString());
+            Assert.Equal(12, Convert.ToInt32(accounts.Rows[1]["ATypeID"]));
+            Assert.Equal("挂往来", accounts.Rows[2]["Paystyle"].ToString());
+            Assert.Equal(0m, Cash());
+        }
+
+        [Fact]
+        public void Refund_WithoutOriginalBill_CashLimitedByDrawer_ThenCash()
+        {
+            Open();
+            // 先卖一单现金 3.5 进钱箱
+            Type("6901001");
+            Checkout(f => { Key(f, Keys.X); Pay(f, "3.5"); });
+            Assert.Equal(3.5m, Cash());
+
+            // 无原单退货两瓶可乐 7.00：现金超过钱箱被拒
+            hotKey.KeyDown(form, new KeyEventArgs(Keys.Escape));
+            DoBuyBack.buyBack(3);
+            Assert.Equal(RetailState.BuyBack, RetailVar.RetailCurrState);
+            Type("6901001");
+            Type("6901001");
+            Checkout(f =>
+            {
+                Key(f, Keys.X);
+                Pay(f, "7");
+                Assert.Contains("现金退款金额不能大于钱箱金额", string.Join(" | ", dialogs));
+                Pay(f, "3");
+                Key(f, Keys.Y);
+                Pay(f, "4");
+                Assert.Equal(0m, Ctx(f).WaitMoney);
+                Pay(f, "0");
+            });
+            DataTable bills = Bills();
+            Assert.Equal(2, bills.Rows.Count);
+            DataRow back = bills.Rows[1];
+            Assert.Equal(307, Convert.ToInt32(back["BillType"]));
+            Assert.Equal(2, Convert.ToInt32(back["BuyBackType"]));
+            DataTable accounts = Accounts(back["PosBillNumberID"]);
+            Assert.Equal(-3m, Convert.ToDecimal(accounts.Rows[0]["ATotal"]));
+            Assert.Equal(-4m, Convert.ToDecimal(accounts.Rows[1]["ATotal"]));
+            Assert.Equal(0.5m, Cash());
+            Assert.Contains("退货", Devices);
+        }
+
+        [Fact]
+        public void QuickVipBalance_ChecksWaitingMoney()
+        {
+            Open();
+            Type("6901001");
+            RetailVar.SetRetailCurrState(RetailState.Balance);
+            RetailVar.VipCardId = 1;
+            RetailVar.VipCardIsCz = true;
+            NetWorkOnline();
+            U.Member<Label>(form, "lblcZyeMoney").Text = "100";
+            U.Member<Label>(form, "lblstypecZyeMoney").Text = "100";
+            // 大于待收 3.5 被拒；原来任何正数都被拒
+            input.Text = "5";
+            DoBalanceCall("DoVipBalance");
+            Assert.Equal("会员支付不能大于单据待收金额，请重新输入付款金额！", Tip);
+            input.Text = "2";
+            DoBalanceCall("DoVipBalance");
+            Assert.Contains("付款：2", Tip);
+            RetailVar.VipCardId = -1;
+            RetailVar.VipCardIsCz = false;
+        }
+
+        private static void DoBalanceCall(string method)
+        {
+            typeof(RetailForm).Assembly.GetType("Calmebex.PosUI.UIHelper.DoBalance")
+                .GetMethod(method, BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+        }
+
+        private static void NetWorkOnline()
+        {
+            Calmebex.AppUtils.NetWork.SystemNetWorkStatus = NetWorkStatus.Online;
+        }
+
+        [Fact]
+        public void Rules_ChangeWaitMoneyAndMergedCash()
+        {
+            BalanceContext context = new BalanceContext { TotalInMoney = 10m };
+            context.AddResult(new BalanceResult { ATypeID = 2, Style = PayStyle.BankCard, STyleName = "银行卡", Money = 4m });
+            Assert.Equal(6m, context.WaitMoney);
+            context.AddResult(new BalanceResult { ATypeID = 1, Style = PayStyle.Cash, STyleName = "现金", Money = 5m, CanReplace = true });
+            context.AddResult(new BalanceResult { ATypeID = 1, Style = PayStyle.Cash, STyleName = "现金", Money = 5m, CanReplace = true });
+            Assert.Equal(0m, context.WaitMoney);
+            Assert.Equal(4m, context.ChangeMoney);
+
+            // 抹零不能大于待收
+            BalanceContext pre = new BalanceContext { TotalInMoney = 3m, CurrentStyle = PayStyle.Overlook };
+            pre.AddResult(new BalanceResult { Style = PayStyle.Cash, STyleName = "现金", Money = 2.8m });
+            Assert.False(BalanceHelper.CheckOutOfMoney(pre, new BalanceResult { Style = PayStyle.Overlook, Money = 0.3m }));
+            Assert.True(BalanceHelper.CheckOutOfMoney(pre, new BalanceResult { Style = PayStyle.Overlook, Money = 0.2m }));
+        }
+    }
+}
