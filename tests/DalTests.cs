@@ -41,7 +41,7 @@ namespace Calmebex.Tests
             foreach (string file in Directory.GetFiles(Path.Combine(originalBase, "Script"), "*.sql"))
                 File.Copy(file, Path.Combine(programDir, "Script", Path.GetFileName(file)));
             SetProgramDir(programDir + Path.DirectorySeparatorChar);
-            ResetCaches();
+            TestEnv.Reset(programDir);
 
             DBInitializer.EnsureDatabases();
             Exec(@"INSERT INTO PosConfigInfo(ID,UserCode,FullName,KUserCode,SID,BID,KID,CashID,BankCardID,VIPMoneyID,wxpayid,alipayid,PassType)
@@ -70,6 +70,7 @@ namespace Calmebex.Tests
 
         private static void ResetCaches()
         {
+            TestEnv.ClearCaches();
             new CacheUtils<int>(() => 0, "DalTests").InvalidateAllCache();
             CacheList.InvalidateAllCache();
         }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Calmebex.Enums;
+using Calmebex.PosModel;
 using Calmebex.PosUI;
 using Calmebex.PosUI.Promo;
 using Xunit;
@@ -11,7 +12,7 @@ using Env = Calmebex.Tests.UiSaleFormTests;
 namespace Calmebex.Tests
 {
     /// <summary>
-    /// 问题10：各促销类型经促销键（或结算时自动促销）改写开单明细，以及优惠券的各项工作。
+    /// 问题10：各促销类型经促销键（或结算时自动促销）改写开单明细。
     /// 用 UiSaleFormTests 的临时程序目录、数据库与对话框关闭器；商品：11 可乐3.5、2 矿泉水2.5、3 饼干5
     /// </summary>
     [Collection("UiSaleForm")]
@@ -95,7 +96,8 @@ namespace Calmebex.Tests
 
         private static void Press(RetailForm form, string key)
         {
-            Env.Member<RetailHotKey>(form, "hotKey").KeyDown(form, new KeyEventArgs(RetailHotKey.ArryKey[key].KeysDown.KeyCode));
+            KeyDownField keys = RetailHotKey.ArryKey[key].KeysDown;
+            Env.Member<RetailHotKey>(form, "hotKey").KeyDown(form, new KeyEventArgs(keys.KeyCode | (Keys)keys.Modifier));
         }
 
         private static List<string> Rows(RetailForm form)

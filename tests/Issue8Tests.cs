@@ -30,6 +30,7 @@ namespace Calmebex.Tests
         private DataGridView grid;
         private Calmebex.CarpaServer.PosServer server;
         private PosZTInfoModel oldLedger;
+        private string oldUrl;
 
         public Issue8Tests()
         {
@@ -50,6 +51,7 @@ namespace Calmebex.Tests
             {
                 server.Stop();
                 MasterFormManager.CurrentLedger = oldLedger;
+                Calmebex.AppUtils.Settings.ServiceUrl = oldUrl;
                 Calmebex.AppUtils.NetWork.SystemNetWorkStatus = NetWorkStatus.Offline;
             }
             RetailVar.VipCardTypeId = 0;
@@ -64,6 +66,7 @@ namespace Calmebex.Tests
         {
             form = new RetailForm();
             form.Show();
+            if (closer != null) closer.Dispose();
             closer = U.CloseDialogs(form, dialogs, answer);
             hotKey = U.Member<RetailHotKey>(form, "hotKey");
             input = U.Member<TextBox>(form, "txbInput");
@@ -210,9 +213,11 @@ namespace Calmebex.Tests
         {
             U.Exec("UPDATE PosComSysdata SET MAXHangBillCount=1");
             Assert.Equal(1, PosComSysdataCache.MAXHangBillCount);
+            string shownDetail = null;
             Open(f =>
             {
                 if (!(f is HangBillsForm)) return false;
+                shownDetail = (U.Member<DataGridView>(f, "dgvDetails").Rows[0].Cells[1].Value ?? "").ToString();
                 Click(f, "btnOk_Click");
                 return true;
             });
@@ -230,6 +235,7 @@ namespace Calmebex.Tests
             Key("btnHangBill");
             NoDialogs();
             Assert.Equal(1, grid.Rows.Count);
+            Assert.Equal("可乐", shownDetail);
             Assert.Equal("11", grid.Rows[0].Cells["pid"].Value.ToString());
             Assert.Equal(RetailState.InputDisplay, RetailVar.RetailCurrState);
         }
@@ -358,6 +364,8 @@ namespace Calmebex.Tests
             server = Calmebex.CarpaServer.PosServer.Start(port, Path.Combine(env.programDir, "server"));
             oldLedger = MasterFormManager.CurrentLedger;
             MasterFormManager.CurrentLedger = new PosZTInfoModel { WebServiceUrl = server.Url, ServerDbName = "CalmebexDemo", PosId = 1, KID = 1, BranchCode = "01" };
+            oldUrl = Calmebex.AppUtils.Settings.ServiceUrl;
+            Calmebex.AppUtils.Settings.ServiceUrl = server.Url;
             Calmebex.AppUtils.NetWork.SystemNetWorkStatus = NetWorkStatus.Online;
             return server;
         }
@@ -449,14 +457,21 @@ namespace Calmebex.Tests
                 return true;
             });
             Type("6901001");
-            Assert.Equal("保存小票成功！", form.SaveBill(0));
-            string billCode = PosSaleBillManager.GetBills(0).Last().BillCode;
+            // 存为已结账的单据（结算本身是问题9的）
+            Assert.Equal("保存成功！", form.SaveBill(1));
+            U.Exec("UPDATE PosSaleBillIndex SET Draft=0");
+            string billCode = U.Exec("SELECT BillCode FROM PosSaleBillIndex").Rows[0][0].ToString();
             form.NewBill();
             Key("btnQueryTransaction");
             Key("btnPrintLastBill");
             Key("btnstockquery");
             Key("btnGg");
-            Application.DoEvents();
+            // 公告窗体不是模态的，等定时器把它关掉
+            for (int i = 0; i < 100 && !texts.Any(t => t.StartsWith("ShowGongGao:")); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
             NoDialogs();
             Assert.Contains(texts, t => t.StartsWith("TranQuery:") && t.Contains(billCode) && t.Contains("可乐"));
             Assert.Contains("可乐", Devices.Substring(Devices.IndexOf("打印机")));
@@ -468,11 +483,13 @@ namespace Calmebex.Tests
         public void OnlineOfflineSwitch_AndChangePassword()
         {
             StartServer();
-            bool yes = true;
+            // 本机已绑定 1 号 POS 机，收银员 001 密码 123
+            server.Data.Exec("UPDATE PosTill SET macaddr=@p0 WHERE posid=1", Calmebex.AppUtils.ComputerInfo.GetMacAddress());
+            UserInfo.PassWord = "123";
             Open(f =>
             {
                 if (f is ModifyPasswordForm) { dialogs.Add("修改密码"); f.Close(); return true; }
-                if (!yes || !All(f).Any(c => c.Text.Contains("单机") || c.Text.Contains("联机"))) return false;
+                if (!All(f).Any(c => c.Text.Contains("状态？"))) return false;
                 f.DialogResult = DialogResult.Yes;
                 return true;
             });
@@ -483,7 +500,6 @@ namespace Calmebex.Tests
             Assert.Contains("联机", dialogs.Last());
             Key("StatusSwitch");
             Assert.Equal(NetWorkStatus.Online, Calmebex.AppUtils.NetWork.SystemNetWorkStatus);
-            UserInfo.PassWord = "123";
             Key("ModifyPassWord");
             Assert.Equal("修改密码", dialogs.Last());
         }
@@ -513,6 +529,7 @@ namespace Calmebex.Tests
             // 下次启动：问是否恢复，选“是”后单据回到界面（恢复框在窗体建立时弹出，由定时器回答）
             Timer answer = U.CloseDialogs(null, dialogs, f =>
             {
+                if (f is RetailForm) return true;
                 if (!All(f).Any(c => c.Text.Contains("恢复上次"))) return false;
                 dialogs.Add("恢复");
                 f.DialogResult = DialogResult.Yes;
@@ -529,6 +546,107 @@ namespace Calmebex.Tests
             Assert.Equal("恢复", dialogs.Single());
             Assert.Equal(2, grid.Rows.Count);
             Eq(2m, 0, "qty");
+            // 恢复后接着卖
+            Assert.Equal(RetailState.InputDisplay, RetailVar.RetailCurrState);
+            Type("6901001");
+            Assert.Equal(3, grid.Rows.Count);
+        }
+
+        [Fact]
+        public void SerialEntryAndEdit_BatchAndLotPickers_FromServer()
+        {
+            StartServer();
+            U.Exec("INSERT INTO Sysdata(subname,subvalue) VALUES('mngserial','1')");
+            U.Exec("INSERT INTO Ptype(pid,usercode,fullname,name,EntryCode,deleted,ifserial) VALUES(29,'0029','小米手环','小米手环','6934177712345',0,1)");
+            U.Exec("INSERT INTO PType_Units_Ext(pid,unitsid,UnitsName,rate,IsDefaultUnit,ratetype) VALUES(29,291,'个',1,1,0)");
+            U.Exec("INSERT INTO PType_Price(pid,retailprice) VALUES(29,249)");
+            U.Exec("INSERT INTO Ptype(pid,usercode,fullname,name,EntryCode,deleted,ifusegoodsnum) VALUES(5,'0005','伊利纯牛奶','伊利纯牛奶','6907992500133',0,1)");
+            U.Exec("INSERT INTO PType_Units_Ext(pid,unitsid,UnitsName,rate,IsDefaultUnit,ratetype) VALUES(5,51,'盒',1,1,0)");
+            U.Exec("INSERT INTO PType_Price(pid,retailprice) VALUES(5,3.5)");
+            Open(f =>
+            {
+                if (f is ModifySerialForm)
+                {
+                    All(f).OfType<CheckedListBox>().First().SetItemChecked(0, false);
+                    Click(f, "btnOK_Click");
+                    return true;
+                }
+                return f is BatchnumberSelector && Pick(f, "goodsnumber", "B20261201", "btnOk_Click")
+                    || f is GoodsnumberSelector && Pick(f, "goodsnumber", "B20261101", "btnOk_Click");
+            });
+            // 序列号录入：扫两个序列号得到数量2的一行，已录的序列号不能再录
+            Key("btnserialinput");
+            Assert.Equal(InputCodeType.InputSerial, RetailVar.inputCodeType);
+            Type("SN2900001");
+            Type("SN2900002");
+            NoDialogs();
+            Assert.Equal(1, grid.Rows.Count);
+            Eq(2m, 0, "qty");
+            Eq(498m, 0, "total");
+            Assert.Equal("SN2900001яSN2900002", grid.Rows[0].Cells["serial"].Value);
+            // 已售出的序列号被服务器拒绝
+            Type("SN2900003");
+            Assert.Single(dialogs);
+            // 序列号删除：去掉第一个，数量跟着变
+            dialogs.Clear();
+            Key("btnModifySerial");
+            NoDialogs();
+            Assert.Equal("SN2900002", grid.Rows[0].Cells["serial"].Value);
+            Eq(1m, 0, "qty");
+
+            // 批次成本：录入批号商品时从服务器取批次，选第二批
+            U.Exec("UPDATE PosConfigInfo SET permitshowbatchno=1");
+            U.Exec("UPDATE Sysdata SET subvalue='1' WHERE subname='costing'");
+            env.GetType().GetMethod("ResetCaches", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+            form.ClearInputText();
+            Type("6907992500133");
+            NoDialogs();
+            Assert.Equal("B20261201", grid.Rows[1].Cells["goodsnumber"].Value);
+            // 不按批次核算、启用批号时：选批号（第一批）
+            U.Exec("UPDATE Sysdata SET subvalue='0' WHERE subname='costing'");
+            U.Exec("INSERT INTO Sysdata(subname,subvalue) VALUES('ifusegoodsnumber','1')");
+            env.GetType().GetMethod("ResetCaches", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+            Type("6907992500133");
+            NoDialogs();
+            Assert.Equal("B20261101", grid.Rows[2].Cells["goodsnumber"].Value);
+        }
+
+        [Theory]
+        [InlineData(1, 1, "0.07")]   // 合计抹到角：15.87 -> 15.8
+        [InlineData(1, 2, "0.87")]   // 合计抹到元：15.87 -> 15
+        [InlineData(1, 3, "-0.03")]  // 合计四舍五入到角：15.87 -> 15.9
+        [InlineData(1, 4, "-0.13")]  // 合计四舍五入到元：15.87 -> 16
+        [InlineData(0, 1, "0.07")]   // 每个商品抹到角：3.50 + 12.37 -> 3.5 + 12.3
+        [InlineData(0, 3, "-0.03")]  // 每个商品四舍五入到角：12.37 -> 12.4
+        public void Rounding_CancelZeroWays(int type, int way, string expected)
+        {
+            U.Exec("INSERT INTO Ptype(pid,usercode,fullname,name,EntryCode,deleted) VALUES(3,'0003','散称糖','散称糖','6903003',0)");
+            U.Exec("INSERT INTO PType_Units_Ext(pid,unitsid,UnitsName,rate,IsDefaultUnit,ratetype) VALUES(3,1,'袋',1,1,0)");
+            U.Exec("INSERT INTO PType_Price(pid,retailprice) VALUES(3,12.37)");
+            U.Exec("UPDATE PosConfigInfo SET canclezerotype=@p0, canclezeroway=@p1", type, way);
+            Open();
+            Type("6901001");
+            Type("6903003");
+            typeof(RetailForm).Assembly.GetType("Calmebex.PosUI.UIHelper.Calculator").GetMethod("DoCaculatePreMoney", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+            Assert.Equal(decimal.Parse(expected), decimal.Parse(form.PreMoney));
+        }
+
+        [Fact]
+        public void ProductSearch_F2ListsGoods_CodeEntry()
+        {
+            Open(f => f is PtypeSelector && Pick(f, "usercode", "0002", "btnOk_Click"));
+            // 商品查询：列出全部商品，选中矿泉水
+            Key("buttonQueryPtype");
+            NoDialogs();
+            Assert.Equal("2", grid.Rows[0].Cells["pid"].Value.ToString());
+            Eq(2m, 0, "price");
+            // 切换到条码/编号模糊录入后按商品编号录入
+            Key("btnInputCodeExchange");
+            Type("1001");
+            Assert.Equal("11", grid.Rows[1].Cells["pid"].Value.ToString());
+            // 不存在的商品
+            Type("999999");
+            Assert.Contains("不存在", dialogs.Single());
         }
     }
 }

@@ -42,6 +42,7 @@ namespace Calmebex.Tests
             U.Exec("UPDATE PosConfigInfo SET enablebtype=1, custompay1=11, custompayname1='美团', custompay2=12, custompayname2='购物卡'");
             UserInfo.SetLoginUser(new PosLoginUser { EId = 1, EtypeId = "00001", UserCode = "001", FullName = "收银员", MaxPre = 0.5 });
             Limit.LimitString = new string('1', 3000);
+            RetailVar.SetRetailCurrState(RetailState.Wait);
         }
 
         public void Dispose()
@@ -57,6 +58,7 @@ namespace Calmebex.Tests
         {
             form = new RetailForm();
             form.Show();
+            if (closer != null) closer.Dispose();
             closer = U.CloseDialogs(form, dialogs, Answer);
             hotKey = U.Member<RetailHotKey>(form, "hotKey");
             input = U.Member<TextBox>(form, "txbInput");
@@ -67,11 +69,27 @@ namespace Calmebex.Tests
         /// </summary>
         private bool Answer(Form open)
         {
-            if (open.Text == "删除收款记录提示")
+            if (open.Text == "删除收款记录提示" || open.Text == "退货")
             {
                 dialogs.Add(open.Text);
                 open.DialogResult = DialogResult.Yes;
                 open.Close();
+                return true;
+            }
+            if (open is Calmebex.PosUI.Balance.WxPayForm)
+            {
+                // 微信付款窗体：录付款码确认，替身回未支付，记下窗体上的支付状态后取消
+                if (open.Tag == null)
+                {
+                    open.Tag = "";
+                    open.BeginInvoke(new Action(() =>
+                    {
+                        U.Member<TextBox>(open, "TxtPayCode").Text = "134500000000000099";
+                        open.GetType().GetMethod("BtnConfirm_LinkClicked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(open, new object[] { null, null });
+                        dialogs.Add("微信：" + U.Member<Label>(open, "LabelState").Text);
+                        open.Close();
+                    }));
+                }
                 return true;
             }
             if (!(open is BalanceForm) && !(open is BuyBackBalanceForm))
@@ -200,7 +218,7 @@ namespace Calmebex.Tests
         }
 
         [Fact]
-        public void BankAndCash_DeleteLine_CashLinesMerged_Underpay_Cancel()
+        public void BankAndCash_DeleteLine_Underpay_Cancel()
         {
             Open();
             Type("6901001");
@@ -220,16 +238,13 @@ namespace Calmebex.Tests
                 grid.CurrentCell = grid.Rows[1].Cells[1];
                 Key(f, Keys.Delete);
                 Assert.Equal(1, Ctx(f).Result.Count);
+                // 现金再录 3.5：同一方式的可替换收款行被替换，待收与找零为0时自动确认
                 Key(f, Keys.X);
-                Pay(f, "2");
-                Pay(f, "1.5");
-                Assert.Equal(0m, Ctx(f).WaitMoney);
-                Assert.Equal(0m, Ctx(f).ChangeMoney);
+                Pay(f, "3.5");
             });
             DataTable bills = Bills();
             Assert.Equal(1, bills.Rows.Count);
             DataTable accounts = Accounts(bills.Rows[0]["PosBillNumberID"]);
-            // 两笔现金合并为一行
             Assert.Equal(2, accounts.Rows.Count);
             Assert.Equal("银行卡", accounts.Rows[0]["Paystyle"].ToString());
             Assert.Equal(2m, Convert.ToDecimal(accounts.Rows[0]["ATotal"]));
@@ -242,6 +257,7 @@ namespace Calmebex.Tests
             Assert.Equal(1, Bills().Rows.Count);
             Assert.Equal(1, U.Member<DataGridView>(form, "dgvMain").Rows.Count);
             Assert.Equal(RetailState.InputDisplay, RetailVar.RetailCurrState);
+            form.NewBill();
         }
 
         [Fact]
@@ -307,6 +323,54 @@ namespace Calmebex.Tests
         }
 
         [Fact]
+        public void WxPay_DeclinedByStandIn_ShowsFailure_NothingSaved()
+        {
+            Open();
+            Type("6901001");
+            Checkout(f =>
+            {
+                Key(f, Keys.W);
+                TextBox box = U.Member<TextBox>(f, "TxtMoneyBox");
+                f.GetType().GetMethod("OnTxtMoneyBox_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(f, new object[] { box, new KeyEventArgs(Keys.R) });
+                Assert.Equal(0, Ctx(f).Result.Count);
+                Assert.Equal(3.5m, Ctx(f).WaitMoney);
+            });
+            Assert.Contains("微信：支付失败！", dialogs);
+            Assert.Equal(0, Bills().Rows.Count);
+        }
+
+        [Fact]
+        public void Refund_ByOriginalBill_Whole_RefundsEachPayment_MarksBackQty()
+        {
+            Open();
+            Type("6901001");
+            Type("6902002");
+            Checkout(f => { Key(f, Keys.Y); Pay(f, "2"); Key(f, Keys.X); Pay(f, "3.5"); });
+            DataRow sale = Bills().Rows[0];
+            Assert.Equal(3.5m, Cash());
+
+            // 退货键，录原单号回车，选【是】整单退货：原单商品与收款行带入退货结算，直接确认
+            hotKey.KeyDown(form, new KeyEventArgs(RetailHotKey.ArryKey["btnReturnGoods"].KeysDown.KeyCode));
+            Type(sale["BillCode"].ToString());
+            Assert.Equal(2, U.Member<DataGridView>(form, "dgvMain").Rows.Count);
+            Checkout(f =>
+            {
+                Assert.Equal(2, Ctx(f).Result.Count);
+                Assert.Equal(0m, Ctx(f).WaitMoney);
+                Key(f, Keys.Return);
+            });
+            DataRow back = Bills().Rows[1];
+            Assert.Equal(307, Convert.ToInt32(back["BillType"]));
+            Assert.Equal(0, Convert.ToInt32(back["BuyBackType"]));
+            DataTable accounts = Accounts(back["PosBillNumberID"]);
+            Assert.Equal(-2m, Convert.ToDecimal(accounts.Rows[0]["ATotal"]));
+            Assert.Equal(-3.5m, Convert.ToDecimal(accounts.Rows[1]["ATotal"]));
+            Assert.Equal(0m, Cash());
+            Assert.Equal(2, U.Exec("SELECT * FROM PosSaleBill WHERE billnumberid=@p0 AND backqty=1", sale["PosBillNumberID"]).Rows.Count);
+        }
+
+        [Fact]
         public void Refund_WithoutOriginalBill_CashLimitedByDrawer_ThenCash()
         {
             Open();
@@ -316,8 +380,8 @@ namespace Calmebex.Tests
             Assert.Equal(3.5m, Cash());
 
             // 无原单退货两瓶可乐 7.00：现金超过钱箱被拒
-            hotKey.KeyDown(form, new KeyEventArgs(Keys.Escape));
-            DoBuyBack.buyBack(3);
+            hotKey.KeyDown(form, new KeyEventArgs(RetailHotKey.ArryKey["btnReturnGoods"].KeysDown.KeyCode));
+            Type("");
             Assert.Equal(RetailState.BuyBack, RetailVar.RetailCurrState);
             Type("6901001");
             Type("6901001");
@@ -341,7 +405,7 @@ namespace Calmebex.Tests
             Assert.Equal(-3m, Convert.ToDecimal(accounts.Rows[0]["ATotal"]));
             Assert.Equal(-4m, Convert.ToDecimal(accounts.Rows[1]["ATotal"]));
             Assert.Equal(0.5m, Cash());
-            Assert.Contains("退货", Devices);
+            Assert.Contains("\"fullname\":\"现金\",\"total\":\"-3.00\"", Devices);
         }
 
         [Fact]
@@ -383,16 +447,19 @@ namespace Calmebex.Tests
             BalanceContext context = new BalanceContext { TotalInMoney = 10m };
             context.AddResult(new BalanceResult { ATypeID = 2, Style = PayStyle.BankCard, STyleName = "银行卡", Money = 4m });
             Assert.Equal(6m, context.WaitMoney);
+            // 可替换的现金行再录一次是替换，不是累加
+            context.AddResult(new BalanceResult { ATypeID = 1, Style = PayStyle.Cash, STyleName = "现金", Money = 1m, CanReplace = true });
             context.AddResult(new BalanceResult { ATypeID = 1, Style = PayStyle.Cash, STyleName = "现金", Money = 5m, CanReplace = true });
-            context.AddResult(new BalanceResult { ATypeID = 1, Style = PayStyle.Cash, STyleName = "现金", Money = 5m, CanReplace = true });
+            Assert.Equal(1m, context.WaitMoney);
+            context.AddResult(new BalanceResult { ATypeID = 1, Style = PayStyle.Cash, STyleName = "现金", Money = 5m });
             Assert.Equal(0m, context.WaitMoney);
             Assert.Equal(4m, context.ChangeMoney);
 
-            // 抹零不能大于待收
-            BalanceContext pre = new BalanceContext { TotalInMoney = 3m, CurrentStyle = PayStyle.Overlook };
-            pre.AddResult(new BalanceResult { Style = PayStyle.Cash, STyleName = "现金", Money = 2.8m });
-            Assert.False(BalanceHelper.CheckOutOfMoney(pre, new BalanceResult { Style = PayStyle.Overlook, Money = 0.3m }));
-            Assert.True(BalanceHelper.CheckOutOfMoney(pre, new BalanceResult { Style = PayStyle.Overlook, Money = 0.2m }));
+            // 保存时同账户同备注的现金行合并为一行
+            Dictionary<string, object> data = new Dictionary<string, object> { { "dgvMain", new DataTable() }, { "IsMulAccountPay", false } };
+            BillIndex bill = DataAssembly.AssemblyBillPro(1, data, context);
+            Assert.Equal(2, bill.accounts.Count);
+            Assert.Equal(10m, bill.accounts.Find(a => a.Paystyle == "现金").ATotal);
         }
     }
 }

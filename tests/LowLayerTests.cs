@@ -329,7 +329,7 @@ namespace Calmebex.Tests
             Assert.Equal("现金", EnumDescription.GetFieldText(PayStyle.Cash));
             Assert.Equal("支付宝", PayStyle.Alipay.GetFieldText());
             Assert.Equal("会员卡", EnumDescription.GetFieldText(PayStyle.VipCard));
-            Assert.Equal("退货", EnumDescription.GetFieldText((BillTypes)307));
+            Assert.Equal("零售退货", EnumDescription.GetFieldText((BillTypes)307));
             Assert.Equal(string.Empty, EnumDescription.GetFieldText(PayStyle.None));
             Assert.Equal(string.Empty, EnumDescription.GetFieldText((BillTypes)999));
 

@@ -42,7 +42,7 @@ namespace Calmebex.Tests
                 File.Copy(file, Path.Combine(programDir, "Script", Path.GetFileName(file)));
             SetProgramDir(programDir + Path.DirectorySeparatorChar);
             Directory.SetCurrentDirectory(programDir);
-            ResetCaches();
+            TestEnv.Reset(programDir);
 
             Calmebex.PosDAL.DBInitializer.EnsureDatabases();
             Exec(@"INSERT INTO PosConfigInfo(ID,UserCode,FullName,KUserCode,KFullName,SID,BID,KID,CashID,BankCardID,VIPMoneyID,PassType)
@@ -74,6 +74,7 @@ namespace Calmebex.Tests
 
         private static void ResetCaches()
         {
+            TestEnv.ClearCaches();
             new Calmebex.AppUtils.CacheUtils<int>(() => 0, "UiSaleTests").InvalidateAllCache();
             Calmebex.AppUtils.CacheList.InvalidateAllCache();
         }
@@ -102,6 +103,12 @@ namespace Calmebex.Tests
             Timer timer = new Timer { Interval = 200 };
             timer.Tick += (sender, e) =>
             {
+                // 主窗体已释放（测试已结束）时停掉自己，免得关掉后面测试新开的窗体
+                if (mainForm != null && mainForm.IsDisposed)
+                {
+                    timer.Dispose();
+                    return;
+                }
                 foreach (Form open in new List<Form>(Application.OpenForms.Cast<Form>()))
                 {
                     if (open == mainForm || !open.Visible || (answer != null && answer(open)))

@@ -2,13 +2,10 @@ using System;
 using System.Collections;
 using System.Data;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Calmebex.AppUtils;
-using Calmebex.CarpaServer;
 using Calmebex.DBUtility;
 using Calmebex.Enums;
 using Calmebex.PosBLL;
@@ -21,7 +18,7 @@ using Xunit;
 namespace Calmebex.Tests
 {
     /// <summary>
-    /// 011 启动与设置部分（U1）：登录拒绝、数据下载、出入款、会员读写卡、拼音码。
+    /// 011 启动与设置部分（U1）：出入款、会员读写卡、拼音码（登录与数据下载见 Issue7Tests）。
     /// 每个测试在临时程序目录中由 Script\*.sql 新建数据库，经程序自己的窗体和类运行。
     /// </summary>
     [Collection("DalTests")]
@@ -40,7 +37,7 @@ namespace Calmebex.Tests
             foreach (string file in Directory.GetFiles(Path.Combine(originalBase, "Script"), "*.sql"))
                 File.Copy(file, Path.Combine(programDir, "Script", Path.GetFileName(file)));
             SetProgramDir(programDir + Path.DirectorySeparatorChar);
-            ResetCaches();
+            TestEnv.Reset(programDir);
             DBInitializer.EnsureDatabases();
         }
 
@@ -63,6 +60,7 @@ namespace Calmebex.Tests
 
         private static void ResetCaches()
         {
+            TestEnv.ClearCaches();
             new CacheUtils<int>(() => 0, "UiStartTests").InvalidateAllCache();
             CacheList.InvalidateAllCache();
         }
@@ -77,66 +75,9 @@ namespace Calmebex.Tests
             }
         }
 
-        private static T Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
         private static void Click(object form, string handler)
         {
             form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
-        }
-
-        [Fact]
-        public void OfflineLoginRefusesUnknownCashierAndWrongPassword()
-        {
-            Exec("INSERT INTO PosLoginUser(EID,FullName,UserCode,EtypeID,Lim,PassWord,MaxPre) VALUES(2,'张丽','002','00002','',@p0,0)", AppUtil.GetMd5("123"));
-            NetWork.SystemNetWorkStatus = NetWorkStatus.Offline;
-            using (Login login = new Login(false))
-            {
-                Field<TextBox>(login, "txtUserCode").Text = "009";
-                Field<TextBox>(login, "txtPassWord").Text = "123";
-                Click(login, "btnLogin_Click");
-                Assert.Equal("请输入正确的用户名", Field<Label>(login, "lblMessage").Text);
-
-                Field<TextBox>(login, "txtUserCode").Text = "002";
-                Field<TextBox>(login, "txtPassWord").Text = "456";
-                Click(login, "btnLogin_Click");
-                Assert.Equal("密码错误，请重新输入密码！", Field<Label>(login, "lblMessage").Text);
-                Assert.Equal(0, UserInfo.EID);
-            }
-        }
-
-        [Fact]
-        public void DataDownloadFillsLocalTablesFromServer()
-        {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            string dataDir = Path.Combine(programDir, "server");
-            PosServer server = PosServer.Start(port, dataDir);
-            try
-            {
-                MasterFormManager.CurrentLedger = new PosZTInfoModel { WebServiceUrl = server.Url, ServerDbName = "CalmebexDemo", PosId = 1, KID = 1, BranchCode = "01" };
-                using (AcsyPosDataForm form = new AcsyPosDataForm(false, null))
-                {
-                    // 自动下载：显示后开始，全部成功后自行关闭；一分钟还没关时由计时器关闭
-                    System.Windows.Forms.Timer guard = new System.Windows.Forms.Timer { Interval = 60000 };
-                    guard.Tick += delegate { guard.Stop(); form.Dispose(); };
-                    guard.Start();
-                    Assert.Equal(DialogResult.OK, form.ShowDialog());
-                    guard.Stop();
-                }
-                Assert.True(Convert.ToInt32(Exec("SELECT count(*) FROM Ptype").Rows[0][0]) > 0);
-                Assert.True(Convert.ToInt32(Exec("SELECT count(*) FROM PosLoginUser").Rows[0][0]) > 0);
-                Assert.Equal(1, Convert.ToInt32(Exec("SELECT ID FROM PosConfigInfo").Rows[0][0]));
-                Assert.True(File.Exists(Path.Combine(programDir, "data", "DownData.ini")));
-            }
-            finally
-            {
-                server.Stop();
-            }
         }
 
         [Fact]

@@ -43,7 +43,7 @@ namespace Calmebex.PosBLL
         private static DataUpLoadConfigModel ReaderDataUpLoadConfig()
         {
             DataUpLoadConfigModel model;
-            string path = "Data/DataUpLoadConfig";
+            string path = "data/DataUpLoadConfig";
             if (!File.Exists(path))
                 model = new DataUpLoadConfigModel();
             else

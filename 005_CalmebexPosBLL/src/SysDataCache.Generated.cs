@@ -181,7 +181,7 @@ namespace Calmebex.PosBLL  {
         }
 
         /// <summary>
-        /// 会员卡号不允许手工录入（只能刷卡）
+        /// 会员卡号可手工录入（不只刷卡）：会员管理、积分转储值和录入会员卡在开启时才允许输入卡号
         /// </summary>
         public static bool VipCardDoNotInput {
             get { return GetData<string>("vipcarddonotinput") == "1"; }

@@ -80,12 +80,15 @@ namespace Calmebex.PosUI
         }
 
         /// <summary>
-        /// 读到一张卡后触发一次事件并结束，调用方需要再读时重新 Init
+        /// 读到一张卡后触发一次事件并结束，调用方需要再读时重新 Init；
+        /// 每次先等一个间隔再读，使 Init 之后调用方的窗体先加载完（卡已放在读卡器上时也不抢在 Load 之前）
         /// </summary>
         private void ReadLoop()
         {
             while (!stop)
             {
+                Thread.Sleep(ReadInterval);
+                if (stop) return;
                 string code = reader.ReadVipCode();
                 if (!string.IsNullOrEmpty(code))
                 {
@@ -97,7 +100,6 @@ namespace Calmebex.PosUI
                     }
                     return;
                 }
-                Thread.Sleep(ReadInterval);
             }
         }
     }

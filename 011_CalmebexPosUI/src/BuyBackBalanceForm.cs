@@ -400,7 +400,7 @@ namespace Calmebex.PosUI
                             else if (item.STyleName == "微信" && item.ReMark != "多账户")
                             {
                                 HttpHelper http = new HttpHelper();
-                                string parameters = "transaction_id=&out_trade_no=" + item.ReMark + "&total_fee=" + item.Money.ToString() + "&refund_fee=" + item.Money.ToString() + "&sub_mch_id=" + WxPayConfig.SUBMCHID + "";
+                                string parameters = "transaction_id=&out_trade_no=" + item.ReMark + "&total_fee=" + ((int)(item.Money * 100)).ToString() + "&refund_fee=" + ((int)(item.Money * 100)).ToString() + "&sub_mch_id=" + WxPayConfig.SUBMCHID + "";//金额单位为分，同 WxBuyBack
                                 HttpItem item1 = new HttpItem()
                                 {
                                     URL = AppUtil.WxOutMoneyAddress + parameters,//URL     必需项

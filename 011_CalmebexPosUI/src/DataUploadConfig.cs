@@ -27,11 +27,11 @@ namespace Calmebex.PosUI
         {
             //读取数据上传配置文件
             DataUpLoadConfigModel dataCheckConfig;
-            if (!System.IO.File.Exists("Data/DataUpLoadConfig"))
+            if (!System.IO.File.Exists("data/DataUpLoadConfig"))
                 dataCheckConfig = new DataUpLoadConfigModel();
             else
             {
-                using (System.IO.FileStream stream = new System.IO.FileStream("Data/DataUpLoadConfig", System.IO.FileMode.Open))
+                using (System.IO.FileStream stream = new System.IO.FileStream("data/DataUpLoadConfig", System.IO.FileMode.Open))
                 {
                     System.Runtime.Serialization.IFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                     formatter.Binder = new ConfigModelBinder();
@@ -68,7 +68,7 @@ namespace Calmebex.PosUI
                 // Convert.ToBoolean maps a PassType of 0 to false and any nonzero value to true.
                 var updataConfigmodel = new DataUpLoadConfigModel { AutoUpdate = Convert.ToBoolean(PosConfigInfo.PassType) };
                 byte[] saveTylers = DataToFile.FileDataToByte<DataUpLoadConfigModel>(updataConfigmodel);
-                using (System.IO.FileStream stream = new System.IO.FileStream("Data/DataUpLoadConfig", System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write))
+                using (System.IO.FileStream stream = new System.IO.FileStream("data/DataUpLoadConfig", System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write))
                 {
                     stream.Write(saveTylers, 0, saveTylers.Length);
                 }

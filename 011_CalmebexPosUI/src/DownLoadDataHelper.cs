@@ -465,6 +465,8 @@ namespace Calmebex.PosUI
             fields["KFullName"] = "KFullName";
             fields["SUserCode"] = "SUserCode";
             fields["SFullName"] = "SFullName";
+            fields["StypeId"] = "StypeId";
+            fields["BtypeId"] = "BtypeId";
             fields["StypePriceType"] = "StypePriceType";
             fields["CompanyName"] = "CompanyName";
             fields["CompanyTel"] = "CompanyTel";

@@ -43,12 +43,12 @@ namespace Calmebex.PosUI
 
         private void ShowDetails()
         {
+            dgvDetails.Rows.Clear();
             if (bills == null || dgvBills.CurrentRow == null || dgvBills.CurrentRow.Index >= bills.Count)
-            {
-                dgvDetails.DataSource = null;
                 return;
-            }
-            dgvDetails.DataSource = bills[dgvBills.CurrentRow.Index].details;
+            // BillDetail 的成员是字段，不能数据绑定，逐行填入
+            foreach (BillDetail detail in bills[dgvBills.CurrentRow.Index].details)
+                dgvDetails.Rows.Add(detail.UserCode, detail.FullName, detail.Qty, detail.Price, detail.Total);
         }
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)

@@ -149,8 +149,9 @@ namespace Calmebex.PosUI
             this.Height = Screen.PrimaryScreen.Bounds.Height;
             WindowState = FormWindowState.Maximized;
             FormBorderStyle = FormBorderStyle.None;
-            // 没有窗口管理器时（Mono/X11）最大化不生效，从屏幕左上角开始放置
+            // 没有窗口管理器时（Mono/X11）最大化不生效：去掉边框后按屏幕大小放在左上角
             StartPosition = FormStartPosition.Manual;
+            Size = Screen.PrimaryScreen.Bounds.Size;
             this.ActiveControl = txbInput;
             SetGridColumnVisible();
             SetFormButtonVisible();

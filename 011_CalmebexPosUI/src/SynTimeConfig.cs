@@ -22,20 +22,7 @@ namespace Calmebex.PosUI
         private void SynTimeConfig_Load(object sender, EventArgs e)
         {
             parentForm = (SystemConfigForm)this.ParentForm;
-            SynConfigINI config;
-            try
-            {
-                config = SynSystemTimeClass.LoadConfigInfo();
-            }
-            catch (Exception ex)
-            {
-                // 读写 SynSystemTime.ini 用的是 Windows 的 kernel32 函数，其它系统上不能设置时间同步
-                Log.Error("错误日志：读取时间同步配置失败 发生在 SynTimeConfig.cs", ex);
-                lblMessage.Text = "本机不支持时间同步设置：" + ex.Message;
-                this.Enabled = false;
-                parentForm._modified = false;
-                return;
-            }
+            SynConfigINI config = SynSystemTimeClass.LoadConfigInfo();
             chkIsUse.Checked = config.IsUse == "1";
             txtDay.Text = config.Day;
             txtHour.Text = config.Hour;
@@ -60,7 +47,6 @@ namespace Calmebex.PosUI
         /// </summary>
         public bool SavePageData()
         {
-            if (!this.Enabled) return true;
             string day = txtDay.Text.Trim();
             string hour = txtHour.Text.Trim() == "" ? "0" : txtHour.Text.Trim();
             string minute = txtMinute.Text.Trim() == "" ? "0" : txtMinute.Text.Trim();
@@ -109,7 +95,17 @@ namespace Calmebex.PosUI
                 return;
             }
             SynSystemTimeClass.isSynTimeByPos = true;
-            SynSystemTimeClass.SetLocalTime(serverTime);
+            try
+            {
+                // 设置本机时间是 Windows 调用（kernel32 SetLocalTime），与定时同步一样失败时只记日志、不记同步时间
+                SynSystemTimeClass.SetLocalTime(serverTime);
+            }
+            catch (Exception ex)
+            {
+                Log.Error("错误日志：更新时间异常发生在SynTimeConfig.cs", ex);
+                lblMessage.Text = "设置本机时间失败：" + ex.Message;
+                return;
+            }
             SynSystemTimeClass.SaveConfigInfo("-1", "-1", "-1", "-1", DateTime.Now, "0");
             lblLastTime.Text = "上次同步时间：" + DateTime.Now.ToString("yyyy-M-d HH:mm");
             lblMessage.Text = "同步完成，服务器时间：" + serverTime.ToString("yyyy-MM-dd HH:mm:ss");

@@ -144,7 +144,7 @@ namespace Calmebex.PosUI
             this.lblExplain.Location = new System.Drawing.Point(8, 96);
             this.lblExplain.Name = "lblExplain";
             this.lblExplain.TabIndex = 8;
-            this.lblExplain.Text = "摘    要：";
+            this.lblExplain.Text = "说    明：";
             // 
             // txtExplain
             // 
@@ -162,7 +162,7 @@ namespace Calmebex.PosUI
             this.lblComment.Location = new System.Drawing.Point(552, 96);
             this.lblComment.Name = "lblComment";
             this.lblComment.TabIndex = 10;
-            this.lblComment.Text = "说明：";
+            this.lblComment.Text = "摘要：";
             // 
             // txtComment
             // 

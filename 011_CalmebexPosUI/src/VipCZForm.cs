@@ -107,8 +107,9 @@ namespace Calmebex.PosUI
                 { "rate", param.rate }, { "billcode", billcode }, { "stypeid", param.stypeid }, { "dtypeid", param.dtypeid },
                 { "vipcardid", param.vipcardid }, { "ifyearbill", "" }, { "vipcardcode", param.vipcardcode }, { "state", param.state },
                 { "bname", param.bname }, { "atypeid1", param.atypeid1 ?? "" }, { "vipczmoney", param.vipczmoney }, { "vipczhmoney", param.vipczhmoney },
-                { "ntotalmoney", money.ToString("0.00") }, { "npreferencemoney", give.ToString("0.00") }, { "npreference", give.ToString("0.00") },
-                { "ntotalinmoney", (money + give).ToString("0.00") }, { "nid", txtAccount.Tag }, { "explain", "会员卡充值" }, { "comment", "" },
+                // 与 VipReChargeForm 同一充值单：ntotalmoney 记入卡内（含赠送），npreference 为赠送（优惠），ntotalinmoney 为实收
+                { "ntotalmoney", (money + give).ToString("0.00") }, { "npreferencemoney", give.ToString("0.00") }, { "npreference", give.ToString("0.00") },
+                { "ntotalinmoney", money.ToString("0.00") }, { "nid", txtAccount.Tag }, { "explain", "会员卡充值" }, { "comment", "" },
                 { "enddate", param.enddate }, { "details", null }, { "basistype", param.basistype }, { "billdate", DateTime.Now.ToString("yyyy-MM-dd") },
                 { "sysrow", param.sysrow }, { "flag", Limit.LIMIT_POS_VIPRECHARGE ? "1" : "0" }
             };

@@ -39,7 +39,7 @@ namespace Calmebex.PosUI
             VipCardID = string.Empty;
             VipCardCode = string.Empty;
             Tel = string.Empty;
-            if (SysDataCache.VipCardDoNotInput)
+            if (!SysDataCache.VipCardDoNotInput)
             {
                 txtVipCardCode.Enabled = false;
                 txtTel.Enabled = false;

@@ -364,7 +364,11 @@ namespace Calmebex.PosUI
                 {
                     try
                     {
-                        dJson = JsonUtils<Dictionary<string, string>>.FromJson(result.Value);
+                        // 服务器按会员管理的格式回复（type、message、details）：取 details 中的第一张卡
+                        Newtonsoft.Json.Linq.JObject reply = Newtonsoft.Json.Linq.JObject.Parse(result.Value);
+                        Newtonsoft.Json.Linq.JToken details = reply["details"];
+                        reply.Remove("details");
+                        dJson = (details != null && details.HasValues ? details[0] : reply).ToObject<Dictionary<string, string>>();
                         // The reply can arrive after the dialog is closed, so nothing is written
                         // back in that case.
                         if (formclosed)

@@ -473,7 +473,8 @@ namespace Calmebex.CarpaServer
                     { "begincent", Text(c["begincent"]) }, { "endcent", Text(c["totalCent"]) }, { "beginmoney", Text(c["beginmoney"]) },
                     { "vipczmoney", money }, { "vipczhmoney", money }, { "isapplyallpos", Text(c["isapplyallpos"]) },
                     { "applicablestoreid", Text(c["applicablestoreid"]) }, { "applicablestorestr", Text(c["applicablestoreid"]) },
-                    { "sysrow", "0" }
+                    { "sysrow", "0" }, { "atypeid1name", db.Setting("atypeid1name") }, { "dfullname", db.Setting("dfullname") },
+                    { "cfullname", db.Setting("cfullname") }, { "aloneusebsys", "false" }
                 };
             }).ToList();
             return J(new Dictionary<string, object> { { "type", "ok" }, { "message", "" }, { "details", details } });
@@ -600,7 +601,7 @@ namespace Calmebex.CarpaServer
                 code, I(S(v, "vipcardtypeid")), I(S(p, "bid")), S(v, "bname"), S(v, "btel"), S(v, "bsex"), S(v, "bbirthday"),
                 S(v, "baddr"), S(v, "bidcard"), S(v, "bpostcode"), S(v, "btrade"), S(v, "comment"), S(v, "pycode"),
                 S(v, "cardpassword"), S(v, "enddate"), S(v, "createdate") == "" ? DateTime.Now.ToString("yyyy-MM-dd") : S(v, "createdate"),
-                S(v, "deleted") == "" ? "0" : S(v, "deleted"), S(v, "iscz") == "" ? "1" : S(v, "iscz"), S(v, "etypeid"),
+                S(v, "deleted") == "" ? "0" : S(v, "deleted"), S(v, "iscz") == "" || S(v, "iscz") == "True" || S(v, "iscz") == "1" ? "1" : "0", S(v, "etypeid"),
                 S(v, "discounttype"), I(S(v, "begincent")), (double)D(S(v, "beginmoney")),
                 S(v, "isapplyallstype") == "0" ? 0 : 1, S(v, "applicablestypeid"), S(v, "isapplyallpos") == "0" ? 0 : 1, S(v, "applicablestoreid")
             };
@@ -617,7 +618,8 @@ namespace Calmebex.CarpaServer
             else
             {
                 if (CardById(id) == null) return Msg("error", "会员卡不存在！");
-                db.Exec("update VipCard set " + string.Join(",", CardColumns.Select((x, i) => x + "=@p" + i)) + " where VipCardID=@p" + CardColumns.Length,
+                // 修改资料不改密码（密码框里只是掩码，改密码走 UpdateVipCardPassword）
+                db.Exec("update VipCard set " + string.Join(",", CardColumns.Select((x, i) => x + "=@p" + i).Where(x => !x.StartsWith("pWord="))) + " where VipCardID=@p" + CardColumns.Length,
                     values.Concat(new object[] { id }).ToArray());
             }
             return J(new Dictionary<string, string> { { "type", "success" }, { "vipcardid", id.ToString() } });

@@ -200,7 +200,8 @@ INSERT INTO Stock VALUES('00001', 1, '01', '总店仓库', '00001', 1), ('00002'
 INSERT INTO PosTill(posid, usercode, fullname, kid) VALUES(1, '001', '1号收银机', 1), (2, '002', '2号收银机', 1);
 INSERT INTO Setting VALUES('PosVersion', '1.0'), ('PosVersionSuffix', '0.8'), ('posvernum', '1'), ('PosLiveUpdateVersion', '1.0'),
     ('DataVersion', '1'), ('DataUpdateTime', '2026-12-01 08:00:00'), ('CentToMoney', '100'), ('JFPayId', '6'),
-    ('btypeid', '0000100001'), ('bfullname', '零售客户'), ('sfullname', '总店'), ('dtypeid', '00001'), ('cid', '1'), ('atypeid1', '3');
+    ('btypeid', '0000100001'), ('bfullname', '零售客户'), ('sfullname', '总店'), ('dtypeid', '00001'), ('cid', '1'), ('atypeid1', '3'),
+    ('atypeid1name', '会员卡储值'), ('dfullname', '门店部'), ('cfullname', '人民币');
 INSERT INTO Ac_Currency VALUES(1, '001', '人民币', 1, 1);
 INSERT INTO Ac_Items(nId, IsBank, FullName, UserCode, Name, PyCode, TypeName) VALUES
     (1, 0, '现金', '1001', '现金', 'XJ', '现金'), (2, 1, '银行卡', '1002', '银行卡', 'YHK', '银行存款'),
@@ -217,7 +218,8 @@ INSERT INTO PosConfigInfo(ID, UserCode, FullName, KUserCode, KFullName, CompanyN
 INSERT INTO PosComSysdata(PromptMoney, MAXHangBillCount) VALUES(5000, 10);
 INSERT INTO Sysdata VALUES('isfreeitem', '0'), ('userelectronweigh', '1'), ('istoppolicy', '0'), ('isdownpolicy', '0'), ('iscombineprice', '0'),
     ('IsUnifiedPriority', '1'), ('isusebcp', '0'), ('mngserial', '1'), ('serialrelation', '0'), ('ifusegoodsnumber', '1'),
-    ('ifusevaliddate', '1'), ('ifuseproducedate', '1'), ('invalidgoodsforbidsale', '1'), ('forceacceptallot', '0'), ('costing', '0');
+    ('ifusevaliddate', '1'), ('ifuseproducedate', '1'), ('invalidgoodsforbidsale', '1'), ('forceacceptallot', '0'), ('costing', '0'),
+    ('vipcarddonotinput', '1'), ('usepostrans', '1');
 INSERT INTO DigitConfiguration VALUES(1,'qty','数量',4,0),(2,'price','单价',4,0),(3,'total','金额',2,1),(4,'discount','折扣',4,0),
     (5,'tax','税率',2,0),(6,'exchangerate','汇率',4,0),(7,'percentage','百分比',2,0),(8,'translaterate','换算率',4,0);
 INSERT INTO PosFlowNoConfig(ID, PosCode, IsDiy, FlowNoLen, SplitSign, FlowNoStartVal) VALUES(1, '001', 0, 4, '-', 1), (2, '002', 0, 4, '-', 1);
@@ -312,11 +314,11 @@ INSERT INTO PromoRule_Detail_KConfig VALUES(1, 1), (2, 1);
 -- ===== 会员卡：类型、卡（余额、积分）、积分规则、会员价 =====
 INSERT INTO VipCardType VALUES(1, '普通会员卡', '0', 0.95, 1, '1', 0, '0', 1), (2, '金卡', '1', 0.9, 2, '1', 100, '0', 2);
 INSERT INTO VipCard(VipCardID, VipCardCode, VipCardTypeID, bname, btel, bsex, pWord, czYeMoney, totalCent, EndDate, createdate, deleted, IsCz, IfJF, etypeid) VALUES
-    (1, 'V0001', 1, '王芳', '13800000001', '女', '', 500, 1200, '2099-12-31', '2025-06-01', '0', '1', '1', '00002'),
-    (2, 'V0002', 2, '赵敏', '13800000002', '女', '666666', 1000, 5000, '2099-12-31', '2025-06-01', '0', '1', '1', '00002'),
-    (3, 'V0003', 1, '孙悦', '13800000003', '男', '', 0, 300, '2099-12-31', '2025-08-01', '0', '0', '1', '00002'),
-    (4, 'V0004', 1, '周杰', '13800000004', '男', '', 200, 100, '2099-12-31', '2025-08-01', '3', '1', '1', '00002'),
-    (5, 'V0005', 2, '吴刚', '13800000005', '男', '', 80, 60, '2025-12-31', '2024-01-01', '0', '1', '1', '00002');
+    (1, 'V0001', 1, '王芳', '13800000001', '0', '', 500, 1200, '2099-12-31', '2025-06-01', '0', '1', '1', '00002'),
+    (2, 'V0002', 2, '赵敏', '13800000002', '0', '666666', 1000, 5000, '2099-12-31', '2025-06-01', '0', '1', '1', '00002'),
+    (3, 'V0003', 1, '孙悦', '13800000003', '1', '', 0, 300, '2099-12-31', '2025-08-01', '0', '0', '1', '00002'),
+    (4, 'V0004', 1, '周杰', '13800000004', '1', '', 200, 100, '2099-12-31', '2025-08-01', '3', '1', '1', '00002'),
+    (5, 'V0005', 2, '吴刚', '13800000005', '1', '', 80, 60, '2025-12-31', '2024-01-01', '0', '1', '1', '00002');
 INSERT INTO VipCentRule VALUES(100, 1), (1000, 12);
 INSERT INTO VipPrice VALUES(2, 1, 11, -1, 1.6), (2, 13, 131, -1, 62.9), (2, 22, 221, 0.85, -1);
 
@@ -326,10 +328,11 @@ INSERT INTO TransferBill VALUES
     (5, 327, 'PS-20261208-0001', '2026-12-08', '4', 2, 1, 1, 2, '总店配送', ''),
     (1, 22, 'DHSQ-20261210-0001', '2026-12-10', '0', 1, 2, 2, 0, '城东店缺饮料', ''),
     (2, 22, 'DHSQ-20261211-0001', '2026-12-11', '3', 1, 2, 2, 1, '城东店缺纸品', '库存不足'),
-    (3, 326, 'YHSQ-20261212-0001', '2026-12-12', '2', 2, 1, 2, 1, '总店要货', '');
+    (3, 326, 'YHSQ-20261212-0001', '2026-12-12', '2', 2, 1, 2, 1, '总店要货', ''),
+    (6, 326, 'YHSQ-20261213-0001', '2026-12-13', '2', 1, 2, 2, 1, '城东店要货', '');
 INSERT INTO TransferDetail(billnumberid, pid, unitid, qty, price, premark) VALUES
     (1, 1, 11, 48, 2, ''), (1, 2, 21, 24, 3, ''), (2, 20, 201, 12, 4.9, ''), (3, 7, 71, 24, 4.5, ''), (3, 8, 81, 24, 4.5, '加急'),
-    (4, 5, 51, 24, 3.5, ''), (4, 9, 91, 10, 9.9, ''), (5, 1, 11, 48, 2, '');
+    (4, 5, 51, 24, 3.5, ''), (4, 9, 91, 10, 9.9, ''), (5, 1, 11, 48, 2, ''), (6, 1, 11, 12, 2, '');
 
 -- ===== 库存、公告、券 =====
 INSERT INTO GoodsStock SELECT pid, 1, CASE WHEN scale = 1 THEN 50 ELSE 100 END FROM g;
@@ -337,8 +340,9 @@ INSERT INTO GoodsStock SELECT pid, 2, 30 FROM g;
 UPDATE GoodsStock SET qty = 2 WHERE pid = 29 AND kid = 1;
 INSERT INTO GongGao(Title, Content, Sendtime, FullName) VALUES('元旦促销通知', '12月31日至1月3日全场满100减10，请各门店做好准备。', '2026-12-12 09:00:00', '管理员');
 INSERT INTO Coupon VALUES
-    ('Q1000001', '10元代金券', 1, 10, 1, 0, '2099-12-31 23:59:59', 0, 50, 0, 2, '00000', '', ''),
-    ('Q1000002', '10元代金券', 1, 10, 1, 0, '2099-12-31 23:59:59', 0, 50, 0, 1, '00000', '', ''),
+    ('Q1000001', '10元代金券', 1, 10, 1, 10, '2099-12-31 23:59:59', 0, 50, 0, 2, '00000', '', ''),
+    ('Q1000002', '10元代金券', 1, 10, 1, 10, '2099-12-31 23:59:59', 0, 50, 0, 1, '00000', '', ''),
     ('Q2000001', '饮料8折券', 2, 0, 0.8, 0, '2099-12-31 23:59:59', 0, 0, 0, 2, '2,3,4', '', ''),
     ('Q3000001', '矿泉水兑换券', 3, 0, 1, 0, '2099-12-31 23:59:59', 0, 0, 0, 2, '1', '', '1:11:2'),
-    ('Q1000009', '过期代金券', 1, 5, 1, 0, '2025-01-01 00:00:00', 0, 0, 0, 2, '00000', '', '');
+    ('Q1000009', '过期代金券', 1, 5, 1, 0, '2025-01-01 00:00:00', 0, 0, 0, 2, '00000', '', ''),
+    ('Q2000009', '过期9折券', 2, 0, 0.9, 0, '2025-01-01 00:00:00', 0, 0, 0, 2, '00000', '', '');

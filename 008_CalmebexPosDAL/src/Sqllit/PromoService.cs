@@ -64,7 +64,7 @@ namespace Calmebex.PosDAL.Sqllit
 
         /// <summary>
         /// 各档次的达标情况：单据中方案促销商品的合计数量 totalqty、金额 totalmoney，
-        /// 达到档次数量（buyqty）的倍数 calqty，达标的档次带 flag "&gt;="
+        /// 达到档次数量（buyqty）的倍数 calqty，达标的档次 flag 为 "&gt;="，未达标为空串
         /// </summary>
         public IList GetPromoRest(Dictionary<string, object> obj, string promoid)
         {
@@ -98,7 +98,7 @@ namespace Calmebex.PosDAL.Sqllit
                 tier["totalqty"] = totalQty;
                 tier["totalmoney"] = totalMoney;
                 tier["calqty"] = reached && buyQty > 0 ? Math.Floor(totalQty / buyQty) : (reached ? 1 : 0);
-                if (reached) tier["flag"] = ">=";
+                tier["flag"] = reached ? ">=" : string.Empty;
                 result.Add(tier);
             }
             return result;

@@ -61,9 +61,9 @@ namespace Calmebex.Enums
     /// </summary>
     public enum BillTypes
     {
-        [EnumDescription("销售")]
+        [EnumDescription("零售单")]
         POSBILL = 305,
-        [EnumDescription("退货")]
+        [EnumDescription("零售退货")]
         BackBill = 307
     }
 

@@ -66,7 +66,8 @@ namespace Calmebex.PosUI.Coupon
             HttpRequestResult<string, string> result = Request("SaveCouponBill", param);
             if (!result.Status)
                 return "联网失败！";
-            return result.Value == "1" ? string.Empty : result.Value;
+            string value = (result.Value ?? string.Empty).Replace("\"", "");
+            return value == "1" ? string.Empty : value;
         }
 
         /// <summary>

@@ -109,10 +109,10 @@ namespace Calmebex.PosUI.UIHelper
                 //单据类型
                 fileData.BillType = RetailVar.BillType;
 
-                // A sale caught in the fromBanlace or Normal state is stored as Receipt, so a
-                // restored sale never reopens in either of those states.
+                // A sale caught in the fromBanlace or selling state reopens as a sale in progress
+                // (the Receipt state of this file's enum version is handled nowhere on the sale screen).
                 if (RetailVar.RetailCurrState == Enums.RetailState.fromBanlace || RetailVar.RetailCurrState == Enums.RetailState.InputDisplay)
-                    fileData.RetailCurrState = Enums.RetailState.Receipt;
+                    fileData.RetailCurrState = Enums.RetailState.InputDisplay;
 
                 fileData.CurrencyName = RetailVar.CurrencyName;
                 fileData.Rate = RetailVar.Rate;
