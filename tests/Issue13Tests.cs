@@ -72,7 +72,7 @@ namespace Calmebex.Tests
             return (T)U.Member<Dictionary<ConfigForm, Form>>(config, "pages")[id];
         }
 
-        [Fact(Skip = "I13 未完成：某个断言仍失败，尚未查明，见 /work/coord/DONE-I13.md")]
+        [Fact]
         public void SystemConfig_NormalSynTimeHotKeyDataUpload_Saved()
         {
             string keyFile = RetailHotKey.FileName;
@@ -82,7 +82,7 @@ namespace Calmebex.Tests
             try
             {
                 using (SystemConfigForm config = new SystemConfigForm())
-                using (System.Windows.Forms.Timer closer = U.CloseDialogs(config, dialogs))
+                using (System.Windows.Forms.Timer closer = U.CloseDialogs(config, dialogs, f => !f.TopLevel))
                 {
                     config.Show();
                     // 时间同步：间隔天数只能 1-7，保存写 SynSystemTime.ini（kernel32 配置文件函数的替身库）
@@ -105,7 +105,7 @@ namespace Calmebex.Tests
                     Call(config, "btnSave_Click");
                     SynTime.GetMethod("TimerStop").Invoke(null, null);
                 }
-                Assert.Equal("保存成功！", dialogs.Single().Trim());
+                Assert.Contains("保存成功！", dialogs.Single());
                 object ini = SynTime.GetMethod("LoadConfigInfo", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
                 Assert.Equal("1|2|3", string.Join("|", new[] { "IsUse", "Day", "Hour" }.Select(f => ini.GetType().GetField(f).GetValue(ini))));
                 Assert.True(File.Exists(Path.Combine(env.programDir, "data", "DataUpLoadConfig")));

@@ -15,7 +15,7 @@ namespace Calmebex.PosUI.UIHelper
 
     internal static class SynSystemTimeClass
     {
-        private static readonly string filePath = string.Format("{0}\\{1}", Application.StartupPath, "SynSystemTime.ini");
+        private static readonly string filePath = Path.Combine(Application.StartupPath, "SynSystemTime.ini");
         internal static bool isSynTimeByPos = false;
         private static object LockObject = new object();
         private static int CheckUpDateLock = 0;
