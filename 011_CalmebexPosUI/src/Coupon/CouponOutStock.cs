@@ -10,13 +10,25 @@ using Calmebex.PosUI.NewPrint.Print;
 namespace Calmebex.PosUI
 {
     /// <summary>
-    /// 优惠券出库：录入未出库的券，保存出库单（收取券金额）并打印
+    /// 优惠券出库：录入未出库的券，保存出库单（收取券金额）并打印；退库（CouponBackStock）录入已出库未使用的券，保存退库单（退还券金额）
     /// </summary>
     public partial class CouponOutStock : SkinForm
     {
-        public CouponOutStock()
+        /// <summary>
+        /// 是否退库
+        /// </summary>
+        private readonly bool isBack;
+
+        public CouponOutStock() : this(false)
+        {
+        }
+
+        protected CouponOutStock(bool isBack)
         {
             InitializeComponent();
+            this.isBack = isBack;
+            if (isBack)
+                Text = "优惠券退库";
         }
 
         private void AddCoupon()
@@ -33,15 +45,15 @@ namespace Calmebex.PosUI
                     return;
                 }
             }
-            CouponCodeInfo info = CouponWebService.GetCodeInfo(code, 1);
+            CouponCodeInfo info = CouponWebService.GetCodeInfo(code, isBack ? 2 : 1);
             if (info == null)
             {
                 ExtMessageBox.Show(string.Format("优惠券【{0}】不存在或联网失败！", code), Text);
                 return;
             }
-            if (info.State != 1)
+            if (info.State != (isBack ? 2 : 1))
             {
-                ExtMessageBox.Show(string.Format("优惠券【{0}】不是未出库状态，不能出库！", code), Text);
+                ExtMessageBox.Show(string.Format(isBack ? "优惠券【{0}】不是已出库未使用状态，不能退库！" : "优惠券【{0}】不是未出库状态，不能出库！", code), Text);
                 return;
             }
             int index = dgvCoupon.Rows.Add();
@@ -73,7 +85,7 @@ namespace Calmebex.PosUI
         }
 
         /// <summary>
-        /// 保存优惠券出库单并打印
+        /// 保存优惠券出库（退库）单并打印
         /// </summary>
         private void SaveBill()
         {
@@ -83,8 +95,8 @@ namespace Calmebex.PosUI
                 return;
             }
             CouponBillIndex bill = new CouponBillIndex();
-            bill.IsBackBill = false;
-            bill.BillCode = string.Format("CK{0}{1}", PosConfigInfo.UserCode, DateTime.Now.ToString("yyyyMMddHHmmss"));
+            bill.IsBackBill = isBack;
+            bill.BillCode = string.Format(isBack ? "TK{0}{1}" : "CK{0}{1}", PosConfigInfo.UserCode, DateTime.Now.ToString("yyyyMMddHHmmss"));
             bill.BillDate = DateTime.Now;
             bill.TotalInMoney = GetTotal();
             foreach (DataGridViewRow row in dgvCoupon.Rows)
@@ -105,7 +117,7 @@ namespace Calmebex.PosUI
                 return;
             }
             new CouponOutBackPrint().PrintCoupon(bill, true);
-            ExtMessageBox.Show(string.Format("优惠券出库单【{0}】保存成功！", bill.BillCode), Text);
+            ExtMessageBox.Show(string.Format(isBack ? "优惠券退库单【{0}】保存成功！" : "优惠券出库单【{0}】保存成功！", bill.BillCode), Text);
             dgvCoupon.Rows.Clear();
             ShowTotal();
         }
