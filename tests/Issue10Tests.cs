@@ -1,11 +1,20 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
 using System.Windows.Forms;
+using Calmebex.AppUtils;
+using Calmebex.CarpaServer;
 using Calmebex.Enums;
+using Calmebex.PosBLL;
 using Calmebex.PosModel;
 using Calmebex.PosUI;
+using Calmebex.PosUI.Balance;
 using Calmebex.PosUI.Promo;
+using Calmebex.PosUI.UIHelper;
 using Xunit;
 using Env = Calmebex.Tests.UiSaleFormTests;
 
@@ -255,5 +264,309 @@ namespace Calmebex.Tests
                 Assert.Equal("0.7", tier(80m));
             }
         }
+
+        #region 优惠券
+        /// <summary>
+        /// 优惠券环境：UiSaleFormTests 的程序目录加矿泉水（pid 1，条码 6900001，2元）、本机替身服务器（种子券 Q…）、联机、全部权限、
+        /// 显示的开单界面和对话框关闭器。按 On 登记的窗体类型，模态窗体弹出后从消息循环里执行一次应答，执行完还开着就关掉。
+        /// 结束时关掉窗体、定时器和服务器，恢复改过的静态状态
+        /// </summary>
+        private sealed class CouponEnv : IDisposable
+        {
+            private static readonly FieldInfo LedgerField = typeof(MasterFormManager).GetField("currentLedger", BindingFlags.Static | BindingFlags.NonPublic);
+            private readonly Env env = new Env();
+            private readonly object oldLedger = LedgerField.GetValue(null);
+            private readonly string oldUrl = Settings.ServiceUrl;
+            private readonly NetWorkStatus oldStatus = NetWork.SystemNetWorkStatus;
+            private readonly string oldLimit = Limit.LimitString;
+            private readonly Dictionary<Type, Action<Form>> answers = new Dictionary<Type, Action<Form>>();
+            private readonly HashSet<Form> answered = new HashSet<Form>();
+            private readonly List<Form> openBefore = Application.OpenForms.Cast<Form>().ToList();
+            private readonly Timer closer;
+            private Exception failure;
+            internal readonly PosServer Server;
+            internal readonly RetailForm Form;
+            internal readonly List<string> Dialogs = new List<string>();
+
+            public CouponEnv()
+            {
+                Env.Exec("INSERT INTO Ptype(pid,usercode,fullname,name,EntryCode,deleted) VALUES(1,'0001','矿泉水','矿泉水','6900001',0)");
+                Env.Exec("INSERT INTO PType_Units_Ext(pid,unitsid,UnitsName,rate,IsDefaultUnit,ratetype) VALUES(1,1,'瓶',1,1,0)");
+                Env.Exec("INSERT INTO PType_Price(pid,retailprice) VALUES(1,2)");
+                TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+                Server = PosServer.Start(port, Path.Combine(env.programDir, "server"));
+                MasterFormManager.CurrentLedger = new PosZTInfoModel { WebServiceUrl = Server.Url, ServerDbName = "CalmebexDemo", PosId = 1, KID = 1, BranchCode = "01" };
+                NetWork.SystemNetWorkStatus = NetWorkStatus.Online;
+                Limit.LimitString = new string('1', 3000);
+                Form = new RetailForm();
+                Form.Show();
+                closer = Env.CloseDialogs(Form, Dialogs, Answer);
+            }
+
+            public void Dispose()
+            {
+                closer.Dispose();
+                Form.Dispose();
+                // 程序用 ShowDialog 打开后不释放的窗体（录券框、券收款窗体、出库窗体等）
+                foreach (Form open in Application.OpenForms.Cast<Form>().Except(openBefore).ToList())
+                    open.Dispose();
+                foreach (Form open in answered)
+                    open.Dispose();
+                LedgerField.SetValue(null, oldLedger);
+                Settings.ServiceUrl = oldUrl;
+                NetWork.SystemNetWorkStatus = oldStatus;
+                Limit.LimitString = oldLimit;
+                Server.Stop();
+                env.Dispose();
+            }
+
+            internal void On<T>(Action<T> act) where T : Form
+            {
+                answers[typeof(T)] = f => act((T)f);
+            }
+
+            private bool Answer(Form open)
+            {
+                Action<Form> act;
+                if (!answers.TryGetValue(open.GetType(), out act))
+                    return false;
+                if (answered.Add(open))
+                    open.BeginInvoke(new Action(() =>
+                    {
+                        try { act(open); }
+                        catch (Exception e) { failure = failure ?? e; }
+                        finally { if (open.Visible) open.Close(); }
+                    }));
+                return true;
+            }
+
+            /// <summary>
+            /// 按开单界面的功能键；应答里的断言失败在这里抛出
+            /// </summary>
+            internal void Press(string key)
+            {
+                Issue10Tests.Press(Form, key);
+                if (failure != null)
+                    throw failure;
+            }
+
+            internal string Tip { get { return Env.Member<Label>(Form, "lblTip").Text; } }
+
+            internal string Devices { get { return File.ReadAllText(Path.Combine(env.programDir, "PosDevices.txt")); } }
+
+            /// <summary>
+            /// 出库/退库窗体：逐张录入券编码回车，再保存
+            /// </summary>
+            internal void Stock(string key, params string[] codes)
+            {
+                On<CouponOutStock>(f => StockCodes(f, codes));
+                On<CouponBackStock>(f => StockCodes(f, codes));
+                Press(key);
+            }
+
+            private static void StockCodes(CouponOutStock f, string[] codes)
+            {
+                foreach (string code in codes)
+                {
+                    Field<TextBox>(f, typeof(CouponOutStock), "txtCouponCode").Text = code;
+                    typeof(CouponOutStock).GetMethod("AddCoupon", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, null);
+                }
+                typeof(CouponOutStock).GetMethod("SaveBill", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, null);
+            }
+        }
+
+        private static T Field<T>(object target, Type type, string name)
+        {
+            return (T)type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+        }
+
+        [Fact]
+        public void ExchangeCoupon_SaleScreenKey_RefusalsThenOneUnitMarked()
+        {
+            using (CouponEnv c = new CouponEnv())
+            {
+                // 优惠券键弹出录入框：录入编码确定后由服务器取券信息
+                string code = null;
+                c.On<CouponCodeInput>(f =>
+                {
+                    Field<TextBox>(f, typeof(CouponCodeInput), "txtCouponCode").Text = code;
+                    typeof(CouponCodeInput).GetMethod("Confirm", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, null);
+                });
+                Func<string, string> key = value =>
+                {
+                    code = value;
+                    int before = c.Dialogs.Count;
+                    c.Press("btnCouponInput");
+                    return string.Join(" | ", c.Dialogs.Skip(before));
+                };
+                Sale(c.Form, new object[] { "6901001", 1 });
+
+                NetWork.SystemNetWorkStatus = NetWorkStatus.Offline;
+                Assert.Equal("", key("Q1000001"));
+                Assert.Equal("单机模式下不能使用优惠券！", c.Tip);
+                NetWork.SystemNetWorkStatus = NetWorkStatus.Online;
+
+                Assert.Contains("不存在或联网失败", key("Q0000000"));
+                Assert.Contains("代金券请在结算时使用", key("Q1000001"));
+                Assert.Contains("该券已过期", key("Q2000009"));
+                // 矿泉水兑换券：单据里没有矿泉水
+                Assert.Contains("没有该兑换券可兑换的商品", key("Q3000001"));
+                Assert.Empty(c.Form.CouponCodes);
+
+                // 矿泉水2瓶：拆出1瓶作兑换商品；同一张券不能再用
+                Sale(c.Form, new object[] { "6900001", 2 });
+                Assert.Equal("", key("Q3000001"));
+                Assert.Equal(new[] { "11 1 3.5 3.5 1 0", "1 1 2 2 1 0", "1 1 2 2 1 0" }, Rows(c.Form));
+                DataGridViewRow row = Env.Member<DataGridView>(c.Form, "dgvMain").Rows[2];
+                Assert.Equal("兑换券", row.Cells["pricesource"].Value);
+                Assert.Equal("Q3000001", row.Cells["couponcode"].Value);
+                Assert.Equal("Q3000001", c.Form.CouponCode);
+                Assert.Contains("已在本单使用", key("Q3000001"));
+                Assert.Single(c.Form.CouponCodes);
+            }
+        }
+
+        /// <summary>
+        /// 结算窗体上按键（支付方式键、Enter）
+        /// </summary>
+        private static void BalanceKey(Form f, Keys key)
+        {
+            HotKey register = (HotKey)f.GetType().GetProperty("HotKeyRegister", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f, null);
+            register.KeyDown(f, new KeyEventArgs(key));
+        }
+
+        [Fact]
+        public void CashVoucher_AtCheckout_RefusalsThenPaysFaceValue()
+        {
+            using (CouponEnv c = new CouponEnv())
+            {
+                // 只适用矿泉水的5元代金券
+                c.Server.Data.Exec("INSERT INTO Coupon VALUES('Q1000003','矿泉水代金券',1,5,1,5,'2099-12-31 23:59:59',0,0,0,2,'1','','')");
+                string[] codes = null;
+                c.On<CouponPayForm>(f =>
+                {
+                    foreach (string code in codes)
+                    {
+                        Field<TextBox>(f, typeof(CouponPayForm), "TxtPayCode").Text = code;
+                        typeof(CouponPayForm).GetMethod("BtnConfirm_LinkClicked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, null });
+                    }
+                });
+                Func<BalanceForm, string[], string> voucher = (f, values) =>
+                {
+                    codes = values;
+                    int before = c.Dialogs.Count;
+                    BalanceKey(f, Keys.Q);
+                    return string.Join(" | ", c.Dialogs.Skip(before));
+                };
+                BalanceContext context = null;
+                Action<Action<BalanceForm>> checkout = act =>
+                {
+                    c.On<BalanceForm>(f => { context = ((BalanceForm)f).Context; act(f); });
+                    c.Press("Balance");
+                };
+
+                // 可乐1瓶 3.5：低于最低金额50、折扣券、过期券、单机都不收
+                Sale(c.Form, new object[] { "6901001", 1 });
+                checkout(f =>
+                {
+                    string[] shown = voucher(f, new[] { "Q1000001", "Q2000001", "Q1000009", "Q1000003" }).Split('|');
+                    Assert.Equal(4, shown.Length);
+                    Assert.Contains("不满足最低金额使用条件", shown[0]);
+                    Assert.Contains("结算时只能使用代金券", shown[1]);
+                    Assert.Contains("该券已过期", shown[2]);
+                    Assert.Contains("不满足适用商品使用条件", shown[3]);
+                    NetWork.SystemNetWorkStatus = NetWorkStatus.Offline;
+                    Assert.Equal("", voucher(f, new[] { "Q1000001" }));
+                    Assert.Equal("单机模式下不能使用优惠券结算！", c.Tip);
+                    NetWork.SystemNetWorkStatus = NetWorkStatus.Online;
+                    Assert.Empty(context.Result);
+                });
+
+                // 可乐15瓶 52.5：10元代金券收10元，余款现金，单据保存券收款
+                c.Press("btnQty");
+                Env.Member<TextBox>(c.Form, "txbInput").Text = "15";
+                Env.Member<RetailHotKey>(c.Form, "hotKey").KeyDown(c.Form, new KeyEventArgs(Keys.Return));
+                checkout(f =>
+                {
+                    Assert.Equal("", voucher(f, new[] { "Q1000001" }));
+                    Assert.Equal(42.5m, context.WaitMoney);
+                    BalanceKey(f, Keys.X);
+                    TextBox box = Env.Member<TextBox>(f, "TxtMoneyBox");
+                    box.Text = "42.5";
+                    typeof(BalanceForm).GetMethod("OnTxtMoneyBox_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { box, new KeyEventArgs(Keys.Return) });
+                });
+                Assert.True(c.Dialogs.Count == 4, string.Join(" | ", c.Dialogs));
+                System.Data.DataTable accounts = Env.Exec("SELECT Paystyle, ATotal, comment FROM PosMulAccount ORDER BY id");
+                Assert.Equal(new[] { "优惠券 10 Q1000001", "现金 42.5 " }, accounts.Rows.Cast<System.Data.DataRow>()
+                    .Select(r => r[0] + " " + Convert.ToDecimal(r[1]).ToString("0.##") + " " + r[2]));
+                // 单据只在上传（PassType=1）时才可能把券标为已使用；本机 PassType=0，券仍是已发放
+                Assert.Equal(2, Convert.ToInt32(c.Server.Data.Scalar("SELECT State FROM Coupon WHERE CouponCode='Q1000001'")));
+            }
+        }
+
+        [Fact]
+        public void CouponStockOut_AltU_RefusesIssuedCoupon_SavesOnServerAndPrintsSlip()
+        {
+            using (CouponEnv c = new CouponEnv())
+            {
+                // Q1000001 已发放，Q1000002 未发放
+                c.Stock("btnCouponOutStock", "Q1000001", "Q1000002");
+                Assert.True(c.Dialogs.Count == 2, string.Join(" | ", c.Dialogs));
+                Assert.Contains("不是未出库状态", c.Dialogs[0]);
+                Assert.Contains("出库单【CKP01", c.Dialogs[1]);
+                Assert.Equal(2, Convert.ToInt32(c.Server.Data.Scalar("SELECT State FROM Coupon WHERE CouponCode='Q1000002'")));
+                Assert.Contains("出库单号", c.Devices);
+                Assert.Contains("10元代金券", c.Devices);
+            }
+        }
+
+        [Fact]
+        public void CouponStockReturn_AltB_RefusesUnissuedCoupon_SavesOnServerAndPrintsSlip()
+        {
+            using (CouponEnv c = new CouponEnv())
+            {
+                c.Stock("btnCouponBackStock", "Q1000002", "Q1000001");
+                Assert.True(c.Dialogs.Count == 2, string.Join(" | ", c.Dialogs));
+                Assert.Contains("不是已出库未使用状态", c.Dialogs[0]);
+                Assert.Contains("退库单【TKP01", c.Dialogs[1]);
+                Assert.Equal(1, Convert.ToInt32(c.Server.Data.Scalar("SELECT State FROM Coupon WHERE CouponCode='Q1000001'")));
+                Assert.Contains("退库单号", c.Devices);
+
+                // 开单中（有商品）不能退库
+                Sale(c.Form, new object[] { "6901001", 1 });
+                c.Stock("btnCouponBackStock", "Q1000002");
+                Assert.Equal("该功能键在当前状态下无效！", c.Tip);
+                Assert.Equal(2, c.Dialogs.Count);
+            }
+        }
+
+        [Fact]
+        public void CouponReport_AltQ_ListsTodaysStockBillsByCode()
+        {
+            using (CouponEnv c = new CouponEnv())
+            {
+                c.Stock("btnCouponOutStock", "Q1000002");
+                List<string> lines = null;
+                string code = null;
+                c.On<CouponReportQuery>(f =>
+                {
+                    Field<TextBox>(f, typeof(CouponReportQuery), "txtCouponCode").Text = code;
+                    typeof(CouponReportQuery).GetMethod("Query", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, null);
+                    lines = Field<DataGridView>(f, typeof(CouponReportQuery), "dgvReport").Rows.Cast<DataGridViewRow>()
+                        .Select(r => string.Join(" ", new[] { "billtype", "couponcode", "couponfullname", "price" }.Select(n => r.Cells[n].Value))).ToList();
+                });
+                code = "Q1000002";
+                c.Press("btnCouponReportQuery");
+                Assert.Equal(new[] { "出库 Q1000002 10元代金券 10.00" }, lines);
+                code = "Q1000001";
+                c.Press("btnCouponReportQuery");
+                Assert.Empty(lines);
+                Assert.True(c.Dialogs.Count == 1, string.Join(" | ", c.Dialogs));
+            }
+        }
+        #endregion
     }
 }

@@ -30,6 +30,13 @@ namespace Calmebex.Tests
         private TextBox input;
         private Action<Form> onCheckout;
         private bool checkoutStarted;
+        private Exception checkoutError;
+        private Func<Form, bool> onDialog;
+        private DialogResult backAnswer = DialogResult.Yes;
+        private Calmebex.CarpaServer.PosServer server;
+        private PosZTInfoModel oldLedger;
+        private string oldServiceUrl, oldApiUrl;
+        private NetWorkStatus oldNetWork;
 
         public Issue9Tests()
         {
@@ -49,6 +56,19 @@ namespace Calmebex.Tests
         {
             if (closer != null) closer.Dispose();
             if (form != null) form.Dispose();
+            if (server != null)
+            {
+                server.Stop();
+                MasterFormManager.CurrentLedger = oldLedger;
+                Calmebex.AppUtils.Settings.ServiceUrl = oldServiceUrl;
+                Calmebex.PosUI.AllInPay.AppConstants.API_URL = oldApiUrl;
+                Calmebex.AppUtils.NetWork.SystemNetWorkStatus = oldNetWork;
+            }
+            RetailVar.VipCardId = -1;
+            RetailVar.VipCardCode = "";
+            RetailVar.VipCardIsCz = false;
+            RetailVar.VipCardIsJf = false;
+            RetailVar.IsJFPayMoney = false;
             Limit.LimitString = string.Empty;
             env.Dispose();
         }
@@ -69,10 +89,12 @@ namespace Calmebex.Tests
         /// </summary>
         private bool Answer(Form open)
         {
+            if (onDialog != null && onDialog(open))
+                return true;
             if (open.Text == "删除收款记录提示" || open.Text == "退货")
             {
                 dialogs.Add(open.Text);
-                open.DialogResult = DialogResult.Yes;
+                open.DialogResult = open.Text == "退货" ? backAnswer : DialogResult.Yes;
                 open.Close();
                 return true;
             }
@@ -100,6 +122,7 @@ namespace Calmebex.Tests
                 open.BeginInvoke(new Action(() =>
                 {
                     try { if (onCheckout != null) onCheckout(open); }
+                    catch (Exception ex) { checkoutError = ex; }
                     finally { if (open.Visible) open.Close(); }
                 }));
             }
@@ -119,8 +142,11 @@ namespace Calmebex.Tests
         {
             onCheckout = act;
             checkoutStarted = false;
+            checkoutError = null;
             hotKey.KeyDown(form, new KeyEventArgs(RetailHotKey.ArryKey["Balance"].KeysDown.KeyCode));
             Assert.True(checkoutStarted, "结算窗体未打开：" + Tip + " " + string.Join(" | ", dialogs));
+            if (checkoutError != null)
+                throw new Exception(string.Join(" | ", dialogs), checkoutError);
         }
 
         /// <summary>
@@ -141,6 +167,108 @@ namespace Calmebex.Tests
             box.Text = money;
             f.GetType().GetMethod("OnTxtMoneyBox_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(f, new object[] { box, new KeyEventArgs(Keys.Return) });
+        }
+
+        /// <summary>
+        /// 本进程内的后台服务替身（会员卡、券、微信退款、易支付网关），程序的服务器地址指向它
+        /// </summary>
+        private void StartServer()
+        {
+            System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            server = Calmebex.CarpaServer.PosServer.Start(port, Path.Combine(env.programDir, "server"));
+            oldLedger = MasterFormManager.CurrentLedger;
+            oldServiceUrl = Calmebex.AppUtils.Settings.ServiceUrl;
+            oldApiUrl = Calmebex.PosUI.AllInPay.AppConstants.API_URL;
+            oldNetWork = Calmebex.AppUtils.NetWork.SystemNetWorkStatus;
+            MasterFormManager.CurrentLedger = new PosZTInfoModel { WebServiceUrl = server.Url, ServerDbName = "CalmebexDemo", PosId = 1, KID = 1, BranchCode = "01" };
+            Calmebex.AppUtils.Settings.ServiceUrl = server.Url;
+            Calmebex.PosUI.AllInPay.AppConstants.API_URL = server.Url + "allinpay";
+            Calmebex.AppUtils.NetWork.SystemNetWorkStatus = NetWorkStatus.Online;
+            U.Exec("UPDATE PosConfigInfo SET StypeId='00001', BtypeId='0000100001', jfpayid=6, wxpayid=5, alipayid=4, allinpayid=7");
+        }
+
+        private Dictionary<string, object> ServerRow(string sql, params object[] args)
+        {
+            return server.Data.Row(sql, args);
+        }
+
+        /// <summary>
+        /// 测试自己在支付网关替身上把一笔支付设为已付
+        /// </summary>
+        private void SetPaid(string reqsn)
+        {
+            using (System.Net.WebClient client = new System.Net.WebClient())
+                client.UploadString(server.Url + "__test/setpaid?reqsn=" + reqsn, "");
+        }
+
+        /// <summary>
+        /// 弹出的窗体只处理一次（在它自己的消息循环里执行 act）
+        /// </summary>
+        private static bool Once(Form open, Action act)
+        {
+            if (open.Tag == null)
+            {
+                open.Tag = "";
+                open.BeginInvoke(act);
+            }
+            return true;
+        }
+
+        private static void Call(object target, string method, params object[] args)
+        {
+            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+        }
+
+        /// <summary>
+        /// 会员卡录入框：录卡号确认
+        /// </summary>
+        private static bool CardInput(Form open, string code)
+        {
+            if (!(open is VipCardInput))
+                return false;
+            return Once(open, () => { U.Member<TextBox>(open, "txtVipCardCode").Text = code; Call(open, "Confirm"); });
+        }
+
+        /// <summary>
+        /// 多帐户收款窗体：按帐户录金额确定；金额超过待收时先看到程序的提示，再录 amounts
+        /// </summary>
+        private bool MultAccounts(Form open, params string[] amounts)
+        {
+            if (!(open is Calmebex.PosUI.Balance.MultAccountPay))
+                return false;
+            return Once(open, () =>
+            {
+                DataGridView grid = U.Member<DataGridView>(open, "AccountGrid");
+                grid.Rows[0].Cells["Money"].Value = "99";
+                Call(open, "BtnConfirm_LinkClicked", null, null);
+                for (int i = 0; i < amounts.Length; i++)
+                    grid.Rows[i].Cells["Money"].Value = amounts[i];
+                Call(open, "BtnConfirm_LinkClicked", null, null);
+            });
+        }
+
+        /// <summary>
+        /// 扫码付款窗体：录付款码确认（替身按测试自己的标记答复）
+        /// </summary>
+        private static bool ScanPay<T>(Form open, string code, Action<Form> after = null) where T : Form
+        {
+            if (!(open is T))
+                return false;
+            return Once(open, () =>
+            {
+                U.Member<TextBox>(open, "TxtPayCode").Text = code;
+                Call(open, "BtnConfirm_LinkClicked", null, null);
+                if (after != null) after(open);
+            });
+        }
+
+        private static void Scan(Form f)
+        {
+            f.GetType().GetMethod("OnTxtMoneyBox_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(f, new object[] { U.Member<TextBox>(f, "TxtMoneyBox"), new KeyEventArgs(Keys.R) });
         }
 
         private static BalanceContext Ctx(Form f)
@@ -439,6 +567,293 @@ namespace Calmebex.Tests
         private static void NetWorkOnline()
         {
             Calmebex.AppUtils.NetWork.SystemNetWorkStatus = NetWorkStatus.Online;
+        }
+
+        [Fact]
+        public void PointsPay_AndChangeOntoCard_BookedOnTheCard()
+        {
+            // 积分收款要先在开单界面录会员卡（V0001：余额 500、积分 1200，100 分抵 1 元）
+            StartServer();
+            Open();
+            onDialog = open => CardInput(open, "V0001");
+            hotKey.KeyDown(form, new KeyEventArgs(RetailHotKey.ArryKey["InputVipCard"].KeysDown.KeyCode));
+            Assert.Equal(1, RetailVar.VipCardId);
+            Type("6901001");
+            Type("6902002");
+            decimal total = 0m;
+            Checkout(f =>
+            {
+                total = Ctx(f).TotalInMoney;
+                Key(f, Keys.J);
+                Assert.Equal(100, ((BalanceForm)f).PerCent);
+                Pay(f, "0");
+                Assert.Contains("积分收款只能录入大于0的整数", string.Join(" | ", dialogs));
+                Pay(f, "1");
+                Key(f, Keys.X);
+                Pay(f, "10");
+                // 找零中 2 元存入储值卡
+                U.Member<TextBox>(f, "saveInCzMoney").Text = "2";
+                Assert.Equal(11m - total - 2m, Ctx(f).ChangeMoney);
+                Key(f, Keys.Return);
+            });
+            DataRow bill = Bills().Rows[0];
+            Assert.Equal(2m, Convert.ToDecimal(bill["SaveInCzMoney"]));
+            DataTable accounts = Accounts(bill["PosBillNumberID"]);
+            Assert.Equal("积分收款", accounts.Rows[0]["Paystyle"].ToString());
+            Assert.Equal(6, Convert.ToInt32(accounts.Rows[0]["ATypeID"]));
+            Assert.Equal(1m, Convert.ToDecimal(accounts.Rows[0]["ATotal"]));
+            Assert.Equal("V0001", accounts.Rows[0]["comment"].ToString());
+            Assert.Equal(10m - (11m - total - 2m), Convert.ToDecimal(accounts.Rows[1]["ATotal"]));
+            // 服务器：卡余额 +2，积分 -100 加本单积分；本地单据记下服务器答复的当前积分
+            Dictionary<string, object> card = ServerRow("SELECT czYeMoney, totalCent FROM VipCard WHERE VipCardID=1");
+            Assert.Equal(502m, Convert.ToDecimal(card["czYeMoney"]));
+            int cent = Convert.ToInt32(ServerRow("SELECT cent FROM VipBill WHERE vipcardid=1 AND billtype='jf'")["cent"]);
+            Assert.Equal(1200 + cent, Convert.ToInt32(card["totalCent"]));
+            Assert.True(cent <= -100 + (int)Math.Ceiling(total), cent.ToString());
+            Assert.Equal(Convert.ToInt32(card["totalCent"]), Convert.ToInt32(bill["CurrentCent"]));
+        }
+
+        [Fact]
+        public void CashVoucherCoupon_AtCheckout()
+        {
+            StartServer();
+            Open();
+            Type("6901001");
+            Type("6901001");
+            Type("6901001");
+            string code = "";
+            // 券不能用时窗体留着等下一张券：记下提示后关掉
+            onDialog = open => ScanPay<Calmebex.PosUI.Balance.CouponPayForm>(open, code, pay =>
+            {
+                if (U.Member<Label>(pay, "LabelState").Text != "支付成功！")
+                    pay.Close();
+            });
+            Checkout(f =>
+            {
+                // 折扣券、过期券、未满最低金额 50 的代金券：程序自己的提示，不收款
+                foreach (string wrong in new[] { "Q2000001", "Q1000009", "Q1000001" })
+                {
+                    code = wrong;
+                    Key(f, Keys.Q);
+                }
+                Assert.Contains("结算时只能使用代金券！", string.Join(" | ", dialogs));
+                Assert.Contains("该券已过期,不能使用！", string.Join(" | ", dialogs));
+                Assert.Contains("该券不满足最低金额使用条件,不能使用！", string.Join(" | ", dialogs));
+                Assert.Equal(0, Ctx(f).Result.Count);
+                server.Data.Exec("UPDATE Coupon SET MinMoney=0 WHERE CouponCode='Q1000001'");
+                Key(f, Keys.Q);
+                Assert.Equal(0.5m, Ctx(f).WaitMoney);
+                Key(f, Keys.X);
+                Pay(f, "0.5");
+            });
+            DataTable accounts = Accounts(Bills().Rows[0]["PosBillNumberID"]);
+            Assert.Equal("优惠券", accounts.Rows[0]["Paystyle"].ToString());
+            Assert.Equal(10m, Convert.ToDecimal(accounts.Rows[0]["ATotal"]));
+            Assert.Equal("Q1000001", accounts.Rows[0]["comment"].ToString());
+            Assert.Equal(0.5m, Cash());
+        }
+
+        [Fact]
+        public void MultiAccountPay_ThenPartialRefund_ByVipCardCustomPayAndMultiAccount()
+        {
+            StartServer();
+            U.Exec("UPDATE PosConfigInfo SET enablemultipleaccounts=1");
+            U.Exec("INSERT INTO Ac_Items(nId,IsBank,FullName,UserCode) VALUES(2,1,'银行卡','1002'),(8,1,'工商银行','1003'),(1,0,'现金','1001')");
+            Open();
+            Type("6901001");
+            Type("6902002");
+            onDialog = open => MultAccounts(open, "2", "1");
+            Checkout(f =>
+            {
+                Key(f, Keys.D);
+                Assert.Contains("收款金额不能超过待收金额！", string.Join(" | ", dialogs));
+                Assert.Equal(2.5m, Ctx(f).WaitMoney);
+                Key(f, Keys.X);
+                Pay(f, "2.5");
+            });
+            DataRow sale = Bills().Rows[0];
+            DataTable accounts = Accounts(sale["PosBillNumberID"]);
+            Assert.Equal("银行卡|2|多账户", accounts.Rows[0]["Paystyle"] + "|" + Convert.ToDecimal(accounts.Rows[0]["ATotal"]).ToString("0.##") + "|" + accounts.Rows[0]["comment"]);
+            Assert.Equal(8, Convert.ToInt32(accounts.Rows[1]["ATypeID"]));
+            Assert.Equal(1m, Convert.ToDecimal(accounts.Rows[1]["ATotal"]));
+
+            // 按原单部分退货：选【否】，在退货商品列表勾选可乐
+            backAnswer = DialogResult.No;
+            onDialog = open =>
+            {
+                if (!(open is BackBillsForm))
+                    return false;
+                return Once(open, () =>
+                {
+                    DataGridView grid = U.Member<DataGridView>(open, "dgvMain");
+                    grid.Rows[0].Cells["ckAll"].Value = true;
+                    Call(open, "Selects");
+                });
+            };
+            hotKey.KeyDown(form, new KeyEventArgs(RetailHotKey.ArryKey["btnReturnGoods"].KeysDown.KeyCode));
+            Type(sale["BillCode"].ToString());
+            Assert.Equal(1, U.Member<DataGridView>(form, "dgvMain").Rows.Count);
+
+            // 退 3.5：会员卡 1（V0001 退回卡里）、自定义支付 0.5、多帐户 1.5 + 0.5
+            onDialog = open => CardInput(open, "V0001") || MultAccounts(open, "1.5", "0.5");
+            Checkout(f =>
+            {
+                Assert.Equal(3.5m, Ctx(f).WaitMoney);
+                Key(f, Keys.C);
+                Pay(f, "1");
+                Key(f, Keys.B);
+                Pay(f, "0.5");
+                Key(f, Keys.D);
+                Assert.Equal(0m, Ctx(f).WaitMoney);
+                Key(f, Keys.Return);
+            });
+            DataRow back = Bills().Rows[1];
+            Assert.Equal(307, Convert.ToInt32(back["BillType"]));
+            Assert.Equal(1, Convert.ToInt32(back["BuyBackType"]));
+            DataTable refunds = Accounts(back["PosBillNumberID"]);
+            Assert.Equal(4, refunds.Rows.Count);
+            Assert.Equal("V0001", refunds.Rows[0]["comment"].ToString());
+            Assert.Equal(-1m, Convert.ToDecimal(refunds.Rows[0]["ATotal"]));
+            Assert.Equal("美团", refunds.Rows[1]["Paystyle"].ToString());
+            Assert.Equal(-0.5m, Convert.ToDecimal(refunds.Rows[1]["ATotal"]));
+            Assert.Equal(-1.5m, Convert.ToDecimal(refunds.Rows[2]["ATotal"]));
+            Assert.Equal("工商银行", refunds.Rows[3]["Paystyle"].ToString());
+            Assert.Equal(1, U.Exec("SELECT * FROM PosSaleBill WHERE billnumberid=@p0 AND backqty=1", sale["PosBillNumberID"]).Rows.Count);
+            Assert.Equal(501m, Convert.ToDecimal(ServerRow("SELECT czYeMoney FROM VipCard WHERE VipCardID=1")["czYeMoney"]));
+        }
+
+        /// <summary>
+        /// 可乐 3.5 + 矿泉水 2：微信付 2、支付宝付 3.5（测试先在替身上标记这两个付款码已付）
+        /// </summary>
+        private DataRow SellByWxAndAlipay(string tail)
+        {
+            StartServer();
+            Calmebex.WxPayAPI.MicroPay.MarkPaid("1345000000000000" + tail);
+            Com.Alipay.F2FBiz.MarkPaid("2800000000000000" + tail);
+            Open();
+            Type("6901001");
+            Type("6902002");
+            onDialog = open => ScanPay<Calmebex.PosUI.Balance.WxPayForm>(open, "1345000000000000" + tail)
+                || ScanPay<Calmebex.PosUI.Balance.AliPayForm>(open, "2800000000000000" + tail);
+            Checkout(f =>
+            {
+                Key(f, Keys.W);
+                U.Member<TextBox>(f, "TxtMoneyBox").Text = "2";
+                Scan(f);
+                Assert.Equal(3.5m, Ctx(f).WaitMoney);
+                Key(f, Keys.Z);
+                Scan(f);
+            });
+            return Bills().Rows[0];
+        }
+
+        [Fact]
+        public void WxPayAndAlipay_PaidAfterTestMarksCodes_ThenWholeRefund()
+        {
+            DataRow sale = SellByWxAndAlipay("21");
+            DataTable accounts = Accounts(sale["PosBillNumberID"]);
+            Assert.Equal("微信", accounts.Rows[0]["Paystyle"].ToString());
+            Assert.Equal(2m, Convert.ToDecimal(accounts.Rows[0]["ATotal"]));
+            Assert.Equal("支付宝", accounts.Rows[1]["Paystyle"].ToString());
+            string wxTrade = accounts.Rows[0]["comment"].ToString();
+            Assert.NotEqual("", wxTrade);
+            Assert.NotEqual("", accounts.Rows[1]["comment"].ToString());
+
+            // 整单退货：微信经退款地址（网关替身认得这笔已付订单才退）、支付宝经当面付退款
+            SetPaid(wxTrade);
+            hotKey.KeyDown(form, new KeyEventArgs(RetailHotKey.ArryKey["btnReturnGoods"].KeysDown.KeyCode));
+            Type(sale["BillCode"].ToString());
+            Checkout(f => Key(f, Keys.Return));
+            Assert.True(dialogs.TrueForAll(d => !d.Contains("退款失败")), string.Join(" | ", dialogs));
+            DataTable refunds = Accounts(Bills().Rows[1]["PosBillNumberID"]);
+            Assert.Equal(-2m, Convert.ToDecimal(refunds.Rows[0]["ATotal"]));
+            Assert.Equal(-3.5m, Convert.ToDecimal(refunds.Rows[1]["ATotal"]));
+            Assert.Equal(1, Convert.ToInt32(ServerRow("SELECT refunded FROM Payment WHERE reqsn=@p0", wxTrade)["refunded"]));
+        }
+
+        [Fact]
+        public void PartialRefunds_ThroughWeChatAndAlipayRefundForms()
+        {
+            DataRow sale = SellByWxAndAlipay("22");
+            SetPaid(Accounts(sale["PosBillNumberID"]).Rows[0]["comment"].ToString());
+            backAnswer = DialogResult.No;
+            int row = 0;
+            onDialog = open =>
+            {
+                if (open is BackBillsForm)
+                    return Once(open, () =>
+                    {
+                        U.Member<DataGridView>(open, "dgvMain").Rows[row].Cells["ckAll"].Value = true;
+                        Call(open, "Selects");
+                    });
+                // 退款窗体：退款金额须等于原付款金额；先录不等的金额看到程序的提示
+                if (open is Calmebex.PosUI.BuyBack.WxBuyBack || open is Calmebex.PosUI.BuyBack.AliBuyBack)
+                    return Once(open, () =>
+                    {
+                        TextBox amount = U.Member<TextBox>(open, open is Calmebex.PosUI.BuyBack.WxBuyBack ? "refund_fee" : "WIDrefund_amount");
+                        amount.Text = "1";
+                        Call(open, "BtnConfirm_LinkClicked", null, null);
+                        amount.Text = row == 1 ? "2" : "3.5";
+                        Call(open, "BtnConfirm_LinkClicked", null, null);
+                    });
+                return false;
+            };
+            // 先退矿泉水（微信 2），再退可乐（支付宝 3.5）
+            foreach (Keys pay in new[] { Keys.W, Keys.Z })
+            {
+                row = pay == Keys.W ? 1 : 0;
+                hotKey.KeyDown(form, new KeyEventArgs(RetailHotKey.ArryKey["btnReturnGoods"].KeysDown.KeyCode));
+                Type(sale["BillCode"].ToString());
+                Checkout(f =>
+                {
+                    Key(f, pay);
+                    Scan(f);
+                    Assert.Equal(0m, Ctx(f).WaitMoney);
+                    Key(f, Keys.Return);
+                });
+            }
+            Assert.Contains("退款金额必须等于订单金额", string.Join(" | ", dialogs));
+            DataTable bills = Bills();
+            Assert.Equal(3, bills.Rows.Count);
+            DataRow wx = Accounts(bills.Rows[1]["PosBillNumberID"]).Rows[0];
+            Assert.Equal("微信|-2", wx["Paystyle"] + "|" + Convert.ToDecimal(wx["ATotal"]).ToString("0.##"));
+            DataRow ali = Accounts(bills.Rows[2]["PosBillNumberID"]).Rows[0];
+            Assert.Equal("支付宝|-3.5", ali["Paystyle"] + "|" + Convert.ToDecimal(ali["ATotal"]).ToString("0.##"));
+            Assert.Equal(2, U.Exec("SELECT * FROM PosSaleBill WHERE billnumberid=@p0 AND backqty=1", sale["PosBillNumberID"]).Rows.Count);
+        }
+
+        [Fact]
+        public void AllInPay_DeclinedThenRecheckedAfterTestMarksPaid_ThenWholeRefund()
+        {
+            StartServer();
+            Open();
+            Type("6901001");
+            string reqsn = null, state = null;
+            onDialog = open => ScanPay<Calmebex.PosUI.Balance.AllInPayForm>(open, "134500000000000031", pay =>
+            {
+                // 替身先答复未付；测试自己把这笔设为已付后，按【重查交易状态】
+                state = U.Member<Label>(pay, "LabelState").Text;
+                reqsn = U.Member<string>(pay, "_out_trade_reqsn");
+                SetPaid(reqsn);
+                Call(pay, "buttonPosEx1_Click", null, EventArgs.Empty);
+            });
+            Checkout(f =>
+            {
+                Key(f, Keys.V);
+                Scan(f);
+            });
+            Assert.Equal("支付失败！", state);
+            DataRow sale = Bills().Rows[0];
+            DataTable accounts = Accounts(sale["PosBillNumberID"]);
+            Assert.Equal("易支付", accounts.Rows[0]["Paystyle"].ToString());
+            Assert.Equal(reqsn, accounts.Rows[0]["comment"].ToString());
+
+            hotKey.KeyDown(form, new KeyEventArgs(RetailHotKey.ArryKey["btnReturnGoods"].KeysDown.KeyCode));
+            Type(sale["BillCode"].ToString());
+            Checkout(f => Key(f, Keys.Return));
+            Assert.True(dialogs.TrueForAll(d => !d.Contains("退款失败")), string.Join(" | ", dialogs));
+            Assert.Equal(-3.5m, Convert.ToDecimal(Accounts(Bills().Rows[1]["PosBillNumberID"]).Rows[0]["ATotal"]));
+            Assert.Equal(1, Convert.ToInt32(ServerRow("SELECT refunded FROM Payment WHERE reqsn=@p0", reqsn)["refunded"]));
         }
 
         [Fact]

@@ -21,6 +21,8 @@ namespace Calmebex.Tests
     [Collection("PosServer")]
     public class ServerTests : IDisposable
     {
+        // 登录成功后 CheckLimit 查本机库的挂单：用临时程序目录的新库（也复位前面测试类留下的窗体、定时器和同步上下文）
+        private readonly UiSaleFormTests env = new UiSaleFormTests();
         private readonly PosServer server;
         private readonly string dataDir = Path.Combine(Path.GetTempPath(), "posserver-" + Guid.NewGuid().ToString("N"));
         private const string Db = "CalmebexDemo";
@@ -40,6 +42,7 @@ namespace Calmebex.Tests
         {
             server.Stop();
             Directory.Delete(dataDir, true);
+            env.Dispose();
         }
 
         private string Call(string serviceMethod, JsonData param)

@@ -27,6 +27,7 @@ namespace Calmebex.Tests
                 try { open.Dispose(); } catch (Exception) { }
             }
             StopTimers();
+            OwnSyncContext();
             if (programDir != null)
             {
                 SetProgramDir(programDir.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar);
@@ -82,6 +83,23 @@ namespace Calmebex.Tests
             }
             foreach (Timer timer in timers)
                 timer.Stop();
+        }
+
+        /// <summary>
+        /// Mono 的 WindowsFormsSynchronizationContext 把 Post/Send 都交给一个静态控件，它属于第一个建控件的线程。
+        /// xunit 会换线程运行后面的测试类，那时 BackgroundWorker 的进度和完成回调进了那个线程的消息队列，永远不执行
+        /// （例如资料下载窗体一直不关）：让这个控件属于当前线程
+        /// </summary>
+        private static void OwnSyncContext()
+        {
+            const BindingFlags any = BindingFlags.Static | BindingFlags.Instance | BindingFlags.NonPublic;
+            FieldInfo field = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", any);
+            FieldInfo creator = typeof(Control).GetField("creator_thread", any);
+            if (field == null || creator == null) return;
+            Control control = new Control();
+            if (creator.GetValue(field.GetValue(null)) == System.Threading.Thread.CurrentThread) { control.Dispose(); return; }
+            control.CreateControl();
+            field.SetValue(null, control);
         }
 
         private static void ClearStatic(Type type, string name)

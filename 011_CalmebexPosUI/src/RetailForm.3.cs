@@ -129,7 +129,7 @@ namespace Calmebex.PosUI
 
             // Every running PosBackUpDataApplication process is killed before a new one starts, so
             // opening this form leaves exactly one backup client that was started by this form.
-            Process[] myprocess = Process.GetProcesses();
+            Process[] myprocess = Process.GetProcessesByName("PosBackUpDataApplication");
             foreach (Process p in myprocess)
             {
                 if (p.ProcessName == "PosBackUpDataApplication")

@@ -405,7 +405,7 @@ namespace Calmebex.PosUI.Balance
                     Money = payMoney,
                     Style = PayStyle.AllinPay,
                     STyleName = Enums.EnumDescription.GetFieldText(PayStyle.AllinPay),
-                    ReMark = AllInPayConfig.DJTD == "1" ? _out_trade_reqsn + ","+ paynm.Substring(0,3).ToString() : "刷卡/扫码",
+                    ReMark = AllInPayConfig.DJTD == "1" ? _out_trade_reqsn + ","+ paynm.Substring(0,3).ToString() : _out_trade_reqsn,//退款按订单号，同 ReturnPayResult
                     CanReplace = false
                 };
                 // flag = 1 blocks Enter from starting another charge after success.
