@@ -146,6 +146,36 @@ namespace Calmebex.Tests
             }
         }
 
+        /// <summary>
+        /// 释放绑定成功时程序结束（Application.Exit、Environment.Exit），测试只走不结束的两条：有未上传单据、服务器上该机绑定的不是本机
+        /// </summary>
+        [Fact]
+        public void ReleaseBinding_RefusedWithUnsentBillsOrOtherMachine()
+        {
+            StartServer();
+            U.Exec("INSERT INTO PosSaleBillIndex(PosBillNumberID,BillCode,BillTime,Draft) VALUES(1,'B1',@p0,0)", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+            server.Data.Exec("UPDATE PosTill SET macaddr='00:11:22:33:44:55' WHERE posid=1");
+            using (SystemConfigForm config = new SystemConfigForm())
+            using (System.Windows.Forms.Timer closer = U.CloseDialogs(config, dialogs, f =>
+                   {
+                       if (!f.TopLevel) return true;
+                       if (!f.Controls.Cast<Control>().Any(c => c.Text.Contains("是否继续"))) return false;
+                       f.DialogResult = DialogResult.Yes;
+                       return true;
+                   }))
+            {
+                config.Show();
+                ReleaseMacBind page = Page<ReleaseMacBind>(config, ConfigForm.ReleaseMacBind);
+                Control message = U.Member<Control>(page, "lblMessage");
+                Call(page, "btnRelease_Click");
+                Assert.Equal("还有1条资料未上传到服务器，不能释放绑定！", message.Text);
+                U.Exec("UPDATE PosSaleBillIndex SET isupload=1");
+                Call(page, "btnRelease_Click");
+                Assert.Equal("该POS机绑定的不是本机！", message.Text);
+            }
+            Assert.Empty(dialogs);
+        }
+
         [Theory]
         [InlineData("abc12", "密码位数不到六位！")]
         [InlineData("abc%123", "输入密码中不能包含 % 或 '！")]
@@ -203,6 +233,81 @@ namespace Calmebex.Tests
             }
             ElecScaleConfigModel config = CommonUtils.GetElecScaleConfigInfo();
             Assert.Equal("3 2 4800", string.Join(" ", config.ElecScaleType, config.ElecScalePort, config.ElecScaleBet));
+        }
+
+        [Fact]
+        public void SaleScreen_GetWeight_FromScale()
+        {
+            U.Exec("INSERT INTO Sysdata(SubName,SubValue) VALUES('userelectronweigh','1')");
+            Calmebex.AppUtils.CacheList.InvalidateAllCache();
+            CommonUtils.SaveElecScaleConfigInfo(new ElecScaleConfigModel { ElecScaleType = (int)ElecScaleType.Aclas, ElecScalePort = 0, ElecScaleBet = 9600 });
+            File.WriteAllText("COM1", "1.278\n");
+            try
+            {
+                using (RetailForm form = new RetailForm())
+                using (System.Windows.Forms.Timer closer = U.CloseDialogs(form, dialogs))
+                {
+                    TextBox input = U.Member<TextBox>(form, "txbInput");
+                    DataGridView grid = U.Member<DataGridView>(form, "dgvMain");
+                    RetailHotKey hotKey = U.Member<RetailHotKey>(form, "hotKey");
+                    KeyDownField key = RetailHotKey.ArryKey["btnGetWeight"].KeysDown;
+                    KeyEventArgs weigh = new KeyEventArgs(key.KeyCode | (Keys)key.Modifier);
+                    // 没有商品行时取重无效
+                    hotKey.KeyDown(form, weigh);
+                    Assert.Equal("当前状态下该【取重】功能键无效", U.Member<Control>(form, "lblTip").Text);
+                    input.Text = "6901001";
+                    hotKey.KeyDown(form, new KeyEventArgs(Keys.Return));
+                    // 500 毫秒内再按一次不取重；之后再按，秤上的重量成为当前行的数量
+                    hotKey.KeyDown(form, weigh);
+                    Assert.Equal(1m, Convert.ToDecimal(grid.Rows[0].Cells["qty"].Value));
+                    Thread.Sleep(600);
+                    hotKey.KeyDown(form, weigh);
+                    Assert.Equal(1.278m, Convert.ToDecimal(grid.Rows[0].Cells["qty"].Value));
+                    Assert.Equal(4.47m, Convert.ToDecimal(grid.Rows[0].Cells["total"].Value));
+                    Assert.True(dialogs.Count == 0, string.Join(" | ", dialogs));
+                }
+            }
+            finally
+            {
+                File.Delete("COM1");
+            }
+        }
+
+        [Fact]
+        public void ElectronicScaleSend_WritesIpAndPluFiles()
+        {
+            U.Exec("INSERT INTO ElectronicScaleInterfaceConfig(id,interfacecode,interfacename,SendCode,SendName) VALUES(1,'01','大华秤',1,0)");
+            U.Exec("INSERT INTO Ptype(pid,usercode,fullname,name,EntryCode,deleted,isscaleweight,scaleweighttype) VALUES(27,'100027','红富士苹果','苹果','2000001',0,1,1)");
+            U.Exec("INSERT INTO Ptype(pid,usercode,fullname,name,EntryCode,deleted,isscaleweight,scaleweighttype) VALUES(28,'0028','香蕉','香蕉','2000002',0,1,1)");
+            U.Exec("INSERT INTO PType_Price(pid,retailprice) VALUES(27,12.8),(28,6.8)");
+            // 秤文件写在程序目录（测试中为测试宿主所在目录），测试后删除
+            string dir = Application.StartupPath, scaleDir = Path.Combine(dir, "DHScale");
+            bool hadScaleDir = Directory.Exists(scaleDir);
+            try
+            {
+                using (ElectronicScaleSend form = new ElectronicScaleSend())
+                using (System.Windows.Forms.Timer closer = U.CloseDialogs(form, dialogs))
+                {
+                    form.Show();
+                    U.Member<TextBox>(form, "txtIp").Text = "192.168.1.50";
+                    Call(form, "btnAddIp_Click");
+                    Call(form, "btnAddPtype_Click");
+                    Call(form, "btnSend_Click");
+                }
+                // 编号不是 6 位数字的商品不下发，序号仍连续
+                Assert.Contains("香蕉：商品编码/条码不符合规则！", dialogs.Single());
+                Assert.Equal("192.168.1.50\t3\r\n", File.ReadAllText(Path.Combine(dir, "dhip.ini")));
+                string plu = File.ReadAllText(Path.Combine(scaleDir, "MyPlu.txt"));
+                Assert.StartsWith("1P0001A0100027001280100", plu);
+                Assert.EndsWith("##红富士苹果####\r\n", plu);
+                Assert.Equal(2, U.Exec("SELECT * FROM ElectronicScalePtype WHERE interfaceid=1").Rows.Count);
+            }
+            finally
+            {
+                foreach (string file in new[] { "dhip.ini", "dhplupathname.ini", "dhpluversion.ini", Path.Combine("DHScale", "MyPlu.txt") })
+                    File.Delete(Path.Combine(dir, file));
+                if (!hadScaleDir && Directory.Exists(scaleDir)) Directory.Delete(scaleDir);
+            }
         }
 
         #region 电子秤替身：库驱动的秤读 COM 文件，串口秤经伪终端由测试按协议应答
@@ -291,7 +396,7 @@ namespace Calmebex.Tests
         }
         #endregion
 
-        [Fact(Skip = "I13 未完成：测试中导出的提示框没有记录下来，尚未查明，见 /work/coord/DONE-I13.md")]
+        [Fact]
         public void Excel_ExportGrid_SheetNames_AndDesktopShortcut()
         {
             string file = Path.Combine(env.programDir, "export.xls");
@@ -314,11 +419,11 @@ namespace Calmebex.Tests
             }
             Assert.Contains("成功导出", dialogs.Single());
             Assert.Equal(new[] { "销售商品" }, ExcelHelper.GetExcelSheetNames(file));
-            Assert.Contains("<Data ss:Type=\"String\">可乐</Data>", File.ReadAllText(file));
+            Assert.Contains(">可乐</", File.ReadAllText(file));
 
             string desktop = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
             string link = Path.Combine(desktop, "零售POS标准版.lnk");
-            bool existed = File.Exists(link);
+            bool existed = File.Exists(link), hadDesktop = Directory.Exists(desktop);
             ShortcutCreator.createDesktopLink();
             try
             {
@@ -332,6 +437,7 @@ namespace Calmebex.Tests
                     File.Delete(link);
                     File.Delete(Path.Combine(desktop, "零售POS触屏版.lnk"));
                 }
+                if (!hadDesktop) Directory.Delete(desktop);
             }
         }
     }

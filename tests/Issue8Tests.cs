@@ -648,5 +648,18 @@ namespace Calmebex.Tests
             Type("999999");
             Assert.Contains("不存在", dialogs.Single());
         }
+
+        [Fact]
+        public void BarcodeUnitPicker_NonBaseUnitPricedByRate()
+        {
+            // 商品物价是基本单位价格：选择框里「箱」显示 3.5*24，开单行也按此取价（原来为 0）
+            U.Exec("INSERT INTO PType_Units_Ext(pid,unitsid,UnitsName,rate,IsDefaultUnit,ratetype) VALUES(11,2,'箱',24,0,0)");
+            Open(f => f is PtypeSelector && Pick(f, "UnitName", "箱", "btnOk_Click"));
+            Type("6901001");
+            NoDialogs();
+            Assert.Equal("2", grid.Rows[0].Cells["unitid"].Value.ToString());
+            Eq(84m, 0, "price");
+            Eq(84m, 0, "total");
+        }
     }
 }

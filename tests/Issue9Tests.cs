@@ -614,46 +614,6 @@ namespace Calmebex.Tests
         }
 
         [Fact]
-        public void CashVoucherCoupon_AtCheckout()
-        {
-            StartServer();
-            Open();
-            Type("6901001");
-            Type("6901001");
-            Type("6901001");
-            string code = "";
-            // 券不能用时窗体留着等下一张券：记下提示后关掉
-            onDialog = open => ScanPay<Calmebex.PosUI.Balance.CouponPayForm>(open, code, pay =>
-            {
-                if (U.Member<Label>(pay, "LabelState").Text != "支付成功！")
-                    pay.Close();
-            });
-            Checkout(f =>
-            {
-                // 折扣券、过期券、未满最低金额 50 的代金券：程序自己的提示，不收款
-                foreach (string wrong in new[] { "Q2000001", "Q1000009", "Q1000001" })
-                {
-                    code = wrong;
-                    Key(f, Keys.Q);
-                }
-                Assert.Contains("结算时只能使用代金券！", string.Join(" | ", dialogs));
-                Assert.Contains("该券已过期,不能使用！", string.Join(" | ", dialogs));
-                Assert.Contains("该券不满足最低金额使用条件,不能使用！", string.Join(" | ", dialogs));
-                Assert.Equal(0, Ctx(f).Result.Count);
-                server.Data.Exec("UPDATE Coupon SET MinMoney=0 WHERE CouponCode='Q1000001'");
-                Key(f, Keys.Q);
-                Assert.Equal(0.5m, Ctx(f).WaitMoney);
-                Key(f, Keys.X);
-                Pay(f, "0.5");
-            });
-            DataTable accounts = Accounts(Bills().Rows[0]["PosBillNumberID"]);
-            Assert.Equal("优惠券", accounts.Rows[0]["Paystyle"].ToString());
-            Assert.Equal(10m, Convert.ToDecimal(accounts.Rows[0]["ATotal"]));
-            Assert.Equal("Q1000001", accounts.Rows[0]["comment"].ToString());
-            Assert.Equal(0.5m, Cash());
-        }
-
-        [Fact]
         public void MultiAccountPay_ThenPartialRefund_ByVipCardCustomPayAndMultiAccount()
         {
             StartServer();

@@ -34,7 +34,7 @@ namespace Calmebex.PosUI
                 lblMessage.Text = "当前为离线状态，不能释放绑定！";
                 return;
             }
-            int needUpload = PosBillUpLoadManager.GetReleaseMacNeedUpdateCount();
+            int needUpload = PosBillUpLoadManager.GetNeedUpdateCount();
             if (needUpload > 0)
             {
                 lblMessage.Text = string.Format("还有{0}条资料未上传到服务器，不能释放绑定！", needUpload);
@@ -69,6 +69,8 @@ namespace Calmebex.PosUI
             Log.Info("应用程序日志：释放绑定 POS机 " + MasterFormManager.PosId);
             ExtMessageBox.Show("释放绑定成功，请重新启动POS客户端！");
             Application.Exit();
+            // 在设置对话框里 Exit 只结束了对话框的消息循环，登录窗的循环还在，进程不退出并一直占着 Pos.lock（同 Program.RunStyle）
+            Environment.Exit(0);
         }
     }
 }

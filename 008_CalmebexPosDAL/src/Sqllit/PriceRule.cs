@@ -236,13 +236,13 @@ and  ( ifnull(priceday,'')=='' or   priceday like '%" + weekDay + @"%'  )
 
 
         /// <summary>
-        /// 单位零售价：分支机构物价按单位取；商品物价只有基本单位的价格
+        /// 单位零售价：分支机构物价按单位取；商品物价是基本单位的价格，按单位换算率换算（同商品选择框的零售价）
         /// </summary>
         public decimal GetRowStypePrice(string pid, string unitid, bool isstypeprice)
         {
             string sql = isstypeprice
                 ? "select retailprice from ptype_stypeprice where pid=@pid and ifnull(UnitID,0)=cast(@unitid as integer)"
-                : "select p.retailprice from ptype_price p where p.pid=@pid and exists(select 1 from PType_Units_Ext u where u.pid=p.pid and u.unitsid=@unitid and u.IsDefaultUnit=1)";
+                : "select p.retailprice*u.rate from ptype_price p inner join PType_Units_Ext u on u.pid=p.pid and u.unitsid=@unitid where p.pid=@pid";
             return GetPrice(sql, pid, unitid);
         }
 

@@ -2,9 +2,16 @@
 // 这里没有安装 Office：ApplicationClass 不启动 Excel，自己在内存里保存工作簿（工作表名、单元格的值），
 // SaveCopyAs 把工作簿写成 Excel 能打开的 XML 电子表格（SpreadsheetML 2003），Workbooks.Open 读回这种文件。
 // 与 Excel 一样，以 ' 开头的值按文本保存，' 本身不存。
+// ExcelHelper 用完后对 Application、Workbooks、Workbook 调 Marshal.ReleaseComObject，Mono 只接受 COM 对象（RCW）。
+// 所以这三个接口是 COM 接口，ApplicationClass 像互操作程序集那样是 ComImport 类：Mono 建对象时调
+// ExtensibleClassFactory 登记的回调，拿到内存实现的 COM 可调用包装（CCW），调用经 COM 转到内存实现。
+// Workbooks、Add 返回的是指针的副本，Mono 认不出是自己的 CCW，就给调用方建 RCW（否则会拆回托管对象）。
+// Mono 第一次建 ApplicationClass 时会在标准错误输出 "cant resolve internal call to ApplicationBase::.ctor"，无害。
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 using System.Xml;
 
 namespace Microsoft.Office.Interop.Excel
@@ -40,27 +47,36 @@ namespace Microsoft.Office.Interop.Excel
         object Add(object Before, object After, object Count, object Type);
     }
 
+    [ComImport, Guid("000208DA-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface _Workbook
     {
         Sheets Worksheets { get; }
         bool Saved { get; set; }
-        void SaveCopyAs(object Filename);
-        void Close(object SaveChanges, object Filename, object RouteWorkbook);
+        void SaveCopyAs([MarshalAs(UnmanagedType.IUnknown)] object Filename);
+        void Close([MarshalAs(UnmanagedType.IUnknown)] object SaveChanges, [MarshalAs(UnmanagedType.IUnknown)] object Filename,
+            [MarshalAs(UnmanagedType.IUnknown)] object RouteWorkbook);
     }
 
+    [ComImport, Guid("00020819-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface Workbook : _Workbook
     {
     }
 
+    [ComImport, Guid("000208DB-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface Workbooks
     {
-        Workbook Add(object Template);
-        Workbook Open(string Filename, object UpdateLinks, object ReadOnly, object Format, object Password, object WriteResPassword,
-            object IgnoreReadOnlyRecommended, object Origin, object Delimiter, object Editable, object Notify, object Converter,
-            object AddToMru, object Local, object CorruptLoad);
+        Workbook Add([MarshalAs(UnmanagedType.IUnknown)] object Template);
+        Workbook Open(string Filename, [MarshalAs(UnmanagedType.IUnknown)] object UpdateLinks, [MarshalAs(UnmanagedType.IUnknown)] object ReadOnly,
+            [MarshalAs(UnmanagedType.IUnknown)] object Format, [MarshalAs(UnmanagedType.IUnknown)] object Password,
+            [MarshalAs(UnmanagedType.IUnknown)] object WriteResPassword, [MarshalAs(UnmanagedType.IUnknown)] object IgnoreReadOnlyRecommended,
+            [MarshalAs(UnmanagedType.IUnknown)] object Origin, [MarshalAs(UnmanagedType.IUnknown)] object Delimiter,
+            [MarshalAs(UnmanagedType.IUnknown)] object Editable, [MarshalAs(UnmanagedType.IUnknown)] object Notify,
+            [MarshalAs(UnmanagedType.IUnknown)] object Converter, [MarshalAs(UnmanagedType.IUnknown)] object AddToMru,
+            [MarshalAs(UnmanagedType.IUnknown)] object Local, [MarshalAs(UnmanagedType.IUnknown)] object CorruptLoad);
         void Close();
     }
 
+    [ComImport, Guid("000208D5-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface Application
     {
         bool Visible { get; set; }
@@ -70,9 +86,74 @@ namespace Microsoft.Office.Interop.Excel
     }
 
     /// <summary>
+    /// Excel 应用程序的 COM 类（成员由 COM 调用实现）
+    /// </summary>
+    [ComImport, Guid("00024500-0000-0000-C000-000000000046"), ClassInterface(ClassInterfaceType.None)]
+    public class ApplicationBase : Application
+    {
+        public virtual extern bool Visible
+        {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get;
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] set;
+        }
+
+        public virtual extern bool DisplayAlerts
+        {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get;
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] set;
+        }
+
+        public virtual extern Workbooks Workbooks
+        {
+            [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)] get;
+        }
+
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+        public virtual extern void Quit();
+    }
+
+    /// <summary>
+    /// Excel 应用程序：建对象时由内存中的 ApplicationImpl 提供 COM 对象
+    /// </summary>
+    public class ApplicationClass : ApplicationBase
+    {
+        static ApplicationClass()
+        {
+            ExtensibleClassFactory.RegisterObjectCreationCallback(outer => Marshal.GetIUnknownForObject(new ApplicationImpl()));
+        }
+    }
+
+    /// <summary>
+    /// 返回给调用方的 COM 指针：复制 CCW 的接口项（虚表指针和 CCW 指针），调用照常转到同一个 CCW
+    /// </summary>
+    internal static class ComPointer
+    {
+        internal static IntPtr Of(object impl)
+        {
+            IntPtr unknown = Marshal.GetIUnknownForObject(impl);
+            IntPtr copy = Marshal.AllocHGlobal(2 * IntPtr.Size);
+            Marshal.WriteIntPtr(copy, Marshal.ReadIntPtr(unknown));
+            Marshal.WriteIntPtr(copy, IntPtr.Size, Marshal.ReadIntPtr(unknown, IntPtr.Size));
+            return copy;
+        }
+    }
+
+    /// <summary>
+    /// Application 接口的实现一侧（同一个 IID，Workbooks 返回指针）
+    /// </summary>
+    [Guid("000208D5-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    internal interface IApplicationImpl
+    {
+        bool Visible { get; set; }
+        bool DisplayAlerts { get; set; }
+        IntPtr Workbooks { get; }
+        void Quit();
+    }
+
+    /// <summary>
     /// Excel 应用程序（内存中的工作簿）
     /// </summary>
-    public class ApplicationClass : Application
+    internal class ApplicationImpl : IApplicationImpl
     {
         private readonly WorkbooksClass workbooks = new WorkbooksClass();
 
@@ -80,9 +161,9 @@ namespace Microsoft.Office.Interop.Excel
 
         public bool DisplayAlerts { get; set; }
 
-        public Workbooks Workbooks
+        public IntPtr Workbooks
         {
-            get { return workbooks; }
+            get { return ComPointer.Of(workbooks); }
         }
 
         public void Quit()
@@ -91,21 +172,34 @@ namespace Microsoft.Office.Interop.Excel
         }
     }
 
-    internal class WorkbooksClass : Workbooks
+    /// <summary>
+    /// Workbooks 接口的实现一侧（同一个 IID，Add 返回指针；不用的参数按指针收下）
+    /// </summary>
+    [Guid("000208DB-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    internal interface IWorkbooksImpl
+    {
+        IntPtr Add(IntPtr Template);
+        Workbook Open(string Filename, IntPtr UpdateLinks, IntPtr ReadOnly, IntPtr Format, IntPtr Password, IntPtr WriteResPassword,
+            IntPtr IgnoreReadOnlyRecommended, IntPtr Origin, IntPtr Delimiter, IntPtr Editable, IntPtr Notify, IntPtr Converter,
+            IntPtr AddToMru, IntPtr Local, IntPtr CorruptLoad);
+        void Close();
+    }
+
+    internal class WorkbooksClass : IWorkbooksImpl
     {
         private readonly List<WorkbookClass> opened = new List<WorkbookClass>();
 
-        public Workbook Add(object Template)
+        public IntPtr Add(IntPtr Template)
         {
             WorkbookClass workbook = new WorkbookClass();
             workbook.Sheets.Add(null, null, null, null);
             opened.Add(workbook);
-            return workbook;
+            return ComPointer.Of(workbook);
         }
 
-        public Workbook Open(string Filename, object UpdateLinks, object ReadOnly, object Format, object Password, object WriteResPassword,
-            object IgnoreReadOnlyRecommended, object Origin, object Delimiter, object Editable, object Notify, object Converter,
-            object AddToMru, object Local, object CorruptLoad)
+        public Workbook Open(string Filename, IntPtr UpdateLinks, IntPtr ReadOnly, IntPtr Format, IntPtr Password, IntPtr WriteResPassword,
+            IntPtr IgnoreReadOnlyRecommended, IntPtr Origin, IntPtr Delimiter, IntPtr Editable, IntPtr Notify, IntPtr Converter,
+            IntPtr AddToMru, IntPtr Local, IntPtr CorruptLoad)
         {
             WorkbookClass workbook = new WorkbookClass();
             XmlDocument doc = new XmlDocument();
