@@ -34,10 +34,7 @@ namespace Calmebex.Tests
 
         public Issue12Tests()
         {
-            System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = TestEnv.FreePort();
             server = Calmebex.CarpaServer.PosServer.Start(port, Path.Combine(env.programDir, "server"));
             MasterFormManager.CurrentLedger = new PosZTInfoModel { WebServiceUrl = server.Url, ServerDbName = "CalmebexDemo", PosId = 1, KID = 1, BranchCode = "01" };
             Calmebex.AppUtils.Settings.ServiceUrl = server.Url;

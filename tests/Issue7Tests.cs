@@ -4,7 +4,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -53,10 +52,7 @@ namespace Calmebex.Tests
             DBInitializer.EnsureDatabases();
             PosLiveUpdateManager.InitPosVerNum();
 
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = TestEnv.FreePort();
             server = PosServer.Start(port, Path.Combine(programDir, "server"));
             closer = CloseDialogs();
         }

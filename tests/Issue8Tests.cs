@@ -357,10 +357,7 @@ namespace Calmebex.Tests
         /// </summary>
         private Calmebex.CarpaServer.PosServer StartServer()
         {
-            System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = TestEnv.FreePort();
             server = Calmebex.CarpaServer.PosServer.Start(port, Path.Combine(env.programDir, "server"));
             oldLedger = MasterFormManager.CurrentLedger;
             MasterFormManager.CurrentLedger = new PosZTInfoModel { WebServiceUrl = server.Url, ServerDbName = "CalmebexDemo", PosId = 1, KID = 1, BranchCode = "01" };

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using System.Text;
 using Calmebex.CarpaServer;
@@ -37,10 +36,7 @@ namespace Calmebex.Tests
         {
             till = Path.Combine(temp, "till");
             Directory.CreateDirectory(till);
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = TestEnv.FreePort();
             server = PosServer.Start(port, Path.Combine(temp, "server"), Path.Combine(temp, "LiveUpdate"));
         }
 

@@ -4,7 +4,6 @@ using System.Data;
 using System.IO;
 using System.IO.Compression;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -105,10 +104,7 @@ namespace Calmebex.Tests
 
             public FakeServer(string reply, bool gzip)
             {
-                TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
+                int port = TestEnv.FreePort();
                 Url = "http://127.0.0.1:" + port + "/";
                 listener.Prefixes.Add(Url);
                 listener.Start();

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Windows.Forms;
 using Calmebex.AppUtils;
 using Calmebex.CarpaServer;
@@ -29,10 +28,7 @@ namespace Calmebex.Tests
 
         public ServerTests()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = TestEnv.FreePort();
             server = PosServer.Start(port, dataDir);
             MasterFormManager.CurrentLedger = new PosZTInfoModel { WebServiceUrl = server.Url, ServerDbName = Db, PosId = 1, KID = 1, BranchCode = "01" };
             Settings.ServiceUrl = server.Url;

@@ -48,6 +48,18 @@ namespace Calmebex.Tests
         }
 
         /// <summary>
+        /// 本机空闲端口（测试自己的服务替身用）
+        /// </summary>
+        public static int FreePort()
+        {
+            System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
+        /// <summary>
         /// 程序目录（AppDomain 的 ApplicationBase）：程序按它找数据库、Script、配置文件
         /// </summary>
         public static void SetProgramDir(string dir)

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using Calmebex.CarpaServer;
 using Calmebex.PosBLL;
 using Calmebex.PosModel;
@@ -50,10 +49,7 @@ namespace Calmebex.Tests
         [Fact]
         public void AllInPay_GatewayDeclines_PaidOrderIsQueriedAndRefundedOnce()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = TestEnv.FreePort();
             string dataDir = Path.Combine(Path.GetTempPath(), "u3pay-" + Guid.NewGuid().ToString("N"));
             PosServer server = PosServer.Start(port, dataDir);
             string oldUrl = AppConstants.API_URL;
