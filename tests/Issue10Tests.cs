@@ -272,11 +272,7 @@ namespace Calmebex.Tests
         /// </summary>
         private sealed class CouponEnv : IDisposable
         {
-            private static readonly FieldInfo LedgerField = typeof(MasterFormManager).GetField("currentLedger", BindingFlags.Static | BindingFlags.NonPublic);
             private readonly Env env = new Env();
-            private readonly object oldLedger = LedgerField.GetValue(null);
-            private readonly string oldUrl = Settings.ServiceUrl;
-            private readonly NetWorkStatus oldStatus = NetWork.SystemNetWorkStatus;
             private readonly string oldLimit = Limit.LimitString;
             private readonly Dictionary<Type, Action<Form>> answers = new Dictionary<Type, Action<Form>>();
             private readonly HashSet<Form> answered = new HashSet<Form>();
@@ -292,9 +288,7 @@ namespace Calmebex.Tests
                 Env.Exec("INSERT INTO Ptype(pid,usercode,fullname,name,EntryCode,deleted) VALUES(1,'0001','矿泉水','矿泉水','6900001',0)");
                 Env.Exec("INSERT INTO PType_Units_Ext(pid,unitsid,UnitsName,rate,IsDefaultUnit,ratetype) VALUES(1,1,'瓶',1,1,0)");
                 Env.Exec("INSERT INTO PType_Price(pid,retailprice) VALUES(1,2)");
-                int port = TestEnv.FreePort();
-                Server = PosServer.Start(port, Path.Combine(env.programDir, "server"));
-                MasterFormManager.CurrentLedger = new PosZTInfoModel { WebServiceUrl = Server.Url, ServerDbName = "CalmebexDemo", PosId = 1, KID = 1, BranchCode = "01" };
+                Server = env.StartServer();
                 NetWork.SystemNetWorkStatus = NetWorkStatus.Online;
                 Limit.LimitString = new string('1', 3000);
                 Form = new RetailForm();
@@ -311,11 +305,7 @@ namespace Calmebex.Tests
                     open.Dispose();
                 foreach (Form open in answered)
                     open.Dispose();
-                LedgerField.SetValue(null, oldLedger);
-                Settings.ServiceUrl = oldUrl;
-                NetWork.SystemNetWorkStatus = oldStatus;
                 Limit.LimitString = oldLimit;
-                Server.Stop();
                 env.Dispose();
             }
 

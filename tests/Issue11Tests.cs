@@ -27,15 +27,11 @@ namespace Calmebex.Tests
         private readonly UiSaleFormTests env = new UiSaleFormTests();
         private readonly List<string> dialogs = new List<string>();
         private readonly Calmebex.CarpaServer.PosServer server;
-        private readonly PosZTInfoModel oldLedger;
         private System.Windows.Forms.Timer closer;
 
         public Issue11Tests()
         {
-            int port = TestEnv.FreePort();
-            server = Calmebex.CarpaServer.PosServer.Start(port, Path.Combine(env.programDir, "server"));
-            oldLedger = MasterFormManager.CurrentLedger;
-            MasterFormManager.CurrentLedger = new PosZTInfoModel { WebServiceUrl = server.Url, ServerDbName = "CalmebexDemo", PosId = 1, KID = 1, BranchCode = "01" };
+            server = env.StartServer();
             Calmebex.AppUtils.NetWork.SystemNetWorkStatus = NetWorkStatus.Online;
             U.Exec("UPDATE PosConfigInfo SET StypeId='00001', BtypeId='0000100001', bfullname='零售客户'");
             U.Exec("INSERT INTO Sysdata(subname,subvalue) VALUES('vipcarddonotinput','1')");
@@ -45,9 +41,6 @@ namespace Calmebex.Tests
         public void Dispose()
         {
             if (closer != null) closer.Dispose();
-            server.Stop();
-            MasterFormManager.CurrentLedger = oldLedger;
-            Calmebex.AppUtils.NetWork.SystemNetWorkStatus = NetWorkStatus.Offline;
             RetailVar.VipCardId = -1;
             RetailVar.VipCardTypeId = 0;
             Limit.LimitString = string.Empty;

@@ -26,18 +26,13 @@ namespace Calmebex.Tests
         private readonly List<string> dialogs = new List<string>();
         private readonly HashSet<Form> handled = new HashSet<Form>();
         private readonly Calmebex.CarpaServer.PosServer server;
-        private readonly PosZTInfoModel oldLedger = MasterFormManager.CurrentLedger;
-        private readonly string oldUrl = Calmebex.AppUtils.Settings.ServiceUrl;
         private RetailForm form;
         private Timer closer;
         private RetailHotKey hotKey;
 
         public Issue12Tests()
         {
-            int port = TestEnv.FreePort();
-            server = Calmebex.CarpaServer.PosServer.Start(port, Path.Combine(env.programDir, "server"));
-            MasterFormManager.CurrentLedger = new PosZTInfoModel { WebServiceUrl = server.Url, ServerDbName = "CalmebexDemo", PosId = 1, KID = 1, BranchCode = "01" };
-            Calmebex.AppUtils.Settings.ServiceUrl = server.Url;
+            server = env.StartServer();
             U.Exec("INSERT INTO PosLoginUser(EID,EtypeID,UserCode,FullName,PassWord,Lim) VALUES(1,'00001','001','管理员',@p0,@p1)",
                 Calmebex.AppUtils.AppUtil.GetMd5("123"), new string('1', 3000));
             U.Exec("INSERT INTO PosComSysdata(PromptMoney) VALUES(5000)");
@@ -48,10 +43,6 @@ namespace Calmebex.Tests
         {
             if (closer != null) closer.Dispose();
             if (form != null) form.Dispose();
-            server.Stop();
-            MasterFormManager.CurrentLedger = oldLedger;
-            Calmebex.AppUtils.Settings.ServiceUrl = oldUrl;
-            Calmebex.AppUtils.NetWork.SystemNetWorkStatus = Calmebex.Enums.NetWorkStatus.Offline;
             PosComSysdataCache.InvalidateCache();
             Limit.LimitString = string.Empty;
             env.Dispose();

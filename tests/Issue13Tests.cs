@@ -28,29 +28,15 @@ namespace Calmebex.Tests
         private readonly List<string> dialogs = new List<string>();
         private static readonly Type SynTime = typeof(RetailForm).Assembly.GetType("Calmebex.PosUI.UIHelper.SynSystemTimeClass");
         private Calmebex.CarpaServer.PosServer server;
-        private PosZTInfoModel oldLedger;
-        private string oldUrl;
 
         public void Dispose()
         {
-            if (server != null)
-            {
-                server.Stop();
-                MasterFormManager.CurrentLedger = oldLedger;
-                Calmebex.AppUtils.Settings.ServiceUrl = oldUrl;
-                Calmebex.AppUtils.NetWork.SystemNetWorkStatus = NetWorkStatus.Offline;
-            }
             env.Dispose();
         }
 
         private void StartServer()
         {
-            int port = TestEnv.FreePort();
-            server = Calmebex.CarpaServer.PosServer.Start(port, Path.Combine(env.programDir, "server"));
-            oldLedger = MasterFormManager.CurrentLedger;
-            MasterFormManager.CurrentLedger = new PosZTInfoModel { WebServiceUrl = server.Url, ServerDbName = "CalmebexDemo", PosId = 1, KID = 1, BranchCode = "01" };
-            oldUrl = Calmebex.AppUtils.Settings.ServiceUrl;
-            Calmebex.AppUtils.Settings.ServiceUrl = server.Url;
+            server = env.StartServer();
             Calmebex.AppUtils.NetWork.SystemNetWorkStatus = NetWorkStatus.Online;
         }
 

@@ -29,8 +29,6 @@ namespace Calmebex.Tests
         private TextBox input;
         private DataGridView grid;
         private Calmebex.CarpaServer.PosServer server;
-        private PosZTInfoModel oldLedger;
-        private string oldUrl;
 
         public Issue8Tests()
         {
@@ -47,13 +45,6 @@ namespace Calmebex.Tests
         {
             if (closer != null) closer.Dispose();
             if (form != null) form.Dispose();
-            if (server != null)
-            {
-                server.Stop();
-                MasterFormManager.CurrentLedger = oldLedger;
-                Calmebex.AppUtils.Settings.ServiceUrl = oldUrl;
-                Calmebex.AppUtils.NetWork.SystemNetWorkStatus = NetWorkStatus.Offline;
-            }
             RetailVar.VipCardTypeId = 0;
             Limit.LimitString = string.Empty;
             env.Dispose();
@@ -357,12 +348,7 @@ namespace Calmebex.Tests
         /// </summary>
         private Calmebex.CarpaServer.PosServer StartServer()
         {
-            int port = TestEnv.FreePort();
-            server = Calmebex.CarpaServer.PosServer.Start(port, Path.Combine(env.programDir, "server"));
-            oldLedger = MasterFormManager.CurrentLedger;
-            MasterFormManager.CurrentLedger = new PosZTInfoModel { WebServiceUrl = server.Url, ServerDbName = "CalmebexDemo", PosId = 1, KID = 1, BranchCode = "01" };
-            oldUrl = Calmebex.AppUtils.Settings.ServiceUrl;
-            Calmebex.AppUtils.Settings.ServiceUrl = server.Url;
+            server = env.StartServer();
             Calmebex.AppUtils.NetWork.SystemNetWorkStatus = NetWorkStatus.Online;
             return server;
         }

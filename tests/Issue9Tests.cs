@@ -34,9 +34,7 @@ namespace Calmebex.Tests
         private Func<Form, bool> onDialog;
         private DialogResult backAnswer = DialogResult.Yes;
         private Calmebex.CarpaServer.PosServer server;
-        private PosZTInfoModel oldLedger;
-        private string oldServiceUrl, oldApiUrl;
-        private NetWorkStatus oldNetWork;
+        private string oldApiUrl;
 
         public Issue9Tests()
         {
@@ -57,13 +55,7 @@ namespace Calmebex.Tests
             if (closer != null) closer.Dispose();
             if (form != null) form.Dispose();
             if (server != null)
-            {
-                server.Stop();
-                MasterFormManager.CurrentLedger = oldLedger;
-                Calmebex.AppUtils.Settings.ServiceUrl = oldServiceUrl;
                 Calmebex.PosUI.AllInPay.AppConstants.API_URL = oldApiUrl;
-                Calmebex.AppUtils.NetWork.SystemNetWorkStatus = oldNetWork;
-            }
             RetailVar.VipCardId = -1;
             RetailVar.VipCardCode = "";
             RetailVar.VipCardIsCz = false;
@@ -174,14 +166,8 @@ namespace Calmebex.Tests
         /// </summary>
         private void StartServer()
         {
-            int port = TestEnv.FreePort();
-            server = Calmebex.CarpaServer.PosServer.Start(port, Path.Combine(env.programDir, "server"));
-            oldLedger = MasterFormManager.CurrentLedger;
-            oldServiceUrl = Calmebex.AppUtils.Settings.ServiceUrl;
+            server = env.StartServer();
             oldApiUrl = Calmebex.PosUI.AllInPay.AppConstants.API_URL;
-            oldNetWork = Calmebex.AppUtils.NetWork.SystemNetWorkStatus;
-            MasterFormManager.CurrentLedger = new PosZTInfoModel { WebServiceUrl = server.Url, ServerDbName = "CalmebexDemo", PosId = 1, KID = 1, BranchCode = "01" };
-            Calmebex.AppUtils.Settings.ServiceUrl = server.Url;
             Calmebex.PosUI.AllInPay.AppConstants.API_URL = server.Url + "allinpay";
             Calmebex.AppUtils.NetWork.SystemNetWorkStatus = NetWorkStatus.Online;
             U.Exec("UPDATE PosConfigInfo SET StypeId='00001', BtypeId='0000100001', jfpayid=6, wxpayid=5, alipayid=4, allinpayid=7");

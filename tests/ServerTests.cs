@@ -23,21 +23,15 @@ namespace Calmebex.Tests
         // 登录成功后 CheckLimit 查本机库的挂单：用临时程序目录的新库（也复位前面测试类留下的窗体、定时器和同步上下文）
         private readonly UiSaleFormTests env = new UiSaleFormTests();
         private readonly PosServer server;
-        private readonly string dataDir = Path.Combine(Path.GetTempPath(), "posserver-" + Guid.NewGuid().ToString("N"));
         private const string Db = "CalmebexDemo";
 
         public ServerTests()
         {
-            int port = TestEnv.FreePort();
-            server = PosServer.Start(port, dataDir);
-            MasterFormManager.CurrentLedger = new PosZTInfoModel { WebServiceUrl = server.Url, ServerDbName = Db, PosId = 1, KID = 1, BranchCode = "01" };
-            Settings.ServiceUrl = server.Url;
+            server = env.StartServer();
         }
 
         public void Dispose()
         {
-            server.Stop();
-            Directory.Delete(dataDir, true);
             env.Dispose();
         }
 
@@ -151,7 +145,7 @@ namespace Calmebex.Tests
         [Fact]
         public void DataPackageReadsBackAsTable()
         {
-            string folder = Path.Combine(dataDir, "down") + Path.DirectorySeparatorChar;
+            string folder = Path.Combine(env.programDir, "down") + Path.DirectorySeparatorChar;
             AcsyPosData.DownLoadFile(server.Url + "Pos/PosData/LoginUser", "LoginUser.rar", folder);
             DataTable users = AcsyPosData.DecompressData(folder + "LoginUser.rar");
             Assert.Equal(3, users.Rows.Count);

@@ -29,6 +29,11 @@ namespace Calmebex.Tests
     {
         internal readonly string programDir;
         private readonly string originalBase;
+        private static readonly FieldInfo LedgerField = typeof(MasterFormManager).GetField("currentLedger", BindingFlags.Static | BindingFlags.NonPublic);
+        private Calmebex.CarpaServer.PosServer server;
+        private object oldLedger;
+        private string oldServiceUrl;
+        private Calmebex.Enums.NetWorkStatus oldNetWork;
 
         public UiSaleFormTests()
         {
@@ -55,11 +60,32 @@ namespace Calmebex.Tests
 
         public void Dispose()
         {
+            if (server != null)
+            {
+                server.Stop();
+                LedgerField.SetValue(null, oldLedger);
+                Calmebex.AppUtils.Settings.ServiceUrl = oldServiceUrl;
+                Calmebex.AppUtils.NetWork.SystemNetWorkStatus = oldNetWork;
+            }
             UserInfo.Clear();
             ResetCaches();
             Directory.SetCurrentDirectory(originalBase);
             SetProgramDir(originalBase);
             try { Directory.Delete(programDir, true); } catch (IOException) { }
+        }
+
+        /// <summary>
+        /// 本进程内的后台服务替身（数据在临时程序目录下）：程序的账套和服务器地址指向它；Dispose 时停掉，账套、地址和联机状态复原
+        /// </summary>
+        internal Calmebex.CarpaServer.PosServer StartServer()
+        {
+            oldLedger = LedgerField.GetValue(null);
+            oldServiceUrl = Calmebex.AppUtils.Settings.ServiceUrl;
+            oldNetWork = Calmebex.AppUtils.NetWork.SystemNetWorkStatus;
+            server = Calmebex.CarpaServer.PosServer.Start(TestEnv.FreePort(), Path.Combine(programDir, "server"));
+            MasterFormManager.CurrentLedger = new PosZTInfoModel { WebServiceUrl = server.Url, ServerDbName = "CalmebexDemo", PosId = 1, KID = 1, BranchCode = "01" };
+            Calmebex.AppUtils.Settings.ServiceUrl = server.Url;
+            return server;
         }
 
         private static void SetProgramDir(string dir)
@@ -199,57 +225,46 @@ namespace Calmebex.Tests
             Exec("INSERT INTO Ptype(pid,usercode,fullname,name,EntryCode,deleted) VALUES(2,'0002','矿泉水','矿泉水','6902002',0)");
             Exec("INSERT INTO PType_Units_Ext(pid,unitsid,UnitsName,rate,IsDefaultUnit,ratetype) VALUES(2,1,'瓶',1,1,0)");
             Exec("INSERT INTO PType_Price(pid,retailprice) VALUES(2,2.5)");
-            int port = TestEnv.FreePort();
-            Calmebex.CarpaServer.PosServer server = Calmebex.CarpaServer.PosServer.Start(port, Path.Combine(programDir, "server"));
+            StartServer();
             List<string> dialogs = new List<string>();
-            PosZTInfoModel oldLedger = MasterFormManager.CurrentLedger;
-            try
+            using (RetailForm form = new RetailForm())
+            using (Timer closer = CloseDialogs(form, dialogs))
             {
-                MasterFormManager.CurrentLedger = new PosZTInfoModel { WebServiceUrl = server.Url, ServerDbName = "CalmebexDemo", PosId = 1, KID = 1, BranchCode = "01" };
-                using (RetailForm form = new RetailForm())
-                using (Timer closer = CloseDialogs(form, dialogs))
-                {
-                    TextBox input = Member<TextBox>(form, "txbInput");
-                    DataGridView grid = Member<DataGridView>(form, "dgvMain");
-                    RetailHotKey hotKey = Member<RetailHotKey>(form, "hotKey");
-                    MethodInfo executeCoupon = typeof(RetailForm).GetMethod("ExecuteCoupon", BindingFlags.Instance | BindingFlags.NonPublic);
+                TextBox input = Member<TextBox>(form, "txbInput");
+                DataGridView grid = Member<DataGridView>(form, "dgvMain");
+                RetailHotKey hotKey = Member<RetailHotKey>(form, "hotKey");
+                MethodInfo executeCoupon = typeof(RetailForm).GetMethod("ExecuteCoupon", BindingFlags.Instance | BindingFlags.NonPublic);
 
-                    input.Text = "6902002";
-                    hotKey.KeyDown(form, new KeyEventArgs(Keys.Return));
-                    // 饮料8折券（适用商品 2,3,4）
-                    Calmebex.PosModel.Coupon.CouponCodeInfo info = CouponWebService.GetCodeInfo("Q2000001", 0);
-                    Assert.NotNull(info);
-                    Assert.Equal((int)Calmebex.PosModel.Coupon.CouponType.DISCOUNT_COUPON, info.CouponType);
-                    executeCoupon.Invoke(form, new object[] { info });
-                    Assert.True(dialogs.Count == 0, string.Join(" | ", dialogs));
-                    Assert.Equal(0.8m, Convert.ToDecimal(grid.Rows[0].Cells["discount"].Value));
-                    Assert.Equal(2m, Convert.ToDecimal(grid.Rows[0].Cells["total"].Value));
-                    Assert.Equal("折扣券", grid.Rows[0].Cells["pricesource"].Value);
-                    Assert.Equal("Q2000001", form.CouponCode);
+                input.Text = "6902002";
+                hotKey.KeyDown(form, new KeyEventArgs(Keys.Return));
+                // 饮料8折券（适用商品 2,3,4）
+                Calmebex.PosModel.Coupon.CouponCodeInfo info = CouponWebService.GetCodeInfo("Q2000001", 0);
+                Assert.NotNull(info);
+                Assert.Equal((int)Calmebex.PosModel.Coupon.CouponType.DISCOUNT_COUPON, info.CouponType);
+                executeCoupon.Invoke(form, new object[] { info });
+                Assert.True(dialogs.Count == 0, string.Join(" | ", dialogs));
+                Assert.Equal(0.8m, Convert.ToDecimal(grid.Rows[0].Cells["discount"].Value));
+                Assert.Equal(2m, Convert.ToDecimal(grid.Rows[0].Cells["total"].Value));
+                Assert.Equal("折扣券", grid.Rows[0].Cells["pricesource"].Value);
+                Assert.Equal("Q2000001", form.CouponCode);
 
-                    // 之后录入的适用商品也按券打折
-                    input.Text = "6902002";
-                    hotKey.KeyDown(form, new KeyEventArgs(Keys.Return));
-                    Assert.Equal(0.8m, Convert.ToDecimal(grid.Rows[grid.Rows.Count - 1].Cells["discount"].Value));
+                // 之后录入的适用商品也按券打折
+                input.Text = "6902002";
+                hotKey.KeyDown(form, new KeyEventArgs(Keys.Return));
+                Assert.Equal(0.8m, Convert.ToDecimal(grid.Rows[grid.Rows.Count - 1].Cells["discount"].Value));
 
-                    // 同一张券不能再用
-                    executeCoupon.Invoke(form, new object[] { CouponWebService.GetCodeInfo("Q2000001", 0) });
-                    Assert.Single(dialogs);
-                    Assert.Contains("已在本单使用", dialogs[0]);
-                    Assert.Single(form.CouponCodes);
+                // 同一张券不能再用
+                executeCoupon.Invoke(form, new object[] { CouponWebService.GetCodeInfo("Q2000001", 0) });
+                Assert.Single(dialogs);
+                Assert.Contains("已在本单使用", dialogs[0]);
+                Assert.Single(form.CouponCodes);
 
-                    // 新单不再带上一单的折扣券
-                    form.NewBill();
-                    input.Text = "6902002";
-                    hotKey.KeyDown(form, new KeyEventArgs(Keys.Return));
-                    Assert.Equal(1m, Convert.ToDecimal(grid.Rows[0].Cells["discount"].Value));
-                    Assert.Empty(form.CouponCodes);
-                }
-            }
-            finally
-            {
-                MasterFormManager.CurrentLedger = oldLedger;
-                server.Stop();
+                // 新单不再带上一单的折扣券
+                form.NewBill();
+                input.Text = "6902002";
+                hotKey.KeyDown(form, new KeyEventArgs(Keys.Return));
+                Assert.Equal(1m, Convert.ToDecimal(grid.Rows[0].Cells["discount"].Value));
+                Assert.Empty(form.CouponCodes);
             }
         }
 
