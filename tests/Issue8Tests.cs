@@ -95,6 +95,31 @@ namespace Calmebex.Tests
         }
 
         [Fact]
+        public void GoodsByCode_CodeModeFindsCode_BarcodeModeExact_SearchByNameInBothModes()
+        {
+            Open();
+            RetailVar.inputCodeType = InputCodeType.InputCode;
+            Type("0002");
+            Eq(2m, 0, "pid");
+            RetailVar.inputCodeType = InputCodeType.InputBarCode;
+            Type("0002");
+            Assert.Contains("商品【0002】不存在！", dialogs.Single());
+            Type("6902002");
+            Eq(2m, 1, "pid");
+            // F2 查询框按名称查询，不随输入方式
+            foreach (InputCodeType mode in new[] { InputCodeType.InputCode, InputCodeType.InputBarCode })
+            {
+                RetailVar.inputCodeType = mode;
+                using (PtypeSelector selector = new PtypeSelector())
+                {
+                    U.Member<TextBox>(selector, "txtFilter").Text = "矿泉水";
+                    typeof(PtypeSelector).GetMethod("txtFilter_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(selector, new object[] { null, new KeyEventArgs(Keys.Return) });
+                    Assert.Equal(1, selector.dataGridViewPos1.RowCount);
+                }
+            }
+        }
+
+        [Fact]
         public void PlusMinus_Discounts_ManualPrice_Gift_Delete()
         {
             Open();
@@ -623,10 +648,6 @@ namespace Calmebex.Tests
             NoDialogs();
             Assert.Equal("2", grid.Rows[0].Cells["pid"].Value.ToString());
             Eq(2m, 0, "price");
-            // 切换到条码/编号模糊录入后按商品编号录入
-            Key("btnInputCodeExchange");
-            Type("1001");
-            Assert.Equal("11", grid.Rows[1].Cells["pid"].Value.ToString());
             // 不存在的商品
             Type("999999");
             Assert.Contains("不存在", dialogs.Single());

@@ -111,6 +111,8 @@ namespace Calmebex.Tests
             Assert.True(CommonUtils.SaveVipCardConfigInfo(new VipCardConfigModel { ReadCardType = "RF330", Port = 1, Baud = 9600, Beep = 0 }));
             File.WriteAllText(Path.Combine(programDir, "GarveToCard.txt"), "");
             Assert.True(helper.DoWriteCard("1001", out message), message);
+            Assert.False(helper.DoWriteCard("10G1", out message));
+            Assert.Contains("数据必须为十六进制数", message);
 
             string read = null;
             ManualResetEvent done = new ManualResetEvent(false);

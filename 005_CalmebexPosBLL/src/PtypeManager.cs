@@ -82,7 +82,8 @@ namespace Calmebex.PosBLL
         /// <returns></returns>
         public static DataSet GetPtypeWithFilter(string Filter, bool isElecCodeQuery, int inputCodeType)
         {
-            // Exact matching is requested unless the configured search way is wildcard.
+            // The wildcard search way matches the input as typed (% and _ act as wildcards);
+            // any other way wraps it in % for a fuzzy match.
             return ptypeService.GetPtypeWithFilter(Filter, isElecCodeQuery, inputCodeType, PosConfigInfo.codesearchway != (int)PosCodeSearchWayEnum.WildcardQueries);
         }
 

@@ -67,7 +67,7 @@ namespace Calmebex.PosUI
             // txtPort
             // 
             this.txtPort.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.txtPort.WaterMarkText = "如 1 表示 COM1";
+            this.txtPort.WaterMarkText = "如 0 表示 COM1";
             this.txtPort.WaterMarkTextColor = System.Drawing.Color.DarkGray;
             this.txtPort.Location = new System.Drawing.Point(120, 68);
             this.txtPort.Name = "txtPort";

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
+using Calmebex.Enums;
 using Calmebex.PosBLL;
 using Calmebex.PosModel;
 using Calmebex.PosSkin;
@@ -59,13 +60,21 @@ namespace Calmebex.PosUI
         /// </summary>
         public void BingGrid(string filter)
         {
+            BingGrid(filter, RetailVar.inputCodeType);
+        }
+
+        /// <summary>
+        /// 按条件查询商品，inputCodeType 为条码时只按条码精确查询
+        /// </summary>
+        private void BingGrid(string filter, InputCodeType inputCodeType)
+        {
             txtFilter.Text = filter;
             isElecCode = ParseElecCode(filter);
             if (isElecCode)
             {
                 return;
             }
-            Bind(PtypeManager.GetPtypeWithFilter(filter, false, (int)RetailVar.inputCodeType));
+            Bind(PtypeManager.GetPtypeWithFilter(filter, false, (int)inputCodeType));
         }
 
         /// <summary>
@@ -155,7 +164,8 @@ namespace Calmebex.PosUI
             if (e.KeyCode == Keys.Return)
             {
                 e.SuppressKeyPress = true;
-                BingGrid(txtFilter.Text.Trim());
+                // 查询框按编号、名称、拼音查询，不随销售界面的条码输入方式
+                BingGrid(txtFilter.Text.Trim(), InputCodeType.InputCode);
                 dataGridViewPos1.Focus();
             }
             else if (e.KeyCode == Keys.Down && dataGridViewPos1.RowCount > 0)

@@ -223,13 +223,17 @@ namespace GarveTo.Class
                                 {
                                     continue;
                                 }
-                                else if (data[i] <= 'a' && data[i] <= 'f')
+                                else if (data[i] >= 'a' && data[i] <= 'f')
                                 {
                                     continue;
                                 }
-                                else if (data[i] <= 'A' && data[i] <= 'F')
+                                else if (data[i] >= 'A' && data[i] <= 'F')
                                 {
                                     continue;
+                                }
+                                else
+                                {
+                                    break;
                                 }
                             }
                             if (i != data.Length)

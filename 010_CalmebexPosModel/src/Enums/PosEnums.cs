@@ -191,17 +191,17 @@ namespace Calmebex.Enums
     public enum PosCodeSearchWayEnum
     {
         /// <summary>
-        /// 模糊查询
+        /// 通配符查询：按输入原样匹配，输入中的 % 和 _ 作通配符（默认）；其他值前后加 % 模糊查询
         /// </summary>
-        WildcardQueries = 1
+        WildcardQueries = 0
     }
 
     /// <summary>
-    /// 商品查询码类型，值与 InputCodeType 相同
+    /// 商品查询码类型，值与 InputCodeType 相同；编码查询即按条码（EntryCode）精确查询
     /// </summary>
     public enum EnumPtypeQueryCode
     {
-        编码查询 = (int)InputCodeType.InputCode
+        编码查询 = (int)InputCodeType.InputBarCode
     }
 
     /// <summary>
