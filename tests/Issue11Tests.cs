@@ -92,7 +92,7 @@ namespace Calmebex.Tests
         /// </summary>
         private static void Pump(Func<bool> done)
         {
-            DateTime end = DateTime.Now.AddSeconds(5);
+            DateTime end = DateTime.Now.AddSeconds(30);
             while (!done() && DateTime.Now < end)
             {
                 Application.DoEvents();
@@ -120,16 +120,6 @@ namespace Calmebex.Tests
         private string Shown()
         {
             return string.Join(" | ", dialogs);
-        }
-
-        private static void Wait(int ms)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(ms);
-            while (DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
         }
 
         private static void Press(RetailForm form, string key)

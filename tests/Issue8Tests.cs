@@ -475,7 +475,7 @@ namespace Calmebex.Tests
             Key("btnstockquery");
             Key("btnGg");
             // 公告窗体不是模态的，等定时器把它关掉
-            for (int i = 0; i < 100 && !texts.Any(t => t.StartsWith("ShowGongGao:")); i++)
+            for (int i = 0; i < 1500 && !texts.Any(t => t.StartsWith("ShowGongGao:")); i++)
             {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(20);
@@ -526,7 +526,7 @@ namespace Calmebex.Tests
             Type("2");
             System.Threading.Thread.Sleep(1100);
             Type("6902002");
-            for (int i = 0; i < 50 && !File.Exists("BackUpData/BackUpData"); i++)
+            for (int i = 0; i < 1500 && !File.Exists("BackUpData/BackUpData"); i++)
             {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(20);

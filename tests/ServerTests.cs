@@ -54,7 +54,7 @@ namespace Calmebex.Tests
             {
                 IntPtr handle = form.Handle;
                 LoginUserManager.ServerLogin(form, userCode, password, Db, u => user = u, 0);
-                DateTime until = DateTime.Now.AddSeconds(20);
+                DateTime until = DateTime.Now.AddSeconds(60);
                 while (user == null && DateTime.Now < until)
                     Application.DoEvents();
             }

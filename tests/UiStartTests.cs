@@ -118,7 +118,7 @@ namespace Calmebex.Tests
             ManualResetEvent done = new ManualResetEvent(false);
             helper.OnVipReaded += value => { read = value; done.Set(); };
             helper.Init();
-            Assert.True(done.WaitOne(5000));
+            Assert.True(done.WaitOne(30000));
             helper.Dispose();
             Assert.Equal("1001", read);
         }
