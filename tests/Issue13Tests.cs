@@ -105,6 +105,38 @@ namespace Calmebex.Tests
         }
 
         [Fact]
+        public void HotKeySet_SavedPage_KeepsCtrlAltKeys()
+        {
+            string keyFile = RetailHotKey.FileName;
+            RetailHotKey.FileName = Path.Combine(env.programDir, "keys");
+            RetailHotKey.ArryKey = null;
+            try
+            {
+                using (SystemConfigForm config = new SystemConfigForm())
+                using (System.Windows.Forms.Timer closer = U.CloseDialogs(config, dialogs, f => !f.TopLevel))
+                {
+                    config.Show();
+                    HotKeySet hot = Page<HotKeySet>(config, ConfigForm.HotKey);
+                    Assert.True(U.Member<ZalneVio.Controls.ButtonHot>(hot, "btnQty").SetHotKey(Keys.Alt | Keys.End));
+                    Assert.True(hot.SavePageData());
+                }
+                // 保存后 Ctrl/Alt 键仍按组合键分发，单按字母或 F1 不会触发它们
+                RetailHotKey hotKey = new RetailHotKey(null);
+                List<string> hit = new List<string>();
+                foreach (string name in new[] { "ShowHelp", "btnVipCentToMoney", "btnQueryTransaction", "btnQty" })
+                    hotKey.RegisterHotKey(name, () => hit.Add(name));
+                foreach (Keys key in new[] { Keys.F1, Keys.Q, Keys.End, Keys.Control | Keys.Q, Keys.Alt | Keys.End })
+                    hotKey.KeyDown(null, new KeyEventArgs(key));
+                Assert.Equal("ShowHelp|btnQueryTransaction|btnQty", string.Join("|", hit));
+            }
+            finally
+            {
+                RetailHotKey.FileName = keyFile;
+                RetailHotKey.ArryKey = null;
+            }
+        }
+
+        [Fact]
         public void SynTime_ServerTime_AndManualUploadRefused()
         {
             StartServer();

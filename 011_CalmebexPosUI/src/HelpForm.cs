@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Windows.Forms;
 using Calmebex.PosModel;
 using Calmebex.PosSkin;
 
@@ -21,7 +22,7 @@ namespace Calmebex.PosUI
             if (hotkeys == null) return;
             foreach (HotKeyModel model in hotkeys.Values)
             {
-                dgvKeys.Rows.Add(model.FullName, model.KeysDown.DisplayKey);
+                dgvKeys.Rows.Add(model.FullName, new KeysConverter().ConvertToString(model.KeysDown.KeyCode | (Keys)model.KeysDown.Modifier));
             }
         }
 

@@ -40,7 +40,7 @@ namespace Calmebex.PosUI
         }
 
         /// <summary>
-        /// 按热键名称注册，未设置按键的名称不注册
+        /// 按热键名称注册，未设置按键的名称不注册；组合键的修饰键与热键设置页一样放在 KeyCode 中（如 Control | Q）
         /// </summary>
         public void RegisterHotKey(string hotKeyName, HotKeyMethod method)
         {
@@ -50,10 +50,11 @@ namespace Calmebex.PosUI
             KeyDownField field = keys[hotKeyName].KeysDown;
             if (field.KeyCode == Keys.None)
                 return;
-            if (field.Modifier == 0)
-                RegisterHotKey(field.KeyCode, method);
+            Keys key = field.KeyCode | (Keys)field.Modifier;
+            if ((key & Keys.Modifiers) == Keys.None)
+                RegisterHotKey(key, method);
             else
-                Register((Keys)field.Modifier, field.KeyCode, method);
+                Register(key & Keys.Modifiers, key & Keys.KeyCode, method);
         }
 
         /// <summary>
@@ -86,7 +87,7 @@ namespace Calmebex.PosUI
         }
 
         /// <summary>
-        /// 默认键位
+        /// 默认键位：与热键设置页保存的一样，修饰键并入 KeyCode，Modifier 为 0，DisplayKey 为整个键（如 Ctrl+Q）
         /// </summary>
         internal static Dictionary<string, HotKeyModel> DefaultKeys()
         {
@@ -160,10 +161,9 @@ namespace Calmebex.PosUI
         {
             HotKeyModel model = new HotKeyModel();
             model.FullName = fullName;
-            model.KeysDown.Modifier = (int)modifier;
-            model.KeysDown.KeyCode = key;
-            model.KeysDown.DisplayKey = key.ToString();
+            model.KeysDown.KeyCode = modifier | key;
             model.KeysDown.AllDisplayKeys = modifier == Keys.None ? key.ToString() : string.Format("{0}+{1}", modifier == Keys.Control ? "Ctrl" : modifier.ToString(), key);
+            model.KeysDown.DisplayKey = model.KeysDown.AllDisplayKeys;
             keys[name] = model;
         }
     }

@@ -73,5 +73,18 @@ namespace Calmebex.PosUI
         {
             this.DialogResult = DialogResult.Cancel;
         }
+
+        /// <summary>
+        /// 回车确定
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData == Keys.Return)
+            {
+                btnOk_Click(this, EventArgs.Empty);
+                return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
     }
 }

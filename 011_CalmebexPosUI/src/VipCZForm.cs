@@ -138,5 +138,18 @@ namespace Calmebex.PosUI
         {
             this.DialogResult = DialogResult.Cancel;
         }
+
+        /// <summary>
+        /// 回车充值（收款账户框中回车仍是选择账户）
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (keyData == Keys.Return && !txtAccount.Focused)
+            {
+                btnOk_Click(this, EventArgs.Empty);
+                return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
     }
 }

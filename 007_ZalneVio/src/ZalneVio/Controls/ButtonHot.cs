@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace ZalneVio.Controls
 {
     /// <summary>
-    /// 热键设置按钮：选中后按下一个键，Text 显示该键，Tag 存该键的 KeyCode 字符串。
+    /// 热键设置按钮：选中后按下一个键（可带 Ctrl/Alt/Shift），Text 显示该键（如 Ctrl+Q），Tag 存该键连同修饰键的 KeyCode 字符串。
     /// 该键已被同一容器中的其他热键按钮使用时不设置，在 MsgLabel 上提示。
     /// Tab（切换选中项）、回车（保存）和单独的 Ctrl/Shift/Alt 不作为热键。
     /// </summary>
@@ -60,7 +60,7 @@ namespace ZalneVio.Controls
         protected override void OnKeyDown(KeyEventArgs e)
         {
             base.OnKeyDown(e);
-            if (SetHotKey(e.KeyCode))
+            if (SetHotKey(e.KeyData))
             {
                 e.Handled = true;
                 e.SuppressKeyPress = true;
@@ -72,14 +72,16 @@ namespace ZalneVio.Controls
         /// </summary>
         public bool SetHotKey(Keys key)
         {
-            if (key == Keys.None || key == Keys.Tab || key == Keys.Return
-                || key == Keys.ControlKey || key == Keys.ShiftKey || key == Keys.Menu
-                || key == Keys.LControlKey || key == Keys.RControlKey
-                || key == Keys.LShiftKey || key == Keys.RShiftKey
-                || key == Keys.LMenu || key == Keys.RMenu)
+            Keys code = key & Keys.KeyCode;
+            if (code == Keys.None || code == Keys.Tab || code == Keys.Return
+                || code == Keys.ControlKey || code == Keys.ShiftKey || code == Keys.Menu
+                || code == Keys.LControlKey || code == Keys.RControlKey
+                || code == Keys.LShiftKey || code == Keys.RShiftKey
+                || code == Keys.LMenu || code == Keys.RMenu)
                 return false;
 
             string keyCode = key.ToString();
+            string text = new KeysConverter().ConvertToString(key);
             if (Parent != null)
             {
                 foreach (Control c in Parent.Controls)
@@ -90,7 +92,7 @@ namespace ZalneVio.Controls
                     if (other.Tag.ToString() == keyCode)
                     {
                         if (msgLabel != null)
-                            msgLabel.Text = string.Format("【{0}】已被【{1}】使用，请换一个键;", keyCode, other.lblfullname);
+                            msgLabel.Text = string.Format("【{0}】已被【{1}】使用，请换一个键;", text, other.lblfullname);
                         return false;
                     }
                 }
@@ -99,7 +101,7 @@ namespace ZalneVio.Controls
             if (msgLabel != null && msgLabelText != null)
                 msgLabel.Text = msgLabelText;
             Tag = keyCode;
-            Text = keyCode;
+            Text = text;
             return true;
         }
 
