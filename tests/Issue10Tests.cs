@@ -425,7 +425,7 @@ namespace Calmebex.Tests
         }
 
         [Fact]
-        public void CashVoucher_AtCheckout_RefusalsThenPaysFaceValue()
+        public void CashVoucher_AtCheckout_RefusalsThenPaysFaceValue_UploadMarksUsed()
         {
             using (CouponEnv c = new CouponEnv())
             {
@@ -471,7 +471,9 @@ namespace Calmebex.Tests
                     Assert.Empty(context.Result);
                 });
 
-                // 可乐15瓶 52.5：10元代金券收10元，余款现金，单据保存券收款
+                // 可乐15瓶 52.5：10元代金券收10元，余款现金，单据保存券收款；保存即上传（PassType=1）
+                Env.Exec("UPDATE PosConfigInfo SET PassType=1");
+                CacheList.InvalidateAllCache();
                 c.Press("btnQty");
                 Env.Member<TextBox>(c.Form, "txbInput").Text = "15";
                 Env.Member<RetailHotKey>(c.Form, "hotKey").KeyDown(c.Form, new KeyEventArgs(Keys.Return));
@@ -488,8 +490,8 @@ namespace Calmebex.Tests
                 System.Data.DataTable accounts = Env.Exec("SELECT Paystyle, ATotal, comment FROM PosMulAccount ORDER BY id");
                 Assert.Equal(new[] { "优惠券 10 Q1000001", "现金 42.5 " }, accounts.Rows.Cast<System.Data.DataRow>()
                     .Select(r => r[0] + " " + Convert.ToDecimal(r[1]).ToString("0.##") + " " + r[2]));
-                // 单据只在上传（PassType=1）时才可能把券标为已使用；本机 PassType=0，券仍是已发放
-                Assert.Equal(2, Convert.ToInt32(c.Server.Data.Scalar("SELECT State FROM Coupon WHERE CouponCode='Q1000001'")));
+                // 上传的单据 CouponCode 为空，服务器从券收款行的备注得知券已使用
+                Issue11Tests.Pump(() => Convert.ToInt32(c.Server.Data.Scalar("SELECT State FROM Coupon WHERE CouponCode='Q1000001'")) == 3);
             }
         }
 

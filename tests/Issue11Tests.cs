@@ -90,7 +90,7 @@ namespace Calmebex.Tests
         /// <summary>
         /// 处理消息直到条件成立（读卡器在后台线程读卡，回调经 Invoke 回到界面线程）
         /// </summary>
-        private static void Pump(Func<bool> done)
+        internal static void Pump(Func<bool> done)
         {
             DateTime end = DateTime.Now.AddSeconds(5);
             while (!done() && DateTime.Now < end)

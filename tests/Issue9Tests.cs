@@ -597,6 +597,24 @@ namespace Calmebex.Tests
         }
 
         [Fact]
+        public void VipSale_ThenWholeRefund_TakesBackThePointsEarned()
+        {
+            // V0001（积分 1200，每元 1 分）买可乐 3.33 得 3 分；整单退货时 GetPtypeVipCardCent 扣回同样的 3 分
+            StartServer();
+            Open();
+            onDialog = open => CardInput(open, "V0001");
+            hotKey.KeyDown(form, new KeyEventArgs(RetailHotKey.ArryKey["InputVipCard"].KeysDown.KeyCode));
+            Type("6901001");
+            Checkout(f => { Key(f, Keys.X); Pay(f, "10"); Key(f, Keys.Return); });
+            Assert.Equal(1203, Convert.ToInt32(ServerRow("SELECT totalCent FROM VipCard WHERE VipCardID=1")["totalCent"]));
+            hotKey.KeyDown(form, new KeyEventArgs(RetailHotKey.ArryKey["btnReturnGoods"].KeysDown.KeyCode));
+            Type(Bills().Rows[0]["BillCode"].ToString());
+            Checkout(f => Key(f, Keys.Return));
+            Assert.Equal(-3, Convert.ToInt32(Bills().Rows[1]["CurrentCent"]));
+            Assert.Equal(1200, Convert.ToInt32(ServerRow("SELECT totalCent FROM VipCard WHERE VipCardID=1")["totalCent"]));
+        }
+
+        [Fact]
         public void MultiAccountPay_ThenPartialRefund_ByVipCardCustomPayAndMultiAccount()
         {
             StartServer();

@@ -510,13 +510,13 @@ namespace Calmebex.CarpaServer
         }
 
         /// <summary>
-        /// 本单积分：明细金额合计 × 卡类型每元积分，取整
+        /// 本单积分：明细金额合计 × 卡类型每元积分，向零取整（退货扣回的与销售所得的相同）
         /// </summary>
         private int BillCent(Dictionary<string, object> card, string detailsJson)
         {
             if (string.IsNullOrEmpty(detailsJson) || card == null || Text(card["IfJF"]) != "1") return 0;
             decimal total = JArray.Parse(detailsJson).Sum(d => D(S((JObject)d, "Total")));
-            return (int)Math.Floor(total * Dec(card["CentPerYuan"]));
+            return (int)Math.Truncate(total * Dec(card["CentPerYuan"]));
         }
 
         /// <summary>
@@ -855,7 +855,9 @@ namespace Calmebex.CarpaServer
                             "values(@p0,@p1,@p2,@p3,@p4,@p5,@p6,@p7,@p8)", code, posid, I(S(b, "BillType")), S(b, "BillDate"), I(S(b, "EID")),
                         I(S(b, "VipCardID")), (double)D(S(b, "TotalMoney")), b.ToString(Formatting.None), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                     bool back = I(S(b, "BillType")) == 307;
-                    foreach (string coupon in S(b, "CouponCode").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+                    // 本地单据不存 CouponCode，结算用的券号在优惠券收款行的备注里
+                    foreach (string coupon in S(b, "CouponCode").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries)
+                        .Concat((b["accounts"] as JArray ?? new JArray()).OfType<JObject>().Where(a => S(a, "Paystyle") == "优惠券").Select(a => S(a, "Comment"))))
                         db.Exec("update Coupon set State=3 where CouponCode=@p0", coupon.Trim());
                     foreach (JObject d in (b["details"] as JArray ?? new JArray()).OfType<JObject>())
                     {
@@ -930,9 +932,21 @@ namespace Calmebex.CarpaServer
             return "true";
         }
 
+        /// <summary>
+        /// 本单积分（开单界面直接收款、退货时调用）：记到卡上（退货明细金额为负即扣回），回本单积分
+        /// </summary>
         private string GetPtypeVipCardCent(JObject p)
         {
-            return BillCent(CardById(I(S(p, "VipCardID"))), S(p, "details")).ToString();
+            Dictionary<string, object> c = CardById(I(S(p, "VipCardID")));
+            int cent = BillCent(c, S(p, "details"));
+            if (cent != 0)
+                db.InTransaction(() =>
+                {
+                    db.Exec("update VipCard set totalCent=totalCent+@p0 where VipCardID=@p1", cent, c["VipCardID"]);
+                    db.Exec("insert into VipBill(vipcardid, billtype, billcode, money, cent, eid, json, created) values(@p0,'jf','',0,@p1,'',@p2,@p3)",
+                        c["VipCardID"], cent, S(p, "details"), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+                });
+            return cent.ToString();
         }
         #endregion
 
