@@ -282,8 +282,10 @@ namespace Calmebex.Tests
                 Assert.Equal(DialogResult.OK, form.ShowDialog());
                 guard.Stop();
             }
-            foreach (string table in new[] { "Ptype", "PType_Units_Ext", "PType_EntryCode", "PType_Price", "PriceRule", "PromoRule", "PosLoginUser", "PosSaleEmployee", "Ac_Items", "PosPayStyle" })
+            foreach (string table in new[] { "Ptype", "PType_Units_Ext", "PType_EntryCode", "PType_Price", "PriceRule", "PromoRule", "PosLoginUser", "PosSaleEmployee", "Ac_Items", "PosPayStyle", "ElectronicScaleInterfaceConfig" })
                 Assert.True(Count(table) > 0, table + " 没有下载到资料");
+            // 分支机构物价每个商品每个单位一行，一行不少
+            Assert.Equal(Convert.ToInt32(server.Data.Scalar("select count(*) from Ptype_STypePrice")), Count("Ptype_STypePrice"));
             Assert.Equal(1, Convert.ToInt32(Exec("SELECT ID FROM PosConfigInfo").Rows[0][0]));
             Assert.True(File.Exists(Path.Combine(programDir, "data", "DownData.ini")));
         }

@@ -597,6 +597,29 @@ namespace Calmebex.Tests
         }
 
         [Fact]
+        public void VipCardPay_WithTheSeedsStoredValueAccount_SavesTheCardMoneyOnTheBill()
+        {
+            // 储值账户用服务器种子里本机的配置（资料下载带来的就是这一行）
+            StartServer();
+            U.Exec("UPDATE PosConfigInfo SET VIPMoneyID=@p0", server.Data.Scalar("SELECT VIPMoneyID FROM PosConfigInfo WHERE ID=1"));
+            Open();
+            onDialog = open => CardInput(open, "V0001");
+            hotKey.KeyDown(form, new KeyEventArgs(RetailHotKey.ArryKey["InputVipCard"].KeysDown.KeyCode));
+            Type("6901001");
+            decimal paid = 0m;
+            Checkout(f =>
+            {
+                Key(f, Keys.C);
+                paid = Ctx(f).WaitMoney;
+                Pay(f, paid.ToString());
+            });
+            DataRow bill = Bills().Rows[0];
+            Assert.True(paid > 0m);
+            Assert.Equal(paid, Convert.ToDecimal(bill["VipCurrentMoney"]));
+            Assert.Equal(500m - paid, Convert.ToDecimal(ServerRow("SELECT czYeMoney FROM VipCard WHERE VipCardID=1")["czYeMoney"]));
+        }
+
+        [Fact]
         public void MultiAccountPay_ThenPartialRefund_ByVipCardCustomPayAndMultiAccount()
         {
             StartServer();

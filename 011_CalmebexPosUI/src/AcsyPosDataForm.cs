@@ -28,14 +28,16 @@ namespace Calmebex.PosUI
         private readonly DownLoadDataHelper helper = new DownLoadDataHelper();
 
         /// <summary>
-        /// 资料列表之外，每次都下载的本门店资料（服务器表名 = 本地表名）
+        /// 资料列表之外，每次都下载的本门店资料和条码秤接口（服务器表名 = 本地表名）
         /// </summary>
         private static readonly string[][] storeTables =
         {
             new[] { "PosConfigInfo", "POS机配置信息" },
             new[] { "Stock", "仓库信息" },
             new[] { "BType", "往来单位信息" },
-            new[] { "PosComSysdata", "POS常规配置" }
+            new[] { "PosComSysdata", "POS常规配置" },
+            new[] { "ElectronicScaleType", "电子秤类型" },
+            new[] { "ElectronicScaleInterfaceConfig", "电子秤接口" }
         };
 
         /// <summary>

@@ -526,6 +526,8 @@ namespace Calmebex.PosUI
             fields["serialptypejs"] = "serialptypejs";
             fields["custompay1"] = "custompay1";
             fields["custompay2"] = "custompay2";
+            fields["custompayname1"] = "custompayname1";
+            fields["custompayname2"] = "custompayname2";
             return fields;
         }
         /// <summary>
@@ -597,12 +599,13 @@ namespace Calmebex.PosUI
         }
 
         /// <summary>
-        /// As in Ptype_Price, matching uses Pid alone, even though UnitID is copied.
+        /// Unlike Ptype_Price, the table holds one row per unit, so rows are matched on Pid and UnitID.
         /// </summary>
         internal Dictionary<object, object> Ptype_STypePriceSyncWhereFields()
         {
             Dictionary<object, object> fields = new Dictionary<object, object>();
             fields["Pid"] = "Pid";
+            fields["UnitID"] = "UnitID";
 
             return fields;
         }

@@ -91,11 +91,12 @@ namespace Calmebex.CarpaServer
         }
 
         /// <summary>
-        /// 下载清单里的表，以及 POS 配置用到的 PosConfigInfo、PosComSysdata、Stock、BType
+        /// 下载清单里的表，以及 POS 配置用到的 PosConfigInfo、PosComSysdata、Stock、BType 和条码秤接口表
         /// </summary>
         public bool IsDownTable(string table)
         {
-            return DownTables.Concat(new[] { "PosConfigInfo", "PosComSysdata", "Stock", "BType" }).Contains(table, StringComparer.OrdinalIgnoreCase);
+            return DownTables.Concat(new[] { "PosConfigInfo", "PosComSysdata", "Stock", "BType", "ElectronicScaleType", "ElectronicScaleInterfaceConfig" })
+                .Contains(table, StringComparer.OrdinalIgnoreCase);
         }
 
         #region 参数与回复

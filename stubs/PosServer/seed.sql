@@ -149,6 +149,12 @@ CREATE TABLE Ac_Items (
     CreateBank VARCHAR(100), BankType VARCHAR(100), PyCode VARCHAR(100), TypeName VARCHAR(100)
 );
 CREATE TABLE Ac_Currency (cid INT, usercode VARCHAR(100), fullname VARCHAR(100), rate NUMERIC(24,10) DEFAULT 1, BasisType INT DEFAULT 0);
+CREATE TABLE ElectronicScaleType (TypeID INT, usercode VARCHAR(25), fullname VARCHAR(100), comment VARCHAR(256));
+CREATE TABLE ElectronicScaleInterfaceConfig (
+    id INT, interfacecode VARCHAR(25), interfacename VARCHAR(50), ElectronicScaleTypeID INT,
+    EntryCodeFormatID INT, SendPrice VARCHAR(25), QtyDigitLenth INT, MoneyDigitLenth INT, SendCode INT, SendName INT,
+    Comment VARCHAR(256), createdate DATETIME, updateTime DATETIME, ETypeID VARCHAR(50), UpdateE VARCHAR(50)
+);
 
 -- ===== 服务器自己的表 =====
 CREATE TABLE Setting (name VARCHAR(50) PRIMARY KEY, value VARCHAR(200));
@@ -200,23 +206,29 @@ INSERT INTO Stock VALUES('00001', 1, '01', '总店仓库', '00001', 1), ('00002'
 INSERT INTO PosTill(posid, usercode, fullname, kid) VALUES(1, '001', '1号收银机', 1), (2, '002', '2号收银机', 1);
 INSERT INTO Setting VALUES('PosVersion', '1.0'), ('PosVersionSuffix', '0.8'), ('posvernum', '1'), ('PosLiveUpdateVersion', '1.0'),
     ('DataVersion', '1'), ('DataUpdateTime', '2026-12-01 08:00:00'), ('CentToMoney', '100'), ('JFPayId', '6'),
-    ('btypeid', '0000100001'), ('bfullname', '零售客户'), ('sfullname', '总店'), ('dtypeid', '00001'), ('cid', '1'), ('atypeid1', '3'),
+    ('btypeid', '0000100001'), ('bfullname', '零售客户'), ('sfullname', '总店'), ('dtypeid', '00001'), ('cid', '1'), ('atypeid1', '34'),
     ('atypeid1name', '会员卡储值'), ('dfullname', '门店部'), ('cfullname', '人民币');
 INSERT INTO Ac_Currency VALUES(1, '001', '人民币', 1, 1);
 INSERT INTO Ac_Items(nId, IsBank, FullName, UserCode, Name, PyCode, TypeName) VALUES
     (1, 0, '现金', '1001', '现金', 'XJ', '现金'), (2, 1, '银行卡', '1002', '银行卡', 'YHK', '银行存款'),
-    (3, 0, '会员卡储值', '2203', '储值卡', 'CZK', '预收账款'), (4, 0, '支付宝', '1012', '支付宝', 'ZFB', '其他货币资金'),
+    (34, 0, '会员卡储值', '2203', '储值卡', 'CZK', '预收账款'), (4, 0, '支付宝', '1012', '支付宝', 'ZFB', '其他货币资金'),
     (5, 0, '微信', '1013', '微信', 'WX', '其他货币资金'), (6, 0, '积分收款', '6603', '积分收款', 'JFSK', '销售费用'),
-    (7, 0, '通联支付', '1014', '通联支付', 'TLZF', '其他货币资金');
+    (7, 0, '通联支付', '1014', '通联支付', 'TLZF', '其他货币资金'),
+    (8, 1, '工商银行', '100201', '工商银行', 'GSYH', '银行存款'), (9, 0, '代金券', '6604', '代金券', 'DJQ', '销售费用'),
+    (10, 0, '美团', '1015', '美团', 'MT', '其他货币资金'), (11, 0, '购物卡', '1016', '购物卡', 'GWK', '其他货币资金');
 INSERT INTO BType VALUES(1, '00001', '零售客户', '0000100001'), (2, '00002', '团购客户', '0000100002');
 INSERT INTO BtypeDiscount VALUES(2, 0.95);
 INSERT INTO PosConfigInfo(ID, UserCode, FullName, KUserCode, KFullName, CompanyName, CompanyTel, SID, StypePriceType, SUserCode, SFullName, StypeId,
     BID, BtypeId, KID, BankCardID, CashID, VIPMoneyID, bfullname, alipayid, wxpayid, allinpayid, jfpayid, pycode,
     permitmakevipcard, permitvipcardrecharge, allowtransfergoods) VALUES
-    (1, '001', '1号收银机', '01', '总店仓库', '演示商贸公司', '0571-88880000', 1, 0, '00001', '总店', '00001', 1, '0000100001', 1, 2, 1, 3, '零售客户', 4, 5, 7, 6, 'SYJ1', 1, 1, 1),
-    (2, '002', '2号收银机', '01', '总店仓库', '演示商贸公司', '0571-88880000', 1, 0, '00001', '总店', '00001', 1, '0000100001', 1, 2, 1, 3, '零售客户', 4, 5, 7, 6, 'SYJ2', 1, 1, 1);
-INSERT INTO PosComSysdata(PromptMoney, MAXHangBillCount) VALUES(5000, 10);
-INSERT INTO Sysdata VALUES('isfreeitem', '0'), ('userelectronweigh', '1'), ('istoppolicy', '0'), ('isdownpolicy', '0'), ('iscombineprice', '0'),
+    (1, '001', '1号收银机', '01', '总店仓库', '演示商贸公司', '0571-88880000', 1, 0, '00001', '总店', '00001', 1, '0000100001', 1, 2, 1, 34, '零售客户', 4, 5, 7, 6, 'SYJ1', 1, 1, 1),
+    (2, '002', '2号收银机', '01', '总店仓库', '演示商贸公司', '0571-88880000', 1, 0, '00001', '总店', '00001', 1, '0000100001', 1, 2, 1, 34, '零售客户', 4, 5, 7, 6, 'SYJ2', 1, 1, 1);
+-- 开启的设置：保存后立即上传、挑货选批号、合计金额抹分、多账户、挂往来、代金券科目、自定义支付（美团、购物卡）
+UPDATE PosConfigInfo SET PassType = 1, permitshowbatchno = 1, canclezeroway = 1, canclezerotype = 1, enablemultipleaccounts = 1, enablebtype = 1,
+    couponmoneyid = 9, custompay1 = 10, custompayname1 = '美团', custompay2 = 11, custompayname2 = '购物卡';
+-- 结算后打印小票
+INSERT INTO PosComSysdata(PromptMoney, MAXHangBillCount, DefaultPrint) VALUES(5000, 10, 1);
+INSERT INTO Sysdata VALUES('isfreeitem', '0'), ('userelectronweigh', '1'), ('istoppolicy', '1'), ('isdownpolicy', '0'), ('iscombineprice', '0'),
     ('IsUnifiedPriority', '1'), ('isusebcp', '0'), ('mngserial', '1'), ('serialrelation', '0'), ('ifusegoodsnumber', '1'),
     ('ifusevaliddate', '1'), ('ifuseproducedate', '1'), ('invalidgoodsforbidsale', '1'), ('forceacceptallot', '0'), ('costing', '0'),
     ('vipcarddonotinput', '1'), ('usepostrans', '1');
@@ -224,12 +236,12 @@ INSERT INTO DigitConfiguration VALUES(1,'qty','数量',4,0),(2,'price','单价',
     (5,'tax','税率',2,0),(6,'exchangerate','汇率',4,0),(7,'percentage','百分比',2,0),(8,'translaterate','换算率',4,0);
 INSERT INTO PosFlowNoConfig(ID, PosCode, IsDiy, FlowNoLen, SplitSign, FlowNoStartVal) VALUES(1, '001', 0, 4, '-', 1), (2, '002', 0, 4, '-', 1);
 
--- ===== 职员、收银员（密码：001/002 为 123，003 为 456；权限串 3000 位，003 的第 2633 位为 0） =====
+-- ===== 职员、收银员（密码：001/002 为 123，003 为 456；权限串 6000 位（支付等权限在 0x1005 以后），003 的第 2633 位为 0；抹零限额 001 为 1 元） =====
 INSERT INTO Employee VALUES(1, '00001', '管理员', '001'), (2, '00002', '张丽', '002'), (3, '00003', '李强', '003'), (4, '00004', '王磊', '004');
 INSERT INTO LoginUser(EID, FullName, UserCode, EtypeID, Lim, PassWord, MaxPre) VALUES
-    (1, '管理员', '001', '00001', replace(hex(zeroblob(1500)), '0', '1'), '202cb962ac59075b964b07152d234b70', 0),
-    (2, '张丽', '002', '00002', replace(hex(zeroblob(1500)), '0', '1'), '202cb962ac59075b964b07152d234b70', 0.2),
-    (3, '李强', '003', '00003', substr(replace(hex(zeroblob(1500)), '0', '1'), 1, 2632) || '0' || substr(replace(hex(zeroblob(1500)), '0', '1'), 2634), '250cf8b51c773f3f8dc8b4be867a9a02', 0.1);
+    (1, '管理员', '001', '00001', replace(hex(zeroblob(3000)), '0', '1'), '202cb962ac59075b964b07152d234b70', 1),
+    (2, '张丽', '002', '00002', replace(hex(zeroblob(3000)), '0', '1'), '202cb962ac59075b964b07152d234b70', 0.2),
+    (3, '李强', '003', '00003', substr(replace(hex(zeroblob(3000)), '0', '1'), 1, 2632) || '0' || substr(replace(hex(zeroblob(3000)), '0', '1'), 2634), '250cf8b51c773f3f8dc8b4be867a9a02', 0.1);
 
 -- ===== 商品：编号、名称、规格、类别、单位、条码、零售价、大单位、换算率、序列号/批号/称重 =====
 CREATE TEMP TABLE g (pid INT, name VARCHAR(100), standard VARCHAR(50), parent VARCHAR(50), unit VARCHAR(10), barcode VARCHAR(20), price NUMERIC, box VARCHAR(10), boxrate INT, ifserial INT, ifgoodsnum INT, scale INT);
@@ -276,9 +288,14 @@ INSERT INTO Ptype_STypePrice(pid, retailprice, lowsaleprice, topsaleprice, presa
     SELECT pid, price, round(price * 0.8, 2), round(price * 1.5, 2), round(price * 0.95, 2), price, pid * 10 + 1 FROM g;
 INSERT INTO Ptype_STypePrice(pid, retailprice, lowsaleprice, topsaleprice, presaleprice1, RecPrice, UnitID)
     SELECT pid, round(price * boxrate * 0.95, 2), round(price * boxrate * 0.8, 2), round(price * boxrate * 1.5, 2), round(price * boxrate * 0.9, 2), round(price * boxrate, 2), pid * 10 + 2 FROM g WHERE boxrate > 0;
+-- 称重商品的编号 6 位：条码秤传输（Alt+T）按编号下发，PLU 码为 0 + 编号共 7 位
+UPDATE Ptype SET usercode = printf('1%05d', pid) WHERE isscaleweight = 1;
 UPDATE Ptype SET pycode = CASE pid WHEN 1 THEN 'NFSQKQS' WHEN 2 THEN 'KKKL' WHEN 3 THEN 'XB' WHEN 5 THEN 'YLCNN' WHEN 22 THEN 'QDPJ' ELSE 'SP' || pid END;
 INSERT INTO POSPtypeShortCutConfig VALUES(1, 1, '1'), (2, 2, '2'), (3, 22, '3');
 INSERT INTO WeighBeamConfig VALUES('2', '20', '5', '5', '5', '1');
+-- 条码秤接口：大华条码秤，按商品编号（SendCode 1）、全名（SendName 0）下发
+INSERT INTO ElectronicScaleType VALUES(1, '01', '大华条码秤', '');
+INSERT INTO ElectronicScaleInterfaceConfig VALUES(1, '01', '大华条码秤', 1, 0, 'retailprice', 3, 2, 1, 0, '', '2026-12-01 08:00:00', '2026-12-01 08:00:00', '00001', '00001');
 INSERT INTO xw_SelfDataType VALUES(1, '颜色');
 INSERT INTO xw_SelfData VALUES(1, '黑色', 1), (2, '白色', 1);
 INSERT INTO CustomReferenceValue VALUES(1, '1', '黑色', 1), (2, '1', '白色', 2);
@@ -290,8 +307,9 @@ INSERT INTO Batch VALUES(5, 1, 0, 1, 48, 'B20261101', 2.4, '2026-11-01', '2027-0
 -- ===== 价格规则（特价）与促销 =====
 INSERT INTO PriceBillIndex VALUES(1, '饮料特价');
 INSERT INTO PriceDetail(PriceBillIndexID, pid, price, discount, discountprice, UnitId) VALUES(1, 3, 3.5, 0.8, 2.8, 31), (1, 4, 3, 0.9, 2.7, 41);
-INSERT INTO PriceRule VALUES(1, 0, '2026-01-01', '2099-12-31', '00:00:00', '23:59:59', '1234567', 0, 0, 1, 0, 0, 0, 0);
-INSERT INTO PriceRulePriority_P VALUES(1, 1, 1);
+-- 取价规则用于本机的往来单位 零售客户（bid 1）；统一优先级时取所有分支机构同一排的优先级（sid 0）
+INSERT INTO PriceRule VALUES(1, 1, '2026-01-01', '2099-12-31', '00:00:00', '23:59:59', '1234567', 0, 0, 1, 0, 0, 0, 0);
+INSERT INTO PriceRulePriority_P VALUES(1, 0, 1);
 INSERT INTO PromoRule(id, usercode, fullname, promotionmsg, promostyleptype, promostylediscount, startdate, enddate, starttime, endtime, promoday, econfig, vipconfig, kconfig, accumulatedprofits, calculatestyle, reachcondition, comment) VALUES
     (1, 'CX001', '可乐买二赠一', '可口可乐买2罐送1罐', 1, 2, '2026-01-01', '2099-12-31', '00:00:00', '23:59:59', '1234567', 0, 0, 0, 0, 0, 0, ''),
     (2, 'CX002', '全场满100减10', '全场每满100元减10元', 0, 0, '2026-01-01', '2099-12-31', '00:00:00', '23:59:59', '1234567', 0, 0, 0, 1, 0, 0, ''),

@@ -41,7 +41,7 @@ namespace Calmebex.PosDAL.Sqllit
                             ifnull(price.retailprice,0)
                         ELSE 
                             ifnull(sp.retailprice,0)
-                        END AS retailprice from ptype p left join ptype_units_ext ext on p.pid=ext.pid and ext.IsDefaultUnit=1 left join PType_Price price on p.pid=price.pid left join ptype_stypeprice sp on sp.pid=p.pid order by usercode ";
+                        END AS retailprice from ptype p left join ptype_units_ext ext on p.pid=ext.pid and ext.IsDefaultUnit=1 left join PType_Price price on p.pid=price.pid left join ptype_stypeprice sp on sp.pid=p.pid and sp.UnitID=ext.unitsid order by usercode ";
                 return dbhelp.ExecuteDataSet(sql);
             }
         }
