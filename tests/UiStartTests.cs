@@ -18,7 +18,7 @@ using Xunit;
 namespace Calmebex.Tests
 {
     /// <summary>
-    /// 011 启动与设置部分（U1）：出入款、会员读写卡、拼音码（登录与数据下载见 Issue7Tests）。
+    /// 011 启动与设置部分（U1）：出入款、会员读写卡、拼音码（登录与数据下载见 StartChainTests）。
     /// 每个测试在临时程序目录中由 Script\*.sql 新建数据库，经程序自己的窗体和类运行。
     /// </summary>
     [Collection("DalTests")]

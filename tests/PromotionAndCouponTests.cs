@@ -20,11 +20,11 @@ using Env = Calmebex.Tests.UiSaleFormTests;
 namespace Calmebex.Tests
 {
     /// <summary>
-    /// 问题10：各促销类型经促销键（或结算时自动促销）改写开单明细。
+    /// 各促销类型经促销键（或结算时自动促销）改写开单明细。
     /// 用 UiSaleFormTests 的临时程序目录、数据库与对话框关闭器；商品：11 可乐3.5、2 矿泉水2.5、3 饼干5
     /// </summary>
     [Collection("UiSaleForm")]
-    public class Issue10Tests
+    public class PromotionAndCouponTests
     {
         private static void AddGoods()
         {
@@ -334,7 +334,7 @@ namespace Calmebex.Tests
             /// </summary>
             internal void Press(string key)
             {
-                Issue10Tests.Press(Form, key);
+                PromotionAndCouponTests.Press(Form, key);
                 if (failure != null)
                     throw failure;
             }
@@ -491,7 +491,7 @@ namespace Calmebex.Tests
                 Assert.Equal(new[] { "优惠券 10 Q1000001", "现金 42.5 " }, accounts.Rows.Cast<System.Data.DataRow>()
                     .Select(r => r[0] + " " + Convert.ToDecimal(r[1]).ToString("0.##") + " " + r[2]));
                 // 上传的单据 CouponCode 为空，服务器从券收款行的备注得知券已使用
-                Issue11Tests.Pump(() => Convert.ToInt32(c.Server.Data.Scalar("SELECT State FROM Coupon WHERE CouponCode='Q1000001'")) == 3);
+                VipCardTests.Pump(() => Convert.ToInt32(c.Server.Data.Scalar("SELECT State FROM Coupon WHERE CouponCode='Q1000001'")) == 3);
             }
         }
 

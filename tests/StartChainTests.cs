@@ -22,11 +22,11 @@ using Timer = System.Windows.Forms.Timer;
 namespace Calmebex.Tests
 {
     /// <summary>
-    /// 问题7：收银机从新的程序目录启动到开单界面——绑定服务器、版本检查、资料下载、登录（联机/单机）、打开开单界面。
+    /// 收银机从新的程序目录启动到开单界面——绑定服务器、版本检查、资料下载、登录（联机/单机）、打开开单界面。
     /// 每个测试在临时程序目录中由 Script\*.sql 新建数据库，替身服务器 PosServer 在空闲的本机端口上运行。
     /// </summary>
     [Collection("DalTests")]
-    public class Issue7Tests : IDisposable
+    public class StartChainTests : IDisposable
     {
         private const string Db = "CalmebexDemo";
         private readonly string programDir;
@@ -37,12 +37,12 @@ namespace Calmebex.Tests
         private readonly List<string> dialogs = new List<string>();
         private readonly Timer closer;
 
-        public Issue7Tests()
+        public StartChainTests()
         {
             originalBase = AppDomain.CurrentDomain.BaseDirectory;
             foreach (string name in new[] { "Calmebex.PosModel", "Calmebex.AppUtils", "ZalneVio", "Calmebex.PosDAL", "Calmebex.PosBLL", "Calmebex.Peripheral", "Calmebex.PosDataDown", "GarveTo", "ThirdPartyStubs", "Pos", "LitJson", "Newtonsoft.Json", "Mono.Data.Sqlite", "PosServer" })
                 Assembly.Load(name);
-            programDir = Path.Combine(Path.GetTempPath(), "issue7-" + Guid.NewGuid().ToString("N"));
+            programDir = Path.Combine(Path.GetTempPath(), "startchain-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(programDir, "Script"));
             foreach (string file in Directory.GetFiles(Path.Combine(originalBase, "Script"), "*.sql"))
                 File.Copy(file, Path.Combine(programDir, "Script", Path.GetFileName(file)));
@@ -81,7 +81,7 @@ namespace Calmebex.Tests
         private static void ResetCaches()
         {
             TestEnv.ClearCaches();
-            new CacheUtils<int>(() => 0, "Issue7Tests").InvalidateAllCache();
+            new CacheUtils<int>(() => 0, "StartChainTests").InvalidateAllCache();
             CacheList.InvalidateAllCache();
             MasterFormManager.CurrentLedger = null;
         }

@@ -17,19 +17,19 @@ using U = Calmebex.Tests.UiSaleFormTests;
 namespace Calmebex.Tests
 {
     /// <summary>
-    /// 问题11：会员卡各项工作经程序自己的窗体与读卡组件（AutoVipHelper → GarveTo → 读卡器替身 GarveToCard.txt）
+    /// 会员卡各项工作经程序自己的窗体与读卡组件（AutoVipHelper → GarveTo → 读卡器替身 GarveToCard.txt）
     /// 联到本进程内的后台服务替身。服务器种子：卡 1 V0001 王芳（余额 500、积分 1200）、卡 2 V0002 金卡（密码 666666、积分 5000）、
     /// 卡 3 V0003 非储值、卡 4 V0004 挂失、卡 5 V0005 已过期；积分规则 100 分换 1 元、1000 分换 12 元；金卡商品 13 会员价 62.9
     /// </summary>
     [Collection("UiSaleForm")]
-    public class Issue11Tests : IDisposable
+    public class VipCardTests : IDisposable
     {
         private readonly UiSaleFormTests env = new UiSaleFormTests();
         private readonly List<string> dialogs = new List<string>();
         private readonly Calmebex.CarpaServer.PosServer server;
         private System.Windows.Forms.Timer closer;
 
-        public Issue11Tests()
+        public VipCardTests()
         {
             server = env.StartServer();
             Calmebex.AppUtils.NetWork.SystemNetWorkStatus = NetWorkStatus.Online;

@@ -15,11 +15,11 @@ using U = Calmebex.Tests.UiSaleFormTests;
 namespace Calmebex.Tests
 {
     /// <summary>
-    /// 问题8：开单界面（RetailForm）各热键功能，按默认键位在显示出来的窗体上按键；
+    /// 开单界面（RetailForm）各热键功能，按默认键位在显示出来的窗体上按键；
     /// 数据环境用 UiSaleFormTests 的临时程序目录（可乐 pid 11，条码 6901001，零售价 3.5）
     /// </summary>
     [Collection("UiSaleForm")]
-    public class Issue8Tests : IDisposable
+    public class SaleScreenHotKeyTests : IDisposable
     {
         private readonly UiSaleFormTests env = new UiSaleFormTests();
         private readonly List<string> dialogs = new List<string>();
@@ -30,7 +30,7 @@ namespace Calmebex.Tests
         private DataGridView grid;
         private Calmebex.CarpaServer.PosServer server;
 
-        public Issue8Tests()
+        public SaleScreenHotKeyTests()
         {
             U.Exec("INSERT INTO Ptype(pid,usercode,fullname,name,EntryCode,deleted) VALUES(2,'0002','矿泉水','矿泉水','6902002',0)");
             U.Exec("INSERT INTO PType_Units_Ext(pid,unitsid,UnitsName,rate,IsDefaultUnit,ratetype) VALUES(2,1,'瓶',1,1,0)");
@@ -465,7 +465,7 @@ namespace Calmebex.Tests
                 return true;
             });
             Type("6901001");
-            // 存为已结账的单据（结算本身是问题9的）
+            // 存为已结账的单据（结算本身见 CheckoutAndRefundTests）
             Assert.Equal("保存成功！", form.SaveBill(1));
             U.Exec("UPDATE PosSaleBillIndex SET Draft=0");
             string billCode = U.Exec("SELECT BillCode FROM PosSaleBillIndex").Rows[0][0].ToString();

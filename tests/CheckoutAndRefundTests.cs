@@ -15,12 +15,12 @@ using U = Calmebex.Tests.UiSaleFormTests;
 namespace Calmebex.Tests
 {
     /// <summary>
-    /// 问题9：结算（BalanceForm）与退货结算（BuyBackBalanceForm）。在开单界面按【结算】键，由 DoBalance 打开结算窗体，
+    /// 结算（BalanceForm）与退货结算（BuyBackBalanceForm）。在开单界面按【结算】键，由 DoBalance 打开结算窗体，
     /// 在窗体上按支付方式键、录金额回车、确认；查保存的单据、收款行、钱箱流水、小票（打印机替身记录）、钱箱与客显。
     /// 数据环境用 UiSaleFormTests 的临时程序目录（可乐 pid 11，条码 6901001，零售价 3.5）
     /// </summary>
     [Collection("UiSaleForm")]
-    public class Issue9Tests : IDisposable
+    public class CheckoutAndRefundTests : IDisposable
     {
         private readonly UiSaleFormTests env = new UiSaleFormTests();
         private readonly List<string> dialogs = new List<string>();
@@ -36,7 +36,7 @@ namespace Calmebex.Tests
         private Calmebex.CarpaServer.PosServer server;
         private string oldApiUrl;
 
-        public Issue9Tests()
+        public CheckoutAndRefundTests()
         {
             U.Exec("INSERT INTO Ptype(pid,usercode,fullname,name,EntryCode,deleted) VALUES(2,'0002','矿泉水','矿泉水','6902002',0)");
             U.Exec("INSERT INTO PType_Units_Ext(pid,unitsid,UnitsName,rate,IsDefaultUnit,ratetype) VALUES(2,1,'瓶',1,1,0)");

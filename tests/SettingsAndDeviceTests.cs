@@ -18,11 +18,11 @@ using U = Calmebex.Tests.UiSaleFormTests;
 namespace Calmebex.Tests
 {
     /// <summary>
-    /// 问题13：系统设置各页、管理员密码、数据清除、外设设置、电子秤取重（各秤协议）与发送、Excel 导出、桌面快捷方式。
+    /// 系统设置各页、管理员密码、数据清除、外设设置、电子秤取重（各秤协议）与发送、Excel 导出、桌面快捷方式。
     /// 数据环境用 UiSaleFormTests 的临时程序目录；对话框由定时器关闭并记下内容
     /// </summary>
     [Collection("UiSaleForm")]
-    public class Issue13Tests : IDisposable
+    public class SettingsAndDeviceTests : IDisposable
     {
         private readonly UiSaleFormTests env = new UiSaleFormTests();
         private readonly List<string> dialogs = new List<string>();

@@ -15,12 +15,12 @@ using U = Calmebex.Tests.UiSaleFormTests;
 namespace Calmebex.Tests
 {
     /// <summary>
-    /// 问题12：出入款、交班、日结、寄存、调货/要货/配送、公告，经开单界面的热键或程序自己的窗体做，
+    /// 出入款、交班、日结、寄存、调货/要货/配送、公告，经开单界面的热键或程序自己的窗体做，
     /// 数据环境用 UiSaleFormTests 的临时程序目录（可乐 pid 11，条码 6901001，零售价 3.5），后台用本进程内的服务替身。
     /// 弹出的确认框一律答“是”，其余提示框记下内容后关掉
     /// </summary>
     [Collection("UiSaleForm")]
-    public class Issue12Tests : IDisposable
+    public class TillOperationTests : IDisposable
     {
         private readonly UiSaleFormTests env = new UiSaleFormTests();
         private readonly List<string> dialogs = new List<string>();
@@ -30,7 +30,7 @@ namespace Calmebex.Tests
         private Timer closer;
         private RetailHotKey hotKey;
 
-        public Issue12Tests()
+        public TillOperationTests()
         {
             server = env.StartServer();
             U.Exec("INSERT INTO PosLoginUser(EID,EtypeID,UserCode,FullName,PassWord,Lim) VALUES(1,'00001','001','管理员',@p0,@p1)",
