@@ -634,6 +634,8 @@ namespace Calmebex.Tests
             DataRow bill = Bills().Rows[0];
             Assert.True(paid > 0m);
             Assert.Equal(paid, Convert.ToDecimal(bill["VipCurrentMoney"]));
+            Assert.Contains("\"储值卡消费金额\",\"key\":\"\",\"value\":\"" + paid.ToString("0.00") + "\"", Devices);
+            Assert.Contains("\"储值卡剩余金额\",\"key\":\"\",\"value\":\"" + (500m - paid).ToString("0.00") + "\"", Devices);
             Assert.Equal(500m - paid, Convert.ToDecimal(ServerRow("SELECT czYeMoney FROM VipCard WHERE VipCardID=1")["czYeMoney"]));
         }
 

@@ -53,7 +53,10 @@ namespace Calmebex.PosUI.NewPrint
                 new MasterField("会员卡号", "", bill.VipCardCode),
                 new MasterField("持卡人", "", bill.VipCardBname),
                 new MasterField("本次积分", "", bill.CurrentCent.ToString()),
-                new MasterField("存入储值卡", "", bill.SaveInCzMoney.ToString("0.00"))
+                new MasterField("存入储值卡", "", bill.SaveInCzMoney.ToString("0.00")),
+                new MasterField("储值卡原金额", "", bill.VipBeforeMoney.ToString("0.00")),
+                new MasterField("储值卡消费金额", "", bill.VipCurrentMoney.ToString("0.00")),
+                new MasterField("储值卡剩余金额", "", (bill.VipBeforeMoney - bill.VipCurrentMoney + bill.SaveInCzMoney).ToString("0.00"))
             };
             billData.detailFields = new DetailField[] {
                 new DetailField("商品编号", "usercode"),
