@@ -491,7 +491,7 @@ namespace Calmebex.Tests
                 Assert.Equal(new[] { "优惠券 10 Q1000001", "现金 42.5 " }, accounts.Rows.Cast<System.Data.DataRow>()
                     .Select(r => r[0] + " " + Convert.ToDecimal(r[1]).ToString("0.##") + " " + r[2]));
                 // 上传的单据 CouponCode 为空，服务器从券收款行的备注得知券已使用
-                VipCardTests.Pump(() => Convert.ToInt32(c.Server.Data.Scalar("SELECT State FROM Coupon WHERE CouponCode='Q1000001'")) == 3);
+                TestEnv.Pump(() => Convert.ToInt32(c.Server.Data.Scalar("SELECT State FROM Coupon WHERE CouponCode='Q1000001'")) == 3);
             }
         }
 

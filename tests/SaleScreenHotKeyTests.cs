@@ -475,11 +475,7 @@ namespace Calmebex.Tests
             Key("btnstockquery");
             Key("btnGg");
             // 公告窗体不是模态的，等定时器把它关掉
-            for (int i = 0; i < 1500 && !texts.Any(t => t.StartsWith("ShowGongGao:")); i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
+            TestEnv.Pump(() => texts.Any(t => t.StartsWith("ShowGongGao:")));
             NoDialogs();
             Assert.Contains(texts, t => t.StartsWith("TranQuery:") && t.Contains(billCode) && t.Contains("可乐"));
             Assert.Contains("可乐", Devices.Substring(Devices.IndexOf("打印机")));
@@ -526,11 +522,7 @@ namespace Calmebex.Tests
             Type("2");
             System.Threading.Thread.Sleep(1100);
             Type("6902002");
-            for (int i = 0; i < 1500 && !File.Exists("BackUpData/BackUpData"); i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
+            TestEnv.Pump(() => File.Exists("BackUpData/BackUpData"));
             Assert.True(File.Exists("BackUpData/BackUpData"));
             closer.Dispose();
             form.Dispose();

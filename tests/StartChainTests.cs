@@ -116,17 +116,6 @@ namespace Calmebex.Tests
             form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
         }
 
-        private static void WaitFor(Func<bool> done, string what)
-        {
-            DateTime until = DateTime.Now.AddSeconds(30);
-            while (!done() && DateTime.Now < until)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            Assert.True(done(), what);
-        }
-
         /// <summary>
         /// 程序弹出的提示框（ExtMessageBox）、公告窗口由定时器关闭并记下内容，避免模态窗口挂住测试
         /// </summary>
@@ -175,7 +164,7 @@ namespace Calmebex.Tests
             Field<TextBox>(login, "txtUserCode").Text = userCode;
             Field<TextBox>(login, "txtPassWord").Text = password;
             Call(login, "btnLogin_Click", login, EventArgs.Empty);
-            WaitFor(() => Field<Button>(login, "btnLogin").Enabled, "登录没有返回");
+            TestEnv.Pump(() => Field<Button>(login, "btnLogin").Enabled, "登录没有返回");
             return Field<Label>(login, "lblMessage").Text;
         }
 
@@ -198,7 +187,7 @@ namespace Calmebex.Tests
             Field<TextBox>(login, "txtUserCode").Text = userCode;
             Field<TextBox>(login, "txtPassWord").Text = password;
             Call(login, "btnLogin_Click", login, EventArgs.Empty);
-            WaitFor(() => closed, "开单界面没有打开或没有关闭：" + Field<Label>(login, "lblMessage").Text);
+            TestEnv.Pump(() => closed, "开单界面没有打开或没有关闭：" + Field<Label>(login, "lblMessage").Text);
             driver.Dispose();
         }
 

@@ -60,6 +60,20 @@ namespace Calmebex.Tests
         }
 
         /// <summary>
+        /// 处理消息直到条件成立（程序的定时器、后台线程经 Invoke 回到界面线程），最多 30 秒
+        /// </summary>
+        public static void Pump(Func<bool> done, string what = null)
+        {
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            Assert.True(done(), what);
+        }
+
+        /// <summary>
         /// 程序目录（AppDomain 的 ApplicationBase）：程序按它找数据库、Script、配置文件
         /// </summary>
         public static void SetProgramDir(string dir)

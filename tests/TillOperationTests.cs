@@ -483,19 +483,14 @@ namespace Calmebex.Tests
             // 30 秒公告轮询的一次：服务器的公告记到本地并弹出公告窗口
             Calmebex.AppUtils.NetWork.LocalStatusSwitch = Calmebex.Enums.NetWorkStatus.Online;
             Call(form, "timer1_Tick");
-            for (int i = 0; i < 1500 && !dialogs.Any(d => d.Contains("元旦促销通知")); i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
+            TestEnv.Pump(() => dialogs.Any(d => d.Contains("元旦促销通知")));
             Assert.Contains(dialogs, d => d.Contains("元旦促销通知"));
             Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT count(*) FROM SysGongGao")));
             Key("datadown");
             Assert.True(download);
             // 立即上传：保存完成的单据后后台线程把它传到服务器并标记已上传
             BillIndex sale = SaveSale(1, 3.5m, 0, 0);
-            for (int i = 0; i < 1500 && Convert.ToInt64(Scalar("SELECT isupload FROM PosSaleBillIndex WHERE BillCode=@p0", sale.BillCode)) == 0; i++)
-                System.Threading.Thread.Sleep(20);
+            TestEnv.Pump(() => Convert.ToInt64(Scalar("SELECT isupload FROM PosSaleBillIndex WHERE BillCode=@p0", sale.BillCode)) != 0);
             Assert.Equal(1L, Convert.ToInt64(server.Data.Scalar("SELECT count(*) FROM UploadBill WHERE billcode=@p0", sale.BillCode)));
         }
     }

@@ -88,20 +88,6 @@ namespace Calmebex.Tests
         }
 
         /// <summary>
-        /// 处理消息直到条件成立（读卡器在后台线程读卡，回调经 Invoke 回到界面线程）
-        /// </summary>
-        internal static void Pump(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(30);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Assert.True(done());
-        }
-
-        /// <summary>
         /// 模态框由定时器回答：answer 处理的窗体不关，其余提示框记下内容后关闭
         /// </summary>
         private void Answer(Form main, Func<Form, bool> answer)
@@ -270,7 +256,7 @@ namespace Calmebex.Tests
                 Assert.True(newId > 5, Shown());
                 Assert.Contains("会员卡保存成功！", Shown());
                 // 卡留在读卡器上：窗体的读卡随即读到新卡并显示
-                Pump(() => F<TextBox>(form, "txb_vipcardcode").Text == "V1001" && F<TextBox>(form, "txb_bname").ReadOnly);
+                TestEnv.Pump(() => F<TextBox>(form, "txb_vipcardcode").Text == "V1001" && F<TextBox>(form, "txb_bname").ReadOnly);
                 Assert.StartsWith("B13=" + BitConverter.ToString(Encoding.ASCII.GetBytes(newId.ToString())).Replace("-", ""), CardOnReader());
                 Dictionary<string, object> row = Server("SELECT * FROM VipCard WHERE VipCardID=@p0", newId);
                 Assert.Equal("2", row["VipCardTypeID"].ToString());
@@ -385,7 +371,7 @@ namespace Calmebex.Tests
                     F<TextBox>(form, "pwdconfirm").Text = confirm;
                     dialogs.Clear();
                     Click(form, "btnOk_Click");
-                    Pump(() => dialogs.Count > 0);
+                    TestEnv.Pump(() => dialogs.Count > 0);
                     Assert.Contains(message, Shown());
                 };
                 refused("12345678901", "12345678901", "密码长度不能超过10位！");
@@ -416,7 +402,7 @@ namespace Calmebex.Tests
                     Click(f, "btnOk_Click");
                     return true;
                 });
-                Pump(() => F<TextBox>(form, "txb_vipcardcode").Text == "V0001" && F<TextBox>(form, "txb_stypeid").Text == "总店");
+                TestEnv.Pump(() => F<TextBox>(form, "txb_vipcardcode").Text == "V0001" && F<TextBox>(form, "txb_stypeid").Text == "总店");
                 Assert.Equal("王芳", F<TextBox>(form, "txb_bname").Text);
                 TextBox money = F<TextBox>(form, "txb_ntotalmoney");
                 money.Text = "50";
@@ -425,7 +411,7 @@ namespace Calmebex.Tests
                 Call(form, "txb_nid_KeyDown", null, new KeyEventArgs(Keys.Return));
                 Assert.Equal("银行卡", F<TextBox>(form, "txb_nid").Text);
                 Click(form, "btnOk_Click");
-                Pump(() => Shown().Contains("充值成功！"));
+                TestEnv.Pump(() => Shown().Contains("充值成功！"));
                 Assert.Equal(550m, Convert.ToDecimal(Server("SELECT czYeMoney FROM VipCard WHERE VipCardID=1")["czYeMoney"]));
                 form.Close();
             }
@@ -448,7 +434,7 @@ namespace Calmebex.Tests
                     Click(f, "btnOk_Click");
                     return true;
                 });
-                Pump(() => F<TextBox>(form, "txb_Bname").Text == "赵敏");
+                TestEnv.Pump(() => F<TextBox>(form, "txb_Bname").Text == "赵敏");
                 TextBox cent = F<TextBox>(form, "txb_ChangeCent");
                 Func<string, string> money = c =>
                 {
@@ -460,7 +446,7 @@ namespace Calmebex.Tests
                 Assert.Equal("1.00", money("150"));
                 Assert.Equal("24.00", money("2500"));
                 Click(form, "btnOk_Click");
-                Pump(() => dialogs.Any(d => d.Contains("保存成功")));
+                TestEnv.Pump(() => dialogs.Any(d => d.Contains("保存成功")));
                 Dictionary<string, object> card = Server("SELECT totalCent, czYeMoney FROM VipCard WHERE VipCardID=2");
                 Assert.Equal("2500|1024", card["totalCent"] + "|" + Convert.ToDecimal(card["czYeMoney"]).ToString("0"));
             }
@@ -468,7 +454,7 @@ namespace Calmebex.Tests
             {
                 report.Show();
                 DataGridView grid = F<DataGridView>(report, "dgvBills");
-                Pump(() => grid.Rows.Count > 0);
+                TestEnv.Pump(() => grid.Rows.Count > 0);
                 Assert.Equal("V0002", grid.Rows[0].Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)).First(v => v == "V0002"));
                 report.Close();
             }
