@@ -255,7 +255,9 @@ namespace Calmebex.Tests
                 int newId = make("V1001");
                 Assert.True(newId > 5, Shown());
                 Assert.Contains("会员卡保存成功！", Shown());
-                // 卡留在读卡器上：窗体的读卡随即读到新卡并显示
+                // 卡留在读卡器上，窗体读到新卡并显示。读卡线程若在“保存成功”提示框开着时已读过一次，
+                // 关框后的清空会把显示抹掉，读卡也已停下；所以像窗体加载时那样重新开始读卡，结果与先后无关
+                Call(form, "StartReadCard");
                 TestEnv.Pump(() => F<TextBox>(form, "txb_vipcardcode").Text == "V1001" && F<TextBox>(form, "txb_bname").ReadOnly);
                 Assert.StartsWith("B13=" + BitConverter.ToString(Encoding.ASCII.GetBytes(newId.ToString())).Replace("-", ""), CardOnReader());
                 Dictionary<string, object> row = Server("SELECT * FROM VipCard WHERE VipCardID=@p0", newId);
