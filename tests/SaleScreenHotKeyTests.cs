@@ -182,10 +182,10 @@ namespace Calmebex.Tests
         }
 
         [Fact]
-        public void Rights_SupervisorOverride_AndMinimumDiscount()
+        public void Rights_SupervisorOverride()
         {
-            // 收银员 003 没有任何权限，最低折扣 0.8
-            UserInfo.SetLoginUser(new PosLoginUser { EId = 3, EtypeId = "00003", UserCode = "003", FullName = "李强", MaxPre = 0.8 });
+            // 收银员 003 没有任何权限
+            UserInfo.SetLoginUser(new PosLoginUser { EId = 3, EtypeId = "00003", UserCode = "003", FullName = "李强" });
             Limit.LimitString = new string('0', 3000);
             bool authorize = false;
             Open(f =>
@@ -203,13 +203,12 @@ namespace Calmebex.Tests
             Assert.Single(dialogs);
             Assert.Contains("授权", dialogs[0]);
             Assert.Equal(InputCodeType.InputCode, RetailVar.inputCodeType == InputCodeType.InputBarCode ? InputCodeType.InputCode : RetailVar.inputCodeType);
-            // 主管 001 授权后进入单项折扣；低于最低折扣 0.8 不能改
+            // 主管 001 授权后进入单项折扣
             authorize = true;
             Key("btnSingleDiscount");
             Assert.Equal(InputCodeType.InputRightBillSingleDiscount, RetailVar.inputCodeType);
             Type("70");
-            Eq(1m, 0, "discount");
-            Assert.Contains("最小折扣", Tip);
+            Eq(0.7m, 0, "discount");
             // 挂单权限没有时不挂单
             Key("btnHangBill");
             Assert.Equal("无权限进行挂单操作", Tip);

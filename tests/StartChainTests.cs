@@ -309,6 +309,43 @@ namespace Calmebex.Tests
         }
 
         [Fact]
+        public void SingleDiscountKeepsToTheLoggedInCashiersDownloadedMinimum()
+        {
+            Bind();
+            SeedTill();
+            Exec("INSERT INTO PosLoginUser(EID,FullName,UserCode,EtypeID,Lim,PassWord,SaleMinValue) VALUES(2,'张丽','002','00002',@p1,@p0,0.8)", AppUtil.GetMd5("123"), new string('1', 3000));
+            Exec("INSERT INTO Ptype(pid,usercode,fullname,name,EntryCode,deleted) VALUES(11,'1001','可乐','可乐','6901001',0)");
+            Exec("INSERT INTO PType_Units_Ext(pid,unitsid,UnitsName,rate,IsDefaultUnit,ratetype) VALUES(11,1,'瓶',1,1,0)");
+            Exec("INSERT INTO PType_Price(pid,retailprice) VALUES(11,3.5)");
+            NetWork.SystemNetWorkStatus = NetWorkStatus.Offline;
+            List<string> seen = new List<string>();
+            using (Login login = new Login(false))
+            {
+                foreach (string[] cashier in new[] { new[] { "001", "70" }, new[] { "002", "70", "90" } })
+                    LogInToRetail(login, cashier[0], "123", retail =>
+                    {
+                        RetailHotKey hotKey = Field<RetailHotKey>(retail, "hotKey");
+                        TextBox input = Field<TextBox>(retail, "txbInput");
+                        KeyDownField discountKey = RetailHotKey.ArryKey["btnSingleDiscount"].KeysDown;
+                        input.Text = "6901001";
+                        hotKey.KeyDown(retail, new KeyEventArgs(Keys.Return));
+                        foreach (string rate in cashier.Skip(1))
+                        {
+                            hotKey.KeyDown(retail, new KeyEventArgs((Keys)discountKey.Modifier | discountKey.KeyCode));
+                            input.Text = rate;
+                            hotKey.KeyDown(retail, new KeyEventArgs(Keys.Return));
+                            seen.Add(string.Format("{0} {1}: {2:0.##} {3}", cashier[0], rate, Convert.ToDecimal(Field<DataGridView>(retail, "dgvMain").Rows[0].Cells["discount"].Value), Field<Label>(retail, "lblTip").Text));
+                        }
+                        RetailVar.SetRetailCurrState(RetailState.ReLogin);
+                        retail.Close();
+                    });
+            }
+            Assert.StartsWith("001 70: 0.7", seen[0]);
+            Assert.Equal("002 70: 1 更改价格后，折扣小于了您的最小折扣值，不能更改！请确认后再试！", seen[1]);
+            Assert.StartsWith("002 90: 0.9", seen[2]);
+        }
+
+        [Fact]
         public void OnlineLoginOpensFullScreenSaleScreenAndReLoginReturnsToLogin()
         {
             Bind();

@@ -117,6 +117,14 @@ namespace Calmebex.PosBLL
         }
 
         /// <summary>
+        /// 收银员改价时允许的最小折扣（本机下载的收银员资料），0 表示不限制
+        /// </summary>
+        public static decimal GetSaleMinValue(string UserCode)
+        {
+            return loginService.GetSaleMinValue(UserCode);
+        }
+
+        /// <summary>
         /// 判断用户终端权限
         /// </summary>
         private static void CheckLimit(string UserCode, string database, Dictionary<string, string> LoginUser)

@@ -114,11 +114,11 @@ namespace Calmebex.PosBLL
         }
 
         /// <summary>
-        /// 操作员改价时允许的最小折扣（登录资料的 maxpre），0 表示不限制
+        /// 操作员改价时允许的最小折扣（下载的收银员资料 saleminvalue），0 表示不限制
         /// </summary>
         public static decimal SaleMinValue
         {
-            get { return (decimal)loginUser.MaxPre; }
+            get { return loginUser.SaleMinValue; }
         }
     }
 }

@@ -1,5 +1,5 @@
 -- posdata.s3db 本地业务库结构（SQLite）。程序目录下没有数据库时由 Calmebex.PosDAL.DBInitializer 执行本脚本建库。
--- 金额、数量：NUMERIC(24,10)；日期时间以 'yyyy-MM-dd HH:mm:ss' 文本保存。
+-- 金额、数量：NUMERIC(24,10)；商品物价表的价格：REAL（整数价格也存为小数，查询出的价格列不会成为整数列）；日期时间以 'yyyy-MM-dd HH:mm:ss' 文本保存。
 
 -- ===== 单据 =====
 CREATE TABLE PosSaleBillIndex (
@@ -256,7 +256,7 @@ CREATE TABLE PosSyncData (
 -- ===== 职员 =====
 CREATE TABLE PosLoginUser (
     EID INT, FullName VARCHAR(100), UserCode VARCHAR(100), EtypeID VARCHAR(100), Lim TEXT,
-    PassWord VARCHAR(100), MaxPre NUMERIC(24,10) NULL DEFAULT(0)
+    PassWord VARCHAR(100), MaxPre NUMERIC(24,10) NULL DEFAULT(0), SaleMinValue NUMERIC(24,10) NULL DEFAULT(0)
 );
 CREATE TABLE PosSaleEmployee (
     EID INT, Etypeid VARCHAR(50), FullName VARCHAR(50), UserCode VARCHAR(50) COLLATE NOCASE
@@ -279,19 +279,19 @@ CREATE TABLE PType_EntryCode (
     ptypeid VARCHAR(100), EntryCode VARCHAR(100), UnitsID INT
 );
 CREATE TABLE PType_Price (
-    pid INT, retailprice NUMERIC(24,10) DEFAULT 0, recamgstypebuyprice NUMERIC(24,10) DEFAULT(0),
-    lowsaleprice NUMERIC(24,10) DEFAULT 0, topsaleprice NUMERIC(24,10) DEFAULT 0,
-    presaleprice1 NUMERIC(24,10) DEFAULT 0, presaleprice2 NUMERIC(24,10) DEFAULT 0, presaleprice3 NUMERIC(24,10) DEFAULT 0,
-    presaleprice4 NUMERIC(24,10) DEFAULT 0, presaleprice5 NUMERIC(24,10) DEFAULT 0, presaleprice6 NUMERIC(24,10) DEFAULT 0,
-    presaleprice7 NUMERIC(24,10) DEFAULT 0, presaleprice8 NUMERIC(24,10) DEFAULT 0, presaleprice9 NUMERIC(24,10) DEFAULT 0,
-    presaleprice10 NUMERIC(24,10) DEFAULT 0
+    pid INT, retailprice REAL DEFAULT 0, recamgstypebuyprice REAL DEFAULT(0),
+    lowsaleprice REAL DEFAULT 0, topsaleprice REAL DEFAULT 0,
+    presaleprice1 REAL DEFAULT 0, presaleprice2 REAL DEFAULT 0, presaleprice3 REAL DEFAULT 0,
+    presaleprice4 REAL DEFAULT 0, presaleprice5 REAL DEFAULT 0, presaleprice6 REAL DEFAULT 0,
+    presaleprice7 REAL DEFAULT 0, presaleprice8 REAL DEFAULT 0, presaleprice9 REAL DEFAULT 0,
+    presaleprice10 REAL DEFAULT 0
 );
 CREATE TABLE Ptype_STypePrice (
-    pid INT, retailprice NUMERIC(24,10) DEFAULT 0, lowsaleprice NUMERIC(24,10) DEFAULT 0, topsaleprice NUMERIC(24,10) DEFAULT 0,
-    presaleprice1 NUMERIC(24,10) DEFAULT 0, presaleprice2 NUMERIC(24,10) DEFAULT 0, presaleprice3 NUMERIC(24,10) DEFAULT 0,
-    presaleprice4 NUMERIC(24,10) DEFAULT 0, presaleprice5 NUMERIC(24,10) DEFAULT 0, presaleprice6 NUMERIC(24,10) DEFAULT 0,
-    presaleprice7 NUMERIC(24,10) DEFAULT 0, presaleprice8 NUMERIC(24,10) DEFAULT 0, presaleprice9 NUMERIC(24,10) DEFAULT 0,
-    presaleprice10 NUMERIC(24,10) DEFAULT 0, RecPrice NUMERIC(24,10) DEFAULT(0), UnitID INT DEFAULT(0)
+    pid INT, retailprice REAL DEFAULT 0, lowsaleprice REAL DEFAULT 0, topsaleprice REAL DEFAULT 0,
+    presaleprice1 REAL DEFAULT 0, presaleprice2 REAL DEFAULT 0, presaleprice3 REAL DEFAULT 0,
+    presaleprice4 REAL DEFAULT 0, presaleprice5 REAL DEFAULT 0, presaleprice6 REAL DEFAULT 0,
+    presaleprice7 REAL DEFAULT 0, presaleprice8 REAL DEFAULT 0, presaleprice9 REAL DEFAULT 0,
+    presaleprice10 REAL DEFAULT 0, RecPrice REAL DEFAULT(0), UnitID INT DEFAULT(0)
 );
 CREATE INDEX ptypeSy on PType_STypePrice (PID);
 CREATE TABLE PType_Picture (pid INT, imgfilename VARCHAR(100), updatetime DATETIME NOT NULL);

@@ -106,5 +106,9 @@ namespace Calmebex.PosModel
             get { return maxPre; }
             set { maxPre = value; }
         }
+        /// <summary>
+        /// 改价时允许的最小折扣（下载的收银员资料 saleminvalue），0 表示不限制
+        /// </summary>
+        public decimal SaleMinValue { get; set; }
     }
 }

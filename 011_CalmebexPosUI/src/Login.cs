@@ -148,7 +148,8 @@ namespace Calmebex.PosUI
                 PassWord = user["PassWord"],
                 DataBase = MasterFormManager.DataBase,
                 LoginTime = DateTime.Now,
-                MaxPre = maxPre
+                MaxPre = maxPre,
+                SaleMinValue = LoginUserManager.GetSaleMinValue(user["UserCode"])
             });
             Limit.LimitString = user["Lim"];
             Log.Info("应用程序日志：收银员登录 " + user["UserCode"]);

@@ -64,7 +64,7 @@ CREATE TABLE PosFlowNoPrefix (
 );
 CREATE TABLE LoginUser (
     EID INT, FullName VARCHAR(100), UserCode VARCHAR(100), EtypeID VARCHAR(100), Lim TEXT,
-    PassWord VARCHAR(100), MaxPre NUMERIC(24,10) NULL DEFAULT(0)
+    PassWord VARCHAR(100), MaxPre NUMERIC(24,10) NULL DEFAULT(0), SaleMinValue NUMERIC(24,10) NULL DEFAULT(0)
 );
 CREATE TABLE Employee (
     EID INT, Etypeid VARCHAR(50), FullName VARCHAR(50), UserCode VARCHAR(50) COLLATE NOCASE
@@ -236,12 +236,12 @@ INSERT INTO DigitConfiguration VALUES(1,'qty','数量',4,0),(2,'price','单价',
     (5,'tax','税率',2,0),(6,'exchangerate','汇率',4,0),(7,'percentage','百分比',2,0),(8,'translaterate','换算率',4,0);
 INSERT INTO PosFlowNoConfig(ID, PosCode, IsDiy, FlowNoLen, SplitSign, FlowNoStartVal) VALUES(1, '001', 0, 4, '-', 1), (2, '002', 0, 4, '-', 1);
 
--- ===== 职员、收银员（密码：001/002 为 123，003 为 456；权限串 6000 位（支付等权限在 0x1005 以后），003 的第 2633 位为 0；抹零限额 001 为 1 元） =====
+-- ===== 职员、收银员（密码：001/002 为 123，003 为 456；权限串 6000 位（支付等权限在 0x1005 以后），003 的第 2633 位为 0；抹零限额 001 为 1 元；最小折扣 001 不限，002 为 0.8） =====
 INSERT INTO Employee VALUES(1, '00001', '管理员', '001'), (2, '00002', '张丽', '002'), (3, '00003', '李强', '003'), (4, '00004', '王磊', '004');
-INSERT INTO LoginUser(EID, FullName, UserCode, EtypeID, Lim, PassWord, MaxPre) VALUES
-    (1, '管理员', '001', '00001', replace(hex(zeroblob(3000)), '0', '1'), '202cb962ac59075b964b07152d234b70', 1),
-    (2, '张丽', '002', '00002', replace(hex(zeroblob(3000)), '0', '1'), '202cb962ac59075b964b07152d234b70', 0.2),
-    (3, '李强', '003', '00003', substr(replace(hex(zeroblob(3000)), '0', '1'), 1, 2632) || '0' || substr(replace(hex(zeroblob(3000)), '0', '1'), 2634), '250cf8b51c773f3f8dc8b4be867a9a02', 0.1);
+INSERT INTO LoginUser(EID, FullName, UserCode, EtypeID, Lim, PassWord, MaxPre, SaleMinValue) VALUES
+    (1, '管理员', '001', '00001', replace(hex(zeroblob(3000)), '0', '1'), '202cb962ac59075b964b07152d234b70', 1, 0),
+    (2, '张丽', '002', '00002', replace(hex(zeroblob(3000)), '0', '1'), '202cb962ac59075b964b07152d234b70', 0.2, 0.8),
+    (3, '李强', '003', '00003', substr(replace(hex(zeroblob(3000)), '0', '1'), 1, 2632) || '0' || substr(replace(hex(zeroblob(3000)), '0', '1'), 2634), '250cf8b51c773f3f8dc8b4be867a9a02', 0.1, 0);
 
 -- ===== 商品：编号、名称、规格、类别、单位、条码、零售价、大单位、换算率、序列号/批号/称重 =====
 CREATE TEMP TABLE g (pid INT, name VARCHAR(100), standard VARCHAR(50), parent VARCHAR(50), unit VARCHAR(10), barcode VARCHAR(20), price NUMERIC, box VARCHAR(10), boxrate INT, ifserial INT, ifgoodsnum INT, scale INT);

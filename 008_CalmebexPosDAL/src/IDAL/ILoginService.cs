@@ -10,6 +10,8 @@ namespace Calmebex.PosDAL.IDAL
         //登录
         DataTable Login(string UserCode, string PassWord);
 
+        decimal GetSaleMinValue(string UserCode);
+
         bool CheckNotSelfDarftBill(string Eid);
 
         void DeleteDraftBill();

@@ -33,6 +33,19 @@ namespace Calmebex.PosDAL.Sqllit
         }
 
         /// <summary>
+        /// 本机下载的收银员最小折扣（saleminvalue），没有时为 0
+        /// </summary>
+        public decimal GetSaleMinValue(string UserCode)
+        {
+            using (DBHelper db = new DBHelper(Settings.DbConnectionString))
+            {
+                db.AddParameter("@UserCode", UserCode);
+                DataRow row = db.ExecuteFirstRowSQL("SELECT ifnull(saleminvalue,0) FROM PosLoginUser WHERE UserCode=@UserCode");
+                return row == null ? 0 : Convert.ToDecimal(row[0]);
+            }
+        }
+
+        /// <summary>
         /// 是否存在其他收银员的挂单
         /// </summary>
         public bool CheckNotSelfDarftBill(string Eid)

@@ -6,7 +6,7 @@ namespace ZalneVio.Controls
     /// <summary>
     /// 热键设置按钮：选中后按下一个键（可带 Ctrl/Alt/Shift），Text 显示该键（如 Ctrl+Q），Tag 存该键连同修饰键的 KeyCode 字符串。
     /// 该键已被同一容器中的其他热键按钮使用时不设置，在 MsgLabel 上提示。
-    /// Tab（切换选中项）、回车（保存）和单独的 Ctrl/Shift/Alt 不作为热键。
+    /// Tab（切换选中项）、回车（保存）、Esc（关闭窗口）和单独的 Ctrl/Shift/Alt 不作为热键。
     /// </summary>
     [ToolboxBitmap(typeof(Button))]
     public class ButtonHot : Button
@@ -51,7 +51,7 @@ namespace ZalneVio.Controls
         protected override bool IsInputKey(Keys keyData)
         {
             Keys key = keyData & Keys.KeyCode;
-            if (key == Keys.Tab || key == Keys.Return)
+            if (key == Keys.Tab || key == Keys.Return || key == Keys.Escape)
                 return base.IsInputKey(keyData);
             // 方向键、空格等也作为热键接收
             return true;
@@ -73,7 +73,7 @@ namespace ZalneVio.Controls
         public bool SetHotKey(Keys key)
         {
             Keys code = key & Keys.KeyCode;
-            if (code == Keys.None || code == Keys.Tab || code == Keys.Return
+            if (code == Keys.None || code == Keys.Tab || code == Keys.Return || code == Keys.Escape
                 || code == Keys.ControlKey || code == Keys.ShiftKey || code == Keys.Menu
                 || code == Keys.LControlKey || code == Keys.RControlKey
                 || code == Keys.LShiftKey || code == Keys.RShiftKey
