@@ -14,7 +14,7 @@ namespace SQLGenerator.table
         #region IUpdateTable 成员
 
         /// <summary>
-        /// Adds MaxPre to PosloginUser when it is missing; the table must already exist.
+        /// Adds MaxPre and SaleMinValue to PosloginUser when they are missing; the table must already exist.
         /// </summary>
         public void GetUpdateSql(StringBuilder stringBuilder, DBHelper db)
         {
@@ -26,6 +26,8 @@ namespace SQLGenerator.table
                 // Existing rows receive 0 through the default.
                 stringBuilder.Append(" ALTER TABLE PosloginUser ADD MaxPre numeric(24, 10)  NULL DEFAULT(0); ");
             }
+            if (!dt.Columns.Contains("SaleMinValue"))
+                stringBuilder.Append(" ALTER TABLE PosloginUser ADD SaleMinValue numeric(24, 10)  NULL DEFAULT(0); ");
         }
 
         #endregion
