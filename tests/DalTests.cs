@@ -40,7 +40,7 @@ namespace Calmebex.Tests
             Directory.CreateDirectory(Path.Combine(programDir, "Script"));
             foreach (string file in Directory.GetFiles(Path.Combine(originalBase, "Script"), "*.sql"))
                 File.Copy(file, Path.Combine(programDir, "Script", Path.GetFileName(file)));
-            SetProgramDir(programDir + Path.DirectorySeparatorChar);
+            TestEnv.SetProgramDir(programDir + Path.DirectorySeparatorChar);
             TestEnv.Reset(programDir);
 
             DBInitializer.EnsureDatabases();
@@ -54,25 +54,9 @@ namespace Calmebex.Tests
 
         public void Dispose()
         {
-            ResetCaches();
-            SetProgramDir(originalBase);
-            try { Directory.Delete(programDir, true); } catch (IOException) { }
-        }
-
-        private static void SetProgramDir(string dir)
-        {
-            PropertyInfo setupProperty = typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.NonPublic | BindingFlags.Instance);
-            AppDomainSetup setup = setupProperty != null
-                ? (AppDomainSetup)setupProperty.GetValue(AppDomain.CurrentDomain, null)
-                : AppDomain.CurrentDomain.SetupInformation;
-            setup.ApplicationBase = dir;
-        }
-
-        private static void ResetCaches()
-        {
             TestEnv.ClearCaches();
-            new CacheUtils<int>(() => 0, "DalTests").InvalidateAllCache();
-            CacheList.InvalidateAllCache();
+            TestEnv.SetProgramDir(originalBase);
+            try { Directory.Delete(programDir, true); } catch (IOException) { }
         }
 
         private static DataTable Exec(string sql, params object[] values)
@@ -171,7 +155,7 @@ namespace Calmebex.Tests
         {
             Exec("INSERT INTO PosFlowNoConfig(ID,PosCode,IsDiy,FlowNoLen,SplitSign,FlowNoStartVal) VALUES(7,'P01',1,4,'-',5)");
             Exec("INSERT INTO PosFlowNoPrefix(FlowNoConfigID,PrefixCode,PrefixType,PrefixLen,PrefixVal,IsEnabled) VALUES('7',1,2,2,'AB',1),('7',2,0,3,'',1),('7',3,2,2,'ZZ',0)");
-            ResetCaches();
+            TestEnv.ClearCaches();
 
             Assert.Equal("AB-P01-", PosFlowNoConfig.GetPrefix());
             Assert.Equal("AB-P01-0005", PosFlowNoConfig.GetPosFlowNo());

@@ -393,7 +393,7 @@ namespace Calmebex.Tests
             // 价格表 1 的价格优先于门店物价
             U.Exec("INSERT INTO PriceDetail(PriceBillIndexID,pid,price,UnitId) VALUES(1,11,3.2,1)");
             U.Exec("UPDATE PosConfigInfo SET pricebillindexid=1");
-            env.GetType().GetMethod("ResetCaches", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+            TestEnv.ClearCaches();
             Type("6901001");
             Eq(3.2m, 1, "price");
             // 顶级策略：价格规则（可叠加会员折扣）+ 服务器上金卡（类型2）对青岛啤酒的 0.85 折
@@ -403,7 +403,7 @@ namespace Calmebex.Tests
             U.Exec("INSERT INTO PriceRulePriority_P VALUES(1,9,1)");
             U.Exec("INSERT INTO PriceBillIndex VALUES(2,'啤酒价')");
             U.Exec("INSERT INTO PriceDetail(PriceBillIndexID,pid,price,discount,discountprice) VALUES(2,22,5,1,5)");
-            env.GetType().GetMethod("ResetCaches", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+            TestEnv.ClearCaches();
             RetailVar.VipCardTypeId = 2;
             Type("6901035603041");
             NoDialogs();
@@ -596,7 +596,7 @@ namespace Calmebex.Tests
             // 批次成本：录入批号商品时从服务器取批次，选第二批
             U.Exec("UPDATE PosConfigInfo SET permitshowbatchno=1");
             U.Exec("UPDATE Sysdata SET subvalue='1' WHERE subname='costing'");
-            env.GetType().GetMethod("ResetCaches", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+            TestEnv.ClearCaches();
             form.ClearInputText();
             Type("6907992500133");
             NoDialogs();
@@ -604,7 +604,7 @@ namespace Calmebex.Tests
             // 不按批次核算、启用批号时：选批号（第一批）
             U.Exec("UPDATE Sysdata SET subvalue='0' WHERE subname='costing'");
             U.Exec("INSERT INTO Sysdata(subname,subvalue) VALUES('ifusegoodsnumber','1')");
-            env.GetType().GetMethod("ResetCaches", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+            TestEnv.ClearCaches();
             Type("6907992500133");
             NoDialogs();
             Assert.Equal("B20261101", grid.Rows[2].Cells["goodsnumber"].Value);

@@ -46,7 +46,7 @@ namespace Calmebex.Tests
             Directory.CreateDirectory(Path.Combine(programDir, "Script"));
             foreach (string file in Directory.GetFiles(Path.Combine(originalBase, "Script"), "*.sql"))
                 File.Copy(file, Path.Combine(programDir, "Script", Path.GetFileName(file)));
-            SetProgramDir(programDir + Path.DirectorySeparatorChar);
+            TestEnv.SetProgramDir(programDir + Path.DirectorySeparatorChar);
             TestEnv.Reset(programDir);
             ResetCaches();
             DBInitializer.EnsureDatabases();
@@ -65,24 +65,13 @@ namespace Calmebex.Tests
             RetailVar.SetRetailCurrState(oldState);
             NetWork.SystemNetWorkStatus = oldStatus;
             ResetCaches();
-            SetProgramDir(originalBase);
+            TestEnv.SetProgramDir(originalBase);
             try { Directory.Delete(programDir, true); } catch (IOException) { }
-        }
-
-        private static void SetProgramDir(string dir)
-        {
-            PropertyInfo setupProperty = typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.NonPublic | BindingFlags.Instance);
-            AppDomainSetup setup = setupProperty != null
-                ? (AppDomainSetup)setupProperty.GetValue(AppDomain.CurrentDomain, null)
-                : AppDomain.CurrentDomain.SetupInformation;
-            setup.ApplicationBase = dir;
         }
 
         private static void ResetCaches()
         {
             TestEnv.ClearCaches();
-            new CacheUtils<int>(() => 0, "StartChainTests").InvalidateAllCache();
-            CacheList.InvalidateAllCache();
             MasterFormManager.CurrentLedger = null;
         }
 

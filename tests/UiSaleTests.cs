@@ -44,7 +44,7 @@ namespace Calmebex.Tests
             Directory.CreateDirectory(Path.Combine(programDir, "Script"));
             foreach (string file in Directory.GetFiles(Path.Combine(originalBase, "Script"), "*.sql"))
                 File.Copy(file, Path.Combine(programDir, "Script", Path.GetFileName(file)));
-            SetProgramDir(programDir + Path.DirectorySeparatorChar);
+            TestEnv.SetProgramDir(programDir + Path.DirectorySeparatorChar);
             Directory.SetCurrentDirectory(programDir);
             TestEnv.Reset(programDir);
 
@@ -68,9 +68,9 @@ namespace Calmebex.Tests
                 Calmebex.AppUtils.NetWork.SystemNetWorkStatus = oldNetWork;
             }
             UserInfo.Clear();
-            ResetCaches();
+            TestEnv.ClearCaches();
             Directory.SetCurrentDirectory(originalBase);
-            SetProgramDir(originalBase);
+            TestEnv.SetProgramDir(originalBase);
             try { Directory.Delete(programDir, true); } catch (IOException) { }
         }
 
@@ -86,22 +86,6 @@ namespace Calmebex.Tests
             MasterFormManager.CurrentLedger = new PosZTInfoModel { WebServiceUrl = server.Url, ServerDbName = "CalmebexDemo", PosId = 1, KID = 1, BranchCode = "01" };
             Calmebex.AppUtils.Settings.ServiceUrl = server.Url;
             return server;
-        }
-
-        private static void SetProgramDir(string dir)
-        {
-            PropertyInfo setupProperty = typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.NonPublic | BindingFlags.Instance);
-            AppDomainSetup setup = setupProperty != null
-                ? (AppDomainSetup)setupProperty.GetValue(AppDomain.CurrentDomain, null)
-                : AppDomain.CurrentDomain.SetupInformation;
-            setup.ApplicationBase = dir;
-        }
-
-        private static void ResetCaches()
-        {
-            TestEnv.ClearCaches();
-            new Calmebex.AppUtils.CacheUtils<int>(() => 0, "UiSaleTests").InvalidateAllCache();
-            Calmebex.AppUtils.CacheList.InvalidateAllCache();
         }
 
         internal static DataTable Exec(string sql, params object[] values)

@@ -36,33 +36,17 @@ namespace Calmebex.Tests
             Directory.CreateDirectory(Path.Combine(programDir, "Script"));
             foreach (string file in Directory.GetFiles(Path.Combine(originalBase, "Script"), "*.sql"))
                 File.Copy(file, Path.Combine(programDir, "Script", Path.GetFileName(file)));
-            SetProgramDir(programDir + Path.DirectorySeparatorChar);
+            TestEnv.SetProgramDir(programDir + Path.DirectorySeparatorChar);
             TestEnv.Reset(programDir);
             DBInitializer.EnsureDatabases();
         }
 
         public void Dispose()
         {
-            ResetCaches();
-            NetWork.SystemNetWorkStatus = NetWorkStatus.Online;
-            SetProgramDir(originalBase);
-            try { Directory.Delete(programDir, true); } catch (IOException) { }
-        }
-
-        private static void SetProgramDir(string dir)
-        {
-            PropertyInfo setupProperty = typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.NonPublic | BindingFlags.Instance);
-            AppDomainSetup setup = setupProperty != null
-                ? (AppDomainSetup)setupProperty.GetValue(AppDomain.CurrentDomain, null)
-                : AppDomain.CurrentDomain.SetupInformation;
-            setup.ApplicationBase = dir;
-        }
-
-        private static void ResetCaches()
-        {
             TestEnv.ClearCaches();
-            new CacheUtils<int>(() => 0, "UiStartTests").InvalidateAllCache();
-            CacheList.InvalidateAllCache();
+            NetWork.SystemNetWorkStatus = NetWorkStatus.Online;
+            TestEnv.SetProgramDir(originalBase);
+            try { Directory.Delete(programDir, true); } catch (IOException) { }
         }
 
         private static DataTable Exec(string sql, params object[] values)
