@@ -354,7 +354,7 @@ namespace Calmebex.AppUtils
                 DataRow dr = dt.NewRow();
                 foreach (PropertyInfo info in t.GetProperties())
                 {
-                    dr[info.Name] = info.GetValue(model, null);
+                    dr[info.Name] = info.GetValue(model, null) ?? DBNull.Value;
                 }
                 dt.Rows.Add(dr);
             }
@@ -377,7 +377,7 @@ namespace Calmebex.AppUtils
             foreach (PropertyInfo item in objType.GetProperties())
             {
                 //创建数据表中的列
-                dt.Columns.Add(new DataColumn(item.Name, item.PropertyType));
+                dt.Columns.Add(new DataColumn(item.Name, Nullable.GetUnderlyingType(item.PropertyType) ?? item.PropertyType));
             }
             return dt;
         }
@@ -400,8 +400,9 @@ namespace Calmebex.AppUtils
                     if (dt.Columns.Contains(p.Name))
                     {
                         object obj = dr[p.Name];
+                        Type ft = Nullable.GetUnderlyingType(p.FieldType) ?? p.FieldType;
                         if (!(obj == DBNull.Value))
-                            p.SetValue(model, Convert.ChangeType(obj, p.FieldType));
+                            p.SetValue(model, ft.IsEnum ? Enum.ToObject(ft, obj) : Convert.ChangeType(obj, ft));
                     }
                 }
                 modelList.Add(model);
