@@ -4,7 +4,7 @@ using System.Text;
 using Calmebex.DBUtility;
 namespace SQLGenerator.MasterTable
 {
-    class PosVersionData : IUpdateMasterTable
+    public class PosVersionData : IUpdateMasterTable
     {
 
         public void GetUpdateSql(StringBuilder stringBuilder, DBHelper db)
