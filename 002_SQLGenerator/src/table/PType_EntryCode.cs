@@ -17,7 +17,7 @@ namespace SQLGenerator.table
 
         public void GetUpdateSql(StringBuilder stringBuilder, DBHelper db)
         {
-            string sqlSqlite=" select count(1) as tableexists from sqlite_master where type='table' and name='PType_EntryCode'  ";
+            string sqlSqlite=" select count(1) as tableexists from sqlite_master where type='table' and name='PType_EntryCode' COLLATE NOCASE  ";
             DataTable dt = db.ExecuteSQL(sqlSqlite);
             // count(1) gives one row, so Rows[0] always exists.
             if (Convert.ToInt32(dt.Rows[0]["tableexists"]) == 0)
