@@ -298,7 +298,7 @@ namespace GarveTo.Class
                     if (st != 0)
                         return "wrong@读写卡设备初始化失败！(本功能只适用于读写卡)@@";
 
-                    byte[] databuff = System.Text.Encoding.Default.GetBytes(VipCode);
+                    byte[] databuff = System.Text.Encoding.Default.GetBytes(GetString(VipCode));
                     // Writes starting at card address 32, the same offset GetRDVipInfo reads. The
                     // length is the encoded byte count, and nothing limits it to 16.
                     st = RDNewClass.swr_4442(CardInit, 32, Int16.Parse(databuff.Length.ToString()), databuff);
