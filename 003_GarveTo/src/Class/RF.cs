@@ -467,8 +467,8 @@ namespace GarveTo.Class
                     byte[] databyte = System.Text.Encoding.Default.GetBytes(data.Trim());
                     byte[] Hexbyte = new byte[databyte.Length];
                     common.a_hex(databyte, Hexbyte, databyte.Length);
-                    // Writes the default-code-page bytes of the trimmed code, unpadded.
-                    st = mifareone.rf_write(CardInit, sector * 4 + 1, databyte);
+                    // Writes the default-code-page bytes of the trimmed code, padded with spaces to 16.
+                    st = mifareone.rf_write(CardInit, sector * 4 + 1, System.Text.Encoding.Default.GetBytes(GetString(data.Trim())));
                     // Beeps for 10, and only after a successful write.
                     if (st == 0) common.rf_beep(CardInit, 10);
                     else return "wrong@读写卡设备初始化失败！(本功能只适用于读写卡)@@";
