@@ -241,11 +241,13 @@ namespace GarveTo.Class
                                 RF330Class.rf_exit(CardInit);//退出
                                 return "wrong@读写卡设备写入失败数据必须为十六进制数！(本功能只适用于读写卡)@@";//初始化失败
                             }
-                            byte[] databyte = System.Text.Encoding.Default.GetBytes(data);
-                            byte[] Hexbyte = new byte[databyte.Length];
-                            RF330Class.a_hex(databyte, Hexbyte, databyte.Length);
+                            byte[] srcbyte = System.Text.Encoding.Default.GetBytes(data);
+                            byte[] databyte = new byte[16];
+                            Array.Copy(srcbyte, databyte, Math.Min(srcbyte.Length, 16));
+                            byte[] Hexbyte = new byte[srcbyte.Length];
+                            RF330Class.a_hex(srcbyte, Hexbyte, srcbyte.Length);
 
-                            // Writes the default-code-page bytes of VipCode, unpadded, into block
+                            // Writes the default-code-page bytes of VipCode, zero-padded or cut to 16, into block
                             // sec * 4 + 1, the block GetRF330VipInfo reads.
                             st = RF330Class.rf_write(CardInit, sec * 4 + 1, databyte);
                             if (st == 0)
