@@ -406,6 +406,7 @@ namespace Calmebex.Tests
             // DIBAL 收到 "$" 后回答重量；大华 DF 连续发三位隐含小数的整数；TCS15 发 "=" 后倒序的数字
             Assert.Equal("1.278", ReadSerialScale(ElecScaleType.DIBAL, "$", "1.278\r\n"));
             Assert.Equal("1.278", ReadSerialScale(ElecScaleType.DF, null, "1278\n\r"));
+            Assert.Equal("0.000", ReadSerialScale(ElecScaleType.DF, null, "0\n\r"));
             Assert.Equal("1.278", ReadSerialScale(ElecScaleType.TCS15, null, "=872.1"));
             Assert.Equal("", ReadSerialScale(ElecScaleType.DF, null, "12a8\n\r"));
         }

@@ -273,9 +273,9 @@ namespace Calmebex.Peripheral
         
         public string DF_GetWeight()
         {
-            // Each call attaches one more handler to the port, and isReadComplete is never reset,
-            // so after the first completed read the loop below is skipped and the cached commData
-            // is returned.
+            // Each call attaches one more handler to the port, and isReadComplete is cleared first
+            // so that the loop below waits for a new reading.
+            isReadComplete = false;
             serialPort.DataReceived += new SerialDataReceivedEventHandler(serialPort_DataReceived);
             DateTime dtBefor = DateTime.Now;
             // Polls every 50 ms for about one second; on timeout the port is closed and whatever
@@ -294,6 +294,7 @@ namespace Calmebex.Peripheral
         
         public string DiBal_GetWeight()
         {
+            isReadComplete = false;
             serialPort.DataReceived += new SerialDataReceivedEventHandler(ComReceiveDataEvent);
             // "$" is written as the request for a weight; this scale answers only after that
             // request, unlike the DF and TCS15 scales, which are only listened to.
@@ -318,6 +319,7 @@ namespace Calmebex.Peripheral
 
         public string JianYu_GetWeight()
         {
+            isReadComplete = false;
             serialPort.DataReceived += new SerialDataReceivedEventHandler(JYserialPort_DataReceived);
             DateTime dtBefor = DateTime.Now;
             while (!isReadComplete)
@@ -383,9 +385,11 @@ namespace Calmebex.Peripheral
             byte[] readBuffer = new byte[count];
             serialPort.Read(readBuffer, 0, count);
             String str = System.Text.Encoding.Default.GetString(readBuffer,0,count);
-            // The frame is split on "\n\r" in that order; if the buffer holds only separators, the
-            // array is empty and indexing it throws.
+            // The frame is split on "\n\r" in that order; a buffer holding only separators is
+            // ignored.
             string[] splitStr = str.Split(new string[] { "\n\r" }, StringSplitOptions.RemoveEmptyEntries);
+            if (splitStr.Length == 0)
+                return;
             splitStr[0] = splitStr[0].Trim(new char[]{' '});
 
             //正则匹配数字
@@ -393,9 +397,10 @@ namespace Calmebex.Peripheral
             if (isInteger)
             {
                 // The scale sends an integer with three implied decimals, so "1278" becomes
-                // "1.278". A reading shorter than three digits makes Insert throw, and the
-                // caller's catch turns that into an empty result.
-                commData = splitStr[0].Insert(splitStr[0].Length - 3, ".");
+                // "1.278". A reading shorter than four digits is padded with leading zeros, so
+                // "0" becomes "0.000".
+                string digits = splitStr[0].PadLeft(4, '0');
+                commData = digits.Insert(digits.Length - 3, ".");
             }
             else
             {
