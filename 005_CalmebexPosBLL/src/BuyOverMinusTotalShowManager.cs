@@ -71,6 +71,8 @@ namespace Calmebex.PosBLL
                                         break;
                                     }
                                 }
+                                details["flag"] = ">=";
+                                break;
                             }
                         }
                         else if (totalMoney >= System.Convert.ToDecimal(details["buytotal"]))
