@@ -14,6 +14,8 @@ namespace Calmebex.PosBLL
     public class DayBanalcesManager
     {
         private static IDayBanalces dayBanalces = AbstractDALFactory<IDayBanalces>.ChooseFactory();
+        private static DateTime isEndOfDayTime;
+        private static DateTime maxBillIsOfDayTime;
         /// <summary>
         /// 判断截至某个时间是否进行了日结。
         /// </summary>
@@ -50,15 +52,18 @@ namespace Calmebex.PosBLL
         /// <returns></returns>
         public static bool GetIsEndOfDay(DateTime time)
         {
-            // The result is cached for 43200 seconds (12 hours) under one key, so later calls with
-            // a different time get the first answer until it expires.
+            // The result is cached for 43200 seconds (12 hours) under one key and is reused only
+            // for the same day; other days are computed directly.
             CacheValueField cache = CacheList.GetCache(CacheKey.DayBanalces_DayBanalcesFunction, DateTime.Now, delegate()
             {
                 CacheValueField result = new CacheValueField();
+                isEndOfDayTime = time;
                 result.Value = new DayBanalcesManager().IsEndofDay(time);
                 CacheList.AddCache<bool>(CacheKey.DayBanalces_DayBanalcesFunction, 43200, (bool)result.Value);
                 return result;
             });
+            if (isEndOfDayTime.Date != time.Date)
+                return new DayBanalcesManager().IsEndofDay(time);
             return (bool)cache.Value;
         }
         /// <summary>
@@ -74,11 +79,17 @@ namespace Calmebex.PosBLL
             {
                 CacheValueField result = new CacheValueField();
                 object maxdate=null;
+                maxBillIsOfDayTime = time;
                 // Any non-zero count counts as already closed for the day.
                 result.Value = new DayBanalcesManager().GetLastDateIsOfDay(time,ref maxdate) != 0;
                 CacheList.AddCache<bool>(CacheKey.DayBanalces_MaxBillIsOfDay, 43200, (bool)result.Value);
                 return result;
             });
+            if (maxBillIsOfDayTime.Date != time.Date)
+            {
+                object freshMaxdate = null;
+                return new DayBanalcesManager().GetLastDateIsOfDay(time, ref freshMaxdate) != 0;
+            }
             return (bool)cache.Value;
 
         }
