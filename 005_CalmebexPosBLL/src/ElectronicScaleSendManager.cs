@@ -153,7 +153,7 @@ namespace Calmebex.PosBLL
                     strInt.Append("00");
                     string priceStr = strInt.ToString();
                     //价格不能大于6位
-                    if (priceStr.Length < PLU_PRICE_LEN)
+                    if (priceStr.Length <= PLU_PRICE_LEN)
                     {
                         priceStr = priceStr.PadLeft(PLU_PRICE_LEN, '0');
                         strBuild.Append(priceStr);
@@ -172,11 +172,11 @@ namespace Calmebex.PosBLL
                 else//是浮点型
                 {
                     // For example, 12.5 becomes "12" + "50" = "1250" and then "001250". The length
-                    // must stay below 6, so the largest price is 9999.99.
+                    // must not exceed 6, so the largest price is 9999.99.
                     string priceStr = price.ToString().Substring(0, price.ToString().IndexOf('.'));//取整数部分
                     priceStr += price.ToString().Substring(price.ToString().IndexOf('.') + 1).PadRight(2, '0');//再填这取小数点的后2位
                     //价格不能大于6位
-                    if (priceStr.Length < PLU_PRICE_LEN)
+                    if (priceStr.Length <= PLU_PRICE_LEN)
                     {
                         strBuild.Append(priceStr.PadLeft(PLU_PRICE_LEN, '0'));
                     }
