@@ -330,8 +330,8 @@ namespace Calmebex.PosBLL
             keyDownField.DisplayKey = GetDisplayKey(e.KeyCode);
             if (keyDownField.Modifier == 0)
             {
-                HotKeyMethod method;
-                NoKeyPress = methodList.TryGetValue(keyDownField, out method);
+                HotKeyMethod method = null;
+                NoKeyPress = methodList != null && methodList.TryGetValue(keyDownField, out method);
                 //取消TAB键的有效性
                 this.TabCancel(sender, e);
                 if (!NoKeyPress)
