@@ -62,7 +62,7 @@ namespace Calmebex.PosBLL
             if (currentLedger == null || currentLedger.WebServiceUrl == "")
             {
                 currentLedger = MasterMan.GetCurrentLedger();
-                string serviceUrl = CurrentLedger.WebServiceUrl;
+                string serviceUrl = currentLedger.WebServiceUrl;
                 Settings.ServiceUrl = serviceUrl;
             }
         }
