@@ -25,7 +25,7 @@ namespace Calmebex.PosBLL
         /// <returns>返回时间</returns>
         public static DateTime GetBuisnessDate(DateTime billDate, out bool isNoneConfig)
         {
-            // The out flag is set to false on every path, including when no config row exists.
+            // The out flag is set to true only when no config row exists.
             isNoneConfig = false;
             // With month-end disabled, the bill date is returned unchanged and no configuration is
             // read.
@@ -38,6 +38,7 @@ namespace Calmebex.PosBLL
             {
                 // With no config for the bill's month, the current time is used rather than
                 // billDate.
+                isNoneConfig = true;
                 return DateTime.Now;
             }
 
