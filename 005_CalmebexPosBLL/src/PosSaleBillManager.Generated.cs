@@ -94,7 +94,7 @@ namespace Calmebex.PosBLL
             }
             else
             {
-                return SaveBill(bill);
+                return "保存小票失败！";
             }
         }
 
@@ -106,6 +106,17 @@ namespace Calmebex.PosBLL
         public static string SaveBill(BillIndex bill) //前台销售 参数，保存需要的值封装到一个bill
         {
             string err;
+            // The payment and closing-time checks run before the member charge, so a bill that
+            // fails them is never charged to the card.
+            string validator = CheckPreMoney(bill);
+            if (!string.IsNullOrEmpty(validator)) return validator;
+            // BillTime is set at save time; BillDate is the business date worked out from it
+            // and can differ when a closing time is configured.
+            bill.BillTime = DateTime.Now;
+            bool inclean;
+            bill.BillDate = PosMonthEndConfigManager.GetBuisnessDate(bill.BillTime, out inclean);
+            if (inclean) return "系统启用了结账时间，但结账时间未设置或已过期，请到ERP平台进行设置！";
+
             // Only the first member-card account is charged, and a failed charge stops the save
             // before anything is written locally.
             foreach (BillAccout ba in bill.accounts)
@@ -121,11 +132,6 @@ namespace Calmebex.PosBLL
                 }
             }
 
-            // The payment check runs after the member charge, so a bill that fails the check has
-            // already been charged to the card.
-            string validator = CheckPreMoney(bill);
-            if (!string.IsNullOrEmpty(validator)) return validator;
-
             try
             {
                 PosFlowNoConfigModel flowModel = new PosFlowNoConfigModel();
@@ -138,12 +144,6 @@ namespace Calmebex.PosBLL
                 {
                     flowModel.Prefix = PosFlowNoConfig.GetPrefix();   //获取流水单号的前缀
                 }
-                // BillTime is set at save time; BillDate is the business date worked out from it
-                // and can differ when a closing time is configured.
-                bill.BillTime = DateTime.Now;
-                bool inclean;
-                bill.BillDate = PosMonthEndConfigManager.GetBuisnessDate(bill.BillTime, out inclean);
-                if (inclean) return "系统启用了结账时间，但结账时间未设置或已过期，请到ERP平台进行设置！";
                 // The flow-number rule is passed along so the DAL can give the bill its serial
                 // code.
                 if (!SaleBillService.Save(bill, flowModel))
@@ -224,8 +224,8 @@ namespace Calmebex.PosBLL
             //发布台机子导入数据没更新单据状态，导致已上传很多单据无法上传
             int ReleaseMacNeedUpdateCount = PosBillUpLoadManager.GetReleaseMacNeedUpdateCount();
 
-            // Bills are sent in batches of 50. The loop ends only when the pending list is empty,
-            // so a batch that keeps failing is fetched and retried again and again.
+            // Bills are sent in batches of 50. The loop ends when the pending list is empty or a
+            // batch fails; failed bills stay pending until a later save starts a new upload.
             const int countOneTime = 50;
             while (true)
             {
@@ -260,18 +260,23 @@ namespace Calmebex.PosBLL
                         MethodParams = param,
                         Timeout = 30 * 1000
                     });
-                    // An empty reply counts as failure; the batch is not marked as uploaded and is
-                    // fetched again on the next pass.
+                    // An empty reply counts as failure; the batch is not marked as uploaded and the
+                    // loop ends.
                     if (Convert.ToBoolean(result.Value == "" ? "false" : result.Value))
                     {
                         PosBillUpLoadManager.UpdateBillState(a);
                         Log.InfoFormat("数据上传  单据数:{0} 流水号：{1}", list.Count, str);
                     }
+                    else
+                    {
+                        break;
+                    }
                 }
                 catch (Exception ex)
                 {
-                    // Errors are only logged, and the loop keeps going.
+                    // Errors are logged, and the loop ends.
                     Log.Debug(ex.Message);
+                    break;
                 }
             }
         }
