@@ -88,9 +88,9 @@ namespace Calmebex.PosBLL  {
         /// 序列号管理 0.不管理 1.免管理 2.严格管理
         /// </summary>
         public static bool mngserial {
-            // The setting has three levels, but this returns true only for "1", so level 2 also
+            // The setting has three levels; this returns true for "1" and "2", so only level 0
             // reads as false here.
-            get { return GetData<string>("mngserial","0")=="1"; }
+            get { string level = GetData<string>("mngserial","0"); return level=="1" || level=="2"; }
         }
 
         /// <summary>
