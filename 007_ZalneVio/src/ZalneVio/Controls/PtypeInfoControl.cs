@@ -115,8 +115,8 @@ namespace ZalneVio.Controls
 
             this.AllowDrop = true;
             int comn = (int)Math.Round(Body.Width * 1.0 / _childHeight);
-            // RowCount is still 0 here, so _growth stays 0 until the first SizeChanged works out
-            // the page size.
+            // RowCount is still 0 here, so _growth stays 0 until the SizeChanged handler below
+            // works out the page size; it is run once at the end of the constructor.
             _growth = RowCount * comn;
 
             this.SizeChanged += delegate
@@ -154,6 +154,7 @@ namespace ZalneVio.Controls
                 // Tiles per page, which is both the paging step and the page length.
                 _growth = RowCount * comn;
             };
+            this.OnSizeChanged(EventArgs.Empty);
         }
 
         /// <summary>
@@ -240,7 +241,7 @@ namespace ZalneVio.Controls
                 // Body is cleared first because CreateChildrenPType only adds tiles.
                 _categoryContorl.Click += (sender, e) =>
                 {//item的点击事件
-                    this.Body.Controls.Clear();
+                    this.ClearBody();
                     this.Category_Clicked(sender, e);
                 };
 
@@ -450,7 +451,7 @@ namespace ZalneVio.Controls
                 _start = 0;
             }
 
-            this.Body.Controls.Clear();
+            this.ClearBody();
             this.CreateChildrenPType(string.Empty, _start, this._growth);
 
             SetProgressBarLocation();
@@ -468,7 +469,7 @@ namespace ZalneVio.Controls
         {
             // Once _start reaches the row count, the last page is already on screen.
             if (CategorySource == null || _start >= CategorySource.Rows.Count) return;//当前已到最后一条
-            this.Body.Controls.Clear();
+            this.ClearBody();
             this.CreateChildrenPType(string.Empty, _start, this._growth);
 
             _start += _growth;
@@ -613,7 +614,7 @@ namespace ZalneVio.Controls
 
             SetProgressBarLocation();
 
-            this.Body.Controls.Clear();
+            this.ClearBody();
             this.CreateChildrenPType(string.Empty, _start, this._growth);
 
             _start += _growth;
@@ -628,6 +629,17 @@ namespace ZalneVio.Controls
         private void Progress_DragEnter(object sender, DragEventArgs e)
         {
             e.Effect = DragDropEffects.Move;
+        }
+
+        /// <summary>
+        /// Removes the product tiles from Body and disposes them.
+        /// </summary>
+        private void ClearBody()
+        {
+            Control[] old = new Control[Body.Controls.Count];
+            Body.Controls.CopyTo(old, 0);
+            Body.Controls.Clear();
+            foreach (Control c in old) c.Dispose();
         }
 
         private System.ComponentModel.IContainer components = null;
