@@ -39,9 +39,9 @@ namespace Calmebex.PosDAL.Sqllit
         {
             using (DBHelper dh = new DBHelper(Settings.DbConnectionString))
             {
-                // With no ORDER BY, the first row of an unspecified order is used when the cashier
+                // The latest shift is chosen by highest ID, as in IsClearOver, when the cashier
                 // has several shift records.
-                string sql = "SELECT a.eid,a.shift,a.starttime,a.endtime,a.inmoney,a.totalmoney,a.preferencemoney,a.totalinmoney,a.creditmoney,a.outmoney,a.differencemoney,a.isclear,b.FullName,b.usercode FROM PosClearBill a LEFT JOIN PosloginUser b ON a.EID=b.EID WHERE a.EID=@EID ";
+                string sql = "SELECT a.eid,a.shift,a.starttime,a.endtime,a.inmoney,a.totalmoney,a.preferencemoney,a.totalinmoney,a.creditmoney,a.outmoney,a.differencemoney,a.isclear,b.FullName,b.usercode FROM PosClearBill a LEFT JOIN PosloginUser b ON a.EID=b.EID WHERE a.EID=@EID ORDER BY a.ID DESC LIMIT 1";
                 dh.AddParameter("@EID", EID);
                 DataTable dt = dh.ExecuteDataTable(sql);
                 // Null when the cashier has no shift record.
