@@ -171,7 +171,7 @@ and  ( ifnull(priceday,'')=='' or   priceday like '%" + weekDay + @"%'  )
 		                    or 
 		                    IsFreePrice=1 and ifnull(pd.FreeID,0)=0 and ifnull(pd.IsCombined,0)=0
 	                    )
-                        ) hb left join  pricerulepriority pc on hb.priceruleid=pc.priceruleid 
+                        ) hb inner join  pricerulepriority pc on hb.priceruleid=pc.priceruleid 
                         and 
                         ( 
                         exists(select sid from posconfiginfo where sid=pc.sid )and exists(select * from sysdata where SubName='IsUnifiedPriority' and SubValue<>1) 
