@@ -48,11 +48,34 @@ namespace Calmebex.PosLiveUpdate
             {
                 HttpWebRequest httpReq = (HttpWebRequest)HttpWebRequest.Create(URL);
                 httpReq.UserAgent = " Mozilla/4.0(POS)";
-                HttpWebResponse httpResp = (HttpWebResponse)httpReq.GetResponse();
+                if (localPos > 0)
+                    httpReq.AddRange((int)localPos); //从断点处继续下载
+                HttpWebResponse httpResp;
+                try
+                {
+                    httpResp = (HttpWebResponse)httpReq.GetResponse();
+                }
+                catch (WebException ex)
+                {
+                    //断点已在文件末尾,文件已经下载完成
+                    if (localPos > 0 && ex.Response is HttpWebResponse && ((HttpWebResponse)ex.Response).StatusCode == HttpStatusCode.RequestedRangeNotSatisfiable)
+                    {
+                        ex.Response.Close();
+                        fileOpen.Close();
+                        return mustUpdatelocalFile;
+                    }
+                    throw;
+                }
+                if (localPos > 0 && httpResp.StatusCode != HttpStatusCode.PartialContent)
+                {
+                    //服务器未按断点返回,重新下载整个文件
+                    fileOpen.SetLength(0);
+                    localPos = 0;
+                }
                 long totalLength; //文件长度
                 if (httpResp.ContentLength > 0)
                 {
-                    totalLength = httpResp.ContentLength;
+                    totalLength = httpResp.ContentLength + localPos;
                 }
                 else
                 {
