@@ -105,6 +105,7 @@ namespace Calmebex.PosLiveUpdate
                 {
                     ShowErrorMsg("下载升级文件失败！");
                     DelFilesAndFolder(string.Format("{0}\\{1}\\{2}", Application.StartupPath, "update", DateTime.Today.ToString("yyyy-MM-dd")));
+                    return;
                 }
                 string errMsg = string.Empty;
 
@@ -113,6 +114,7 @@ namespace Calmebex.PosLiveUpdate
                 {
                     ShowErrorMsg("解压失败，" + errMsg);
                     DelFilesAndFolder(updateFolder);
+                    return;
                 }
                 bool result = Update(_update, updateFolder);
 
@@ -450,6 +452,7 @@ namespace Calmebex.PosLiveUpdate
                 string action = string.Format("{0}CarpaServer/CarpaServer.Pos.PosLoginService.ajax/CheckPosVersion", MasterFormManager.ServiceUrl);
                 HttpWebRequest req = WebRequest.Create(action) as HttpWebRequest;
                 req.Headers.Add(HttpRequestHeader.AcceptEncoding, "gzip,deflate");
+                req.AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate;
                 req.UserAgent = " Mozilla/4.0(POS)";
                 req.Method = "POST";
                 req.ContentType = "application/json; charset=utf-8";
