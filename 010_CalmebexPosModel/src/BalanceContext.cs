@@ -320,6 +320,7 @@ namespace Calmebex.PosModel
             result.WaitMoney = this.WaitMoney;
             result.TotalInMoney = this.TotalInMoney;
             result.DealBTypeMoney = this.DealBTypeMoney;
+            result.SaveInCzMoney = this.SaveInCzMoney;
             result.Result = new List<BalanceResult>();
             result.CurrentStyle = this.CurrentStyle;
             result.IsCzBalance = this.IsCzBalance;
