@@ -68,7 +68,7 @@ namespace Calmebex.PosUI.AllInPay
                     else if (string.IsNullOrEmpty(retParam["trxstatus"]) || "2000".Equals(retParam["trxstatus"]) || "2008".Equals(retParam["trxstatus"]))
                     {
                         //支付中，需要继续调用查询接口查询订单状态
-                        return "PAYING^" + retParam["reqsn"] + "^" + retParam["trxid"] + "^" + retParam["errmsg"];
+                        return "PAYING^" + retParam["reqsn"] + "^" + retParam["trxid"] + "^" + (retParam.ContainsKey("errmsg") ? retParam["errmsg"] : "");
                     }
                     else if (retParam.ContainsKey("errmsg") && !String.IsNullOrEmpty(retParam["errmsg"]))
                     {
@@ -243,7 +243,7 @@ namespace Calmebex.PosUI.AllInPay
                     else if (string.IsNullOrEmpty(retParam["trxstatus"]) || "2000".Equals(retParam["trxstatus"]) || "2008".Equals(retParam["trxstatus"]))
                     {
                         //退款中
-                        return "PAYING" + "^" + retParam["reqsn"] + "^" + retParam["trxid"] + "^" + retParam["errmsg"];
+                        return "PAYING" + "^" + retParam["reqsn"] + "^" + retParam["trxid"] + "^" + (retParam.ContainsKey("errmsg") ? retParam["errmsg"] : "");
                     }
                     else if (retParam.ContainsKey("errmsg") && !String.IsNullOrEmpty(retParam["errmsg"]))
                     {
@@ -386,7 +386,7 @@ namespace Calmebex.PosUI.AllInPay
                 //参数排序,签名
                 param.Add("sign", AppUtil_RSA.signParam(param));
                 //发送POST请求
-                Dictionary<string, string> retParam = doRequest(param, "/pay");
+                Dictionary<string, string> retParam = RSA_doRequestMap(param, "/pay");
                 Log.Error("易支付内部点2：" + DateTime.Now.ToString());
                 if ("SUCCESS".Equals(retParam["retcode"]))
                 {
@@ -397,7 +397,7 @@ namespace Calmebex.PosUI.AllInPay
                     else if (string.IsNullOrEmpty(retParam["trxstatus"]) || "2000".Equals(retParam["trxstatus"]) || "2008".Equals(retParam["trxstatus"]))
                     {
                         //支付支付中，需要继续调用查询接口查询订单状态
-                        return "PAYING^" + retParam["reqsn"] + "^" + retParam["trxid"] + "^" + retParam["errmsg"];
+                        return "PAYING^" + retParam["reqsn"] + "^" + retParam["trxid"] + "^" + (retParam.ContainsKey("errmsg") ? retParam["errmsg"] : "");
                     }
                     else if (retParam.ContainsKey("errmsg") && !String.IsNullOrEmpty(retParam["errmsg"]))
                     {
@@ -479,7 +479,7 @@ namespace Calmebex.PosUI.AllInPay
                     else if (string.IsNullOrEmpty(retParam["trxstatus"]) || "2000".Equals(retParam["trxstatus"]) || "2008".Equals(retParam["trxstatus"]))
                     {
                         //支付中，需要继续调用查询接口查询订单状态
-                        return "PAYING^" + retParam["reqsn"] + "^" + retParam["trxid"] + "^" + retParam["errmsg"];
+                        return "PAYING^" + retParam["reqsn"] + "^" + retParam["trxid"] + "^" + (retParam.ContainsKey("errmsg") ? retParam["errmsg"] : "");
                     }
                     else if (retParam.ContainsKey("errmsg") && !String.IsNullOrEmpty(retParam["errmsg"]))
                     {
@@ -601,7 +601,7 @@ namespace Calmebex.PosUI.AllInPay
                     else if (string.IsNullOrEmpty(retParam["trxstatus"]) || "2000".Equals(retParam["trxstatus"]) || "2008".Equals(retParam["trxstatus"]))
                     {
                         //退款中
-                        return "PAYING" + "^" + retParam["reqsn"] + "^" + retParam["trxid"] + "^" + retParam["errmsg"];
+                        return "PAYING" + "^" + retParam["reqsn"] + "^" + retParam["trxid"] + "^" + (retParam.ContainsKey("errmsg") ? retParam["errmsg"] : "");
                     }
                     else if (retParam.ContainsKey("errmsg") && !String.IsNullOrEmpty(retParam["errmsg"]))
                     {
@@ -703,6 +703,24 @@ namespace Calmebex.PosUI.AllInPay
             }
         }
 
+        private static Dictionary<string, string> RSA_doRequestMap(Dictionary<string, string> param, string url)
+        {
+            string resJson = HttpUtil.CreatePostHttpResponse(AppConstants.API_URL + url, param, Encoding.UTF8);
+            Dictionary<string, string> resMap = (Dictionary<string, string>)JsonConvert.DeserializeObject(resJson, typeof(Dictionary<string, string>));
+            if ("SUCCESS".Equals(resMap["retcode"]))
+            {
+                if (!AppUtil_RSA.validSign(resMap))
+                {
+                    resMap["retcode"] = "FAIL";
+                }
+            }
+            else
+            {
+                resMap["reqsn"] = resMap["retmsg"];
+            }
+            return resMap;
+        }
+
 
 
 	 /// <summary>
@@ -744,7 +762,7 @@ namespace Calmebex.PosUI.AllInPay
             param.Add("curr_type", "");     //币种 
             param.Add("order_amt", money);                     //订单金额
             param.Add("term_ip", FyConstants.term_ip);                      //终端Ip
-            param.Add("txn_begin_ts", System.DateTime.Now.ToString("yyyyMMddhhmmss"));  //交易起始时间，微信必填
+            param.Add("txn_begin_ts", System.DateTime.Now.ToString("yyyyMMddHHmmss"));  //交易起始时间，微信必填
 
             param.Add("goods_tag", "");                //商品标记，微信可能会用到                
             param.Add("auth_code", payNum);                                        //用户唯一标识，必填        
