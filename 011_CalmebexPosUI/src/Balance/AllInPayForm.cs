@@ -296,7 +296,7 @@ namespace Calmebex.PosUI.Balance
             // rejected here.
             if (payMoney == 0)
             {
-                ShowErrorMessage("请输入收款金额！"); flag = 0;
+                ShowErrorMessage("请输入收款金额！"); flag = 0; TxtPayCode.Enabled = true;
                 return;
             }
 
@@ -304,7 +304,7 @@ namespace Calmebex.PosUI.Balance
             {
                 //提示输入正确的金额
                 ShowErrorMessage("收款金额不能超过待收金额！");
-                flag = 0; return;
+                flag = 0; TxtPayCode.Enabled = true; return;
             }
 
             //为支付结果赋值，若支付成功才直接进行销售
@@ -330,6 +330,7 @@ namespace Calmebex.PosUI.Balance
                 // Setting Interval after Enabled has already started the timer is still fine,
                 // because changing Interval restarts the countdown.
                 timer1.Interval = 5 * 1000;   //定时5秒
+                queryTimes = 6;
                 timer1.Start();
             }
             else //直接支付结果 1成功 0失败
@@ -347,6 +348,8 @@ namespace Calmebex.PosUI.Balance
             // literals here must match the ones set elsewhere.
             if (LabelState.Text == "支付中..." || LabelState.Text == "取消中...")
             {
+                bool wasRunning = timer1.Enabled;
+                timer1.Stop();
                 DialogResult dr
                    = ExtMessageBox.Show("取消支付将导致当前系统中付款记录无效！请确认用户已取消该订单?", "错误提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation);
 
@@ -354,12 +357,16 @@ namespace Calmebex.PosUI.Balance
                 {
                     //记录操作日志-用户强制取消交易订单
                     Log.InfoFormat("操作员[{0}]强制取消易支付交易订单trade_trxid({1}),trade_reqsn({2}),trade_trxamt({3})", UserInfo.FullName, _out_trade_trxid, _out_trade_reqsn, _out_trade_trxamt);
-                    // The gateway cancel runs before the timer is stopped, so a tick can still
-                    // query during the confirmation box.
+                    // The timer is stopped before the confirmation box, so no tick queries while
+                    // it is open.
                     PayBalanceHelper.AllInPayCancel(_out_trade_reqsn, _out_trade_trxid, _out_trade_trxamt);
                     Result = null;      //结果赋为 null
                     timer1.Stop();  //强制停止计时器
                     this.Close();   //关闭窗口
+                }
+                else if (wasRunning)
+                {
+                    timer1.Start();
                 }
             }
             else
@@ -493,6 +500,7 @@ namespace Calmebex.PosUI.Balance
                 // flag is reset to 0 so the cashier can retry. The re-check button is shown
                 // because a failed or timed-out query may still have been charged at the gateway.
                 flag = 0; LabelState.Text = "支付失败！"; LabelState.ForeColor = Color.Red; btnCancelPay.Visible = false;    //设置状态
+                TxtPayCode.Enabled = true;
                 BtnCancel.Enabled = true;
                 // A null Result tells the sale that nothing was paid. Closing with Cancel after
                 // this also yields null.
