@@ -97,7 +97,7 @@ namespace Calmebex.PosUI.Balance
                 }
                 else if (suits != null)
                 {
-                    // Each row is checked against every suite entry, and each match adds that
+                    // Each row is checked against the suite entries, and the first match adds that
                     // row's total.
                     for (int i = 0; i < dgv.RowCount; i++)
                     {
@@ -107,6 +107,7 @@ namespace Calmebex.PosUI.Balance
                             {
                                 couponMoney += Convert.ToDecimal(dgv.Rows[i].Cells["total"].Value);
                                 b = true;
+                                break;
                             }
                         }
                     }
