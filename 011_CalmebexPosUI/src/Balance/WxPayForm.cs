@@ -84,6 +84,7 @@ namespace Calmebex.PosUI.Balance
             if (result == 2)
             {
                 LabelState.Text = "支付中...";
+                queryTimes = 6;
                 timer1.Enabled = true;
                 timer1.Interval = 5000;
                 timer1.Start();
