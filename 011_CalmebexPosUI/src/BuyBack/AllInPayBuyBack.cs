@@ -58,6 +58,8 @@ namespace Calmebex.PosUI.BuyBack
 
         private void BtnConfirm_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
+            if (!BtnConfirm.Enabled)
+                return;
             Enter();
         }
 
@@ -117,6 +119,7 @@ namespace Calmebex.PosUI.BuyBack
                 Result.VipCardId = -1;
 
                 // 得到申请退款的流水号
+                BtnConfirm.Enabled = false;
                 int ReturnType = PayBalanceHelper.AllInPayRefund(WIDrefund_amount.Text, WIDout_trade_no.Text, out _out_trade_reqsn, out _out_trade_trxid);
                 // 需要等待，定时查询退款结果
                 if (ReturnType == 2)
@@ -124,6 +127,7 @@ namespace Calmebex.PosUI.BuyBack
                     LabelState.Text = "退款中...";
                     timer1.Enabled = true;
                     timer1.Interval = 5000;   // 5秒钟查询一次
+                    queryTimes = 6;
                     timer1.Start();
                 }
                 else
@@ -136,6 +140,11 @@ namespace Calmebex.PosUI.BuyBack
 
         private void BtnCancel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
+            if (timer1.Enabled)
+            {
+                timer1.Stop();
+                this.Result = null;
+            }
             this.Close();
         }
 
@@ -168,6 +177,7 @@ namespace Calmebex.PosUI.BuyBack
                 LabelState.Text = "退款失败！";
                 LabelState.ForeColor = Color.Red;
                 BtnCancel.Enabled = true;
+                BtnConfirm.Enabled = true;
                 // A failed refund leaves no result, so GetPayResult returns null. The dialog stays
                 // open until cancelled.
                 this.Result = null;
