@@ -353,7 +353,7 @@ namespace Calmebex.PosUI
                                     Log.Info("Pos机【" + PosConfigInfo.FullName + "】 操作【易支付】退款失败，" + outName + "：【" + Calmebex.PosUI.Balance.Helper.PayBalanceHelper.out_trade_no + "】【详细信息：此单为整单退货！】");
                                     DialogResult result = ExtMessageBox.Show("易支付退款失败,请稍后重试！", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                     if (result == DialogResult.OK)
-                                        return;
+                                    { ResetEnterState(); return; }
                                 }
                                 else if (num == 1)
                                 {
@@ -364,7 +364,7 @@ namespace Calmebex.PosUI
                                     Log.Info("Pos机【" + PosConfigInfo.FullName + "】 操作【易支付】退款失败，" + outName + "：【" + Calmebex.PosUI.Balance.Helper.PayBalanceHelper.out_trade_no + "】");
                                     DialogResult result = ExtMessageBox.Show("易支付退款失败,请稍后重试！", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                     if (result == DialogResult.OK)
-                                        return;
+                                    { ResetEnterState(); return; }
                                 }
                             }
                             else if (item.STyleName == "支付宝" && item.ReMark != "多账户")
@@ -387,14 +387,14 @@ namespace Calmebex.PosUI
                                     Log.Info("Pos机【" + PosConfigInfo.FullName + "】 操作【支付宝】退款失败，商户号：【" + Calmebex.PosUI.Balance.Helper.PayBalanceHelper.out_trade_no + "】");
                                     DialogResult result = ExtMessageBox.Show("支付宝退款失败,请稍后重试！", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                     if (result == DialogResult.OK)
-                                        return;
+                                    { ResetEnterState(); return; }
                                 }
                                 else if (refundResult.Status == ResultEnum.UNKNOWN)
                                 {
                                     Log.Info("Pos机【" + PosConfigInfo.FullName + "】 操作【支付宝】退款失败，商户号：【" + Calmebex.PosUI.Balance.Helper.PayBalanceHelper.out_trade_no + "】，refundResult.response：【" + refundResult.response + "】");
                                     DialogResult result = ExtMessageBox.Show("支付宝退款失败,请稍后重试！", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                     if (result == DialogResult.OK)
-                                        return;
+                                    { ResetEnterState(); return; }
                                 }
                             }
                             else if (item.STyleName == "微信" && item.ReMark != "多账户")
@@ -421,7 +421,7 @@ namespace Calmebex.PosUI
                                         Log.Info("Pos机【" + PosConfigInfo.FullName + "】 操作【微信】退款失败，商户号：【" + Calmebex.PosUI.Balance.Helper.PayBalanceHelper.out_trade_no + "】");
                                         DialogResult result = ExtMessageBox.Show("微信退款失败,请稍后重试！", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                         if (result == DialogResult.OK)
-                                            return;
+                                        { ResetEnterState(); return; }
                                     }
                                 }
                                 catch (Exception)
@@ -429,7 +429,7 @@ namespace Calmebex.PosUI
                                     Log.Info("Pos机【" + PosConfigInfo.FullName + "】 操作【微信】退款失败，商户号：【" + Calmebex.PosUI.Balance.Helper.PayBalanceHelper.out_trade_no + "】");
                                     DialogResult result = ExtMessageBox.Show("微信退款失败,请稍后重试！", "错误提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                     if (result == DialogResult.OK)
-                                        return;
+                                    { ResetEnterState(); return; }
                                 }
 
                             }
@@ -467,6 +467,13 @@ namespace Calmebex.PosUI
                 DialogResult = DialogResult.OK;
                 IsEnter = false;
             }
+        }
+
+        private void ResetEnterState()
+        {
+            Context.TotalInMoney = -Context.TotalInMoney;
+            Context.PrefrenceMoney = -Context.PrefrenceMoney;
+            IsEnter = false;
         }
 
         /// <summary>
