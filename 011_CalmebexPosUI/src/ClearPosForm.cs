@@ -1066,11 +1066,12 @@ namespace Calmebex.PosUI
             if (clearData == null) clearData = new ClearPosEntity(); 
            PosComSysSataMD posComSysSataMD = PosComSysdataManager.GetNormalConfigInfo();
             // When amounts are hidden, every Label whose Name contains "Money" in any case shows
-            // "***". This includes TotalInMoney, so the TotalInMoney adjustment is skipped and
-            // clearData keeps its unadjusted total. A new amount label stays masked only if its
+            // "***". This includes TotalInMoney, but clearData still receives the same TotalInMoney
+            // adjustment as when amounts are shown. A new amount label stays masked only if its
             // Name contains "Money".
             if (posComSysSataMD .NotShowClearposMoney == 1)
             {
+                clearData.TotalInMoney = clearData.TotalInMoney + clearData.saveinczmoney;
                 foreach (System.Windows.Forms.Control item in this.Controls)
                 {
                     // The LabelPos controls are caught by this test, so they must derive from
