@@ -272,6 +272,15 @@ namespace Calmebex.Tests
                 Assert.Equal("***", All(preview).First(c => c.Name == "TotalMoney").Text);
                 Assert.Equal("001", All(preview).First(c => c.Name == "EUserCode").Text);
             }
+            // 交班查询的表格同样显示 ***，重打仍打出交班单
+            string today = DateTime.Today.ToString("yyyy-MM-dd");
+            U.Exec("INSERT INTO PosClearBill(EID,Shift,StartTime,EndTime,CashMoney,IsClear) VALUES(1,'1',@p0,@p0,12,1)", today);
+            using (ClearPosReport report = new ClearPosReport(new Dictionary<string, string> { { "UserCode", "" }, { "Employee", "" }, { "StartTime", today }, { "EndTime", today } }))
+            {
+                report.Show();
+                Call(report, "btnPrint_Click");
+            }
+            Assert.Equal(1, Count(Devices, "[POS交班单打印配置文件]"));
         }
 
         [Fact]

@@ -85,9 +85,11 @@ namespace Calmebex.PosUI
             {
                 return;
             }
+            ClearPosEntity entity = (ClearPosEntity)dgvr.Tag;
 
             // IsClear is always sent as 1, whatever the row's handover status shows. Amounts are
-            // read from the "0.00" strings written on load, e.g. "12.50" gives 12.50.
+            // read from the "0.00" strings written on load, e.g. "12.50" gives 12.50; a cell
+            // showing "***" takes the amount from the row's entity.
             PrintBill.PrintClearPosBill(new ClearPosEntity
             {
                 EID = Convert.ToInt32(dgvr.Cells["EID"].Value),
@@ -97,29 +99,35 @@ namespace Calmebex.PosUI
                 EndTime = dgvr.Cells["EndTime"].Value.ToString(),
                 PosNumber = dgvr.Cells["PosNumber"].Value.ToString(),
                 PosFullName = dgvr.Cells["PosFullName"].Value.ToString(),
-                InMoney = Convert.ToDecimal(dgvr.Cells["CashInMoney"].Value),
-                TotalMoney = Convert.ToDecimal(dgvr.Cells["TotalMoney"].Value),
-                PreferenceMoney = Convert.ToDecimal(dgvr.Cells["PreferenceMoney"].Value),
-                TotalInMoney = Convert.ToDecimal(dgvr.Cells["TotalInMoney"].Value),
-                OutMoney = Convert.ToDecimal(dgvr.Cells["CashOutMoney"].Value),
-                DifferenceMoney = Convert.ToDecimal(dgvr.Cells["CashDiffMoney"].Value),
-                AlipayMoney = Convert.ToDecimal(dgvr.Cells["AliPayMoney"].Value),
-                WxpayMoney = Convert.ToDecimal(dgvr.Cells["WxPayMoney"].Value),
-                AllInpayMoney = Convert.ToDecimal(dgvr.Cells["AllInpayMoney"].Value),
-                JFPayMoney = Convert.ToDecimal(dgvr.Cells["JFPayMoney"].Value),
-                BankMoney = Convert.ToDecimal(dgvr.Cells["BankMoney"].Value),
-                CashMoney = Convert.ToDecimal(dgvr.Cells["CashMoney"].Value),
-                ChangeMoney = Convert.ToDecimal(dgvr.Cells["ChangeMoney"].Value),
-                DealBTypeMoney = Convert.ToDecimal(dgvr.Cells["DealBTypeMoney"].Value),
-                VipCardMoney = Convert.ToDecimal(dgvr.Cells["VipCardMoney"].Value),
-                VipCardChargeMoney = Convert.ToDecimal(dgvr.Cells["VipCardChargeMoney"].Value),
-                PreMoney = Convert.ToDecimal(dgvr.Cells["PreMoney"].Value),
-                CouponPayMoney = Convert.ToDecimal(dgvr.Cells["CouponPayMoney"].Value),
-                CouponOutMoney = Convert.ToDecimal(dgvr.Cells["CouponOutMoney"].Value),
-                CustomPay1Money = Convert.ToDecimal(dgvr.Cells["CustomPay1Money"].Value),
-                CustomPay2Money = Convert.ToDecimal(dgvr.Cells["CustomPay2Money"].Value),
+                InMoney = CellMoney(dgvr, "CashInMoney", entity.InMoney),
+                TotalMoney = CellMoney(dgvr, "TotalMoney", entity.TotalMoney),
+                PreferenceMoney = CellMoney(dgvr, "PreferenceMoney", entity.PreferenceMoney),
+                TotalInMoney = CellMoney(dgvr, "TotalInMoney", entity.TotalInMoney),
+                OutMoney = CellMoney(dgvr, "CashOutMoney", entity.OutMoney),
+                DifferenceMoney = CellMoney(dgvr, "CashDiffMoney", entity.DifferenceMoney),
+                AlipayMoney = CellMoney(dgvr, "AliPayMoney", entity.AlipayMoney),
+                WxpayMoney = CellMoney(dgvr, "WxPayMoney", entity.WxpayMoney),
+                AllInpayMoney = CellMoney(dgvr, "AllInpayMoney", entity.AllInpayMoney),
+                JFPayMoney = CellMoney(dgvr, "JFPayMoney", entity.JFPayMoney),
+                BankMoney = CellMoney(dgvr, "BankMoney", entity.BankMoney),
+                CashMoney = CellMoney(dgvr, "CashMoney", entity.CashMoney),
+                ChangeMoney = CellMoney(dgvr, "ChangeMoney", entity.ChangeMoney),
+                DealBTypeMoney = CellMoney(dgvr, "DealBTypeMoney", entity.DealBTypeMoney),
+                VipCardMoney = CellMoney(dgvr, "VipCardMoney", entity.VipCardMoney),
+                VipCardChargeMoney = CellMoney(dgvr, "VipCardChargeMoney", entity.VipCardChargeMoney),
+                PreMoney = CellMoney(dgvr, "PreMoney", entity.PreMoney),
+                CouponPayMoney = CellMoney(dgvr, "CouponPayMoney", entity.CouponPayMoney),
+                CouponOutMoney = CellMoney(dgvr, "CouponOutMoney", entity.CouponOutMoney),
+                CustomPay1Money = CellMoney(dgvr, "CustomPay1Money", entity.CustomPay1Money),
+                CustomPay2Money = CellMoney(dgvr, "CustomPay2Money", entity.CustomPay2Money),
                 IsClear = 1
             });
+        }
+
+        private static decimal CellMoney(DataGridViewRow dgvr, string column, decimal hidden)
+        {
+            object value = dgvr.Cells[column].Value;
+            return "***".Equals(value) ? hidden : Convert.ToDecimal(value);
         }
 
         /// <summary>
@@ -141,6 +149,7 @@ namespace Calmebex.PosUI
                 // the cells below are filled through.
                 int index = dgvClearPos.Rows.Add();  //新建行
                 DataGridViewRow dgvr = dgvClearPos.Rows[index];
+                dgvr.Tag = entity;
                 // DataGridView looks up column names without regard to case, so "Eid" finds the
                 // EID column.
                 dgvr.Cells["Eid"].Value = entity.EID;
