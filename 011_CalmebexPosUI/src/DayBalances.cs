@@ -476,7 +476,7 @@ namespace Calmebex.PosUI
                 // The raw value is kept in CurrenttimeValue and only the derived end-of-day time
                 // is stored here, so TimeValue never equals the picked value directly.
                 _timeValue = dbm.GetEndOfDateTime(value);
-                BindData(CurrenttimeValue);
+                BindData(_timeValue);
             }
         }
         /// <summary>
