@@ -109,7 +109,7 @@ namespace Calmebex.PosUI {
 
                 for (int i = 0; i < icount; i++) {
                     Control c = this.tlpanemain.Controls[i];
-                    if (c is ButtonHot) {
+                    if (c is ButtonHot && c.Tag != null) {
                         HotKeyModel hkm = new HotKeyModel();
                         hkm.FullName = (c as ButtonHot).lblfullname;
                         KeysConverter kvt = new KeysConverter();
@@ -128,7 +128,7 @@ namespace Calmebex.PosUI {
                 for (int i = 0; i < icount1; i++)
                 {
                     Control c = this.tableLayoutPanelPos2.Controls[i];
-                    if (c is ButtonHot)
+                    if (c is ButtonHot && c.Tag != null)
                     {
                         if (!(this.tableLayoutPanelPos2.Controls[i] is ButtonHot))
                         {
