@@ -757,6 +757,11 @@ namespace Calmebex.PosUI
                     PosSaleBillManager.UpLoadDepositBill(out message);
                 }));
             }
+            else
+            {
+                ExtMessageBox.Show("寄存取货保存失败！");
+                return;
+            }
             DialogResult = DialogResult.OK;
             Close();
         }
@@ -930,7 +935,7 @@ namespace Calmebex.PosUI
                 {
                     // Values are rounded through DigitUtils here, so quantities shown after a
                     // query may differ in format from those set in BindGrid.
-                    dr.Cells["remainqty"].Value = DigitUtils.ToQty(Convert.ToDecimal(detailRow["depositedqty"]) - Convert.ToDecimal(detailRow["pickupqty"]));
+                    dr.Cells["remainqty"].Value = DigitUtils.ToQty(Convert.ToDecimal(detailRow["depositedqty"]) - Convert.ToDecimal(detailRow["pickedupqty"]));
                     dr.Cells["depositedqty"].Value = DigitUtils.ToQty(detailRow["depositedqty"]);
                     dr.Cells["pickedupqty"].Value = DigitUtils.ToQty(detailRow["pickedupqty"]);
                     dr.Cells["DepositBillTime"].Value = currentBill.DepositBillTime;
