@@ -71,6 +71,7 @@ namespace Calmebex.PosUI
                     Hook.KeyHookStart();
                     ////检查程序更新
                     RunStyle();
+                    GC.KeepAlive(Run);
                 }
             }
             catch (Exception ex)
