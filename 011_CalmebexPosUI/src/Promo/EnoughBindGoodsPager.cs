@@ -31,7 +31,10 @@ namespace Calmebex.PosUI.Promo
             // does not change this pager's own context.
             Dictionary<string, object> ruleData = new EnoughBindGoodsPager(new Dictionary<string, object>(), this.Context.Clone()).GetRuleData();
             this.doRetailData(ruleData);
-            this.promoDesc = ruleData["promotionmsg"].ToString();
+            if (ruleData.Count != 0)
+            {
+                this.promoDesc = ruleData["promotionmsg"].ToString();
+            }
         }
 
         /// <summary>
@@ -88,6 +91,8 @@ namespace Calmebex.PosUI.Promo
                             if (!bindGoods.ContainsKey("pid"))
                             {
                                 ExtMessageBox.Show("捆绑销售商品不存在或者没有权限，无法执行该促销方案");
+                                this.cancelPromo = true;
+                                break;
                             }
                             else
                             {
@@ -180,8 +185,11 @@ namespace Calmebex.PosUI.Promo
                         }
                         catch (Exception exception)
                         {
+                            addedRows.Remove(owningForm.dgvMain.Rows[index]);
                             owningForm.dgvMain.Rows.RemoveAt(index);
                             MessageBox.Show(exception.Message);
+                            this.cancelPromo = true;
+                            break;
                         }
                     }
                     // If a later step cancelled the promotion, every bundle row already added is
