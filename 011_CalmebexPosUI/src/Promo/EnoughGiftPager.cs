@@ -42,6 +42,9 @@ namespace Calmebex.PosUI.Promo
 
             doRetailData(selectedData);
 
+            if (selectedData.Count == 0)
+                return;
+
             promoDesc = selectedData["promotionmsg"].ToString();
         }
 
