@@ -311,7 +311,8 @@ namespace Calmebex.PosUI.Promo
         {
             Dictionary<string, object> rule = GetRule();
             doRetailData(rule);
-            this.promoDesc = rule["promotionmsg"].ToString();
+            if (rule.Count > 0)
+                this.promoDesc = rule["promotionmsg"].ToString();
         }
 
         /// <summary>
