@@ -142,11 +142,10 @@ namespace Calmebex.PosUI
                 existsrow.Cells["promotype"].Value = 0;
                 existsrow.Cells["name"].Value = serialinfo.name;
 
-                // A salesperson must already have been chosen, because the new row copies its id,
-                // name and code.
-                existsrow.Cells["saleeid"].Value = LastSelectedSaleMan.saleeid;
-                existsrow.Cells["saleefullname"].Value = LastSelectedSaleMan.fullname;
-                existsrow.Cells["saleeusercode"].Value = LastSelectedSaleMan.usercode;
+                // The new row copies the id, name and code of the last chosen salesperson, if any.
+                existsrow.Cells["saleeid"].Value = LastSelectedSaleMan != null ? (object)LastSelectedSaleMan.saleeid : null;
+                existsrow.Cells["saleefullname"].Value = LastSelectedSaleMan != null ? (object)LastSelectedSaleMan.fullname : null;
+                existsrow.Cells["saleeusercode"].Value = LastSelectedSaleMan != null ? (object)LastSelectedSaleMan.usercode : null;
                 existsrow.Cells["validdate"].Value = serialinfo.validdate;
                 existsrow.Cells["producedate"].Value = serialinfo.producedate;
                 existsrow.Cells["goodsnumber"].Value = serialinfo.goodsnumber;
