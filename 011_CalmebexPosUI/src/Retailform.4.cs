@@ -359,6 +359,8 @@ namespace Calmebex.PosUI
             // the dialog result.
             if (null != dr.Cells["billcomment"].Value)
                 RetailVar.DetailComment = dr.Cells["billcomment"].Value.ToString();
+            else
+                RetailVar.DetailComment = string.Empty;
             var temp = new CommentDescription();
             var i = temp.ShowDialog();
             dr.Cells["billcomment"].Value = RetailVar.DetailComment;
