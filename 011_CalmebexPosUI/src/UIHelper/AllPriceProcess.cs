@@ -319,7 +319,7 @@ row.Cells["unitid"].Value.ToString(), row.Cells["unitrate"].Value.ToString(), Sy
             }
             row.Cells["retailprice"].Value = DigitUtils.ToPrice(price);
             row.Cells["price"].Value = DigitUtils.ToPrice(price * decimal.Parse(row.Cells["discount"].Value.ToString()));
-            row.Cells["retailtotal"].Value = DigitUtils.ToTotal(price * decimal.Parse(row.Cells["discount"].Value.ToString()) *
+            row.Cells["retailtotal"].Value = DigitUtils.ToTotal(price *
                 decimal.Parse(row.Cells["qty"].Value.ToString()));
             row.Cells["total"].Value = DigitUtils.ToTotal(price * decimal.Parse(row.Cells["discount"].Value.ToString()) * decimal.Parse(row.Cells["qty"].Value.ToString()));
             return true;
@@ -382,7 +382,7 @@ row.Cells["unitid"].Value.ToString(), row.Cells["unitrate"].Value.ToString(), Sy
                 row.Cells["retailprice"].Value = DigitUtils.ToPrice(price);
                 row.Cells["price"].Value = DigitUtils.ToPrice(price * decimal.Parse(row.Cells["discount"].Value.ToString()));
 
-                row.Cells["retailtotal"].Value = DigitUtils.ToTotal(price * decimal.Parse(row.Cells["discount"].Value.ToString()) *
+                row.Cells["retailtotal"].Value = DigitUtils.ToTotal(price *
                     decimal.Parse(row.Cells["qty"].Value.ToString()));
 
                 row.Cells["total"].Value = DigitUtils.ToTotal(price * decimal.Parse(row.Cells["discount"].Value.ToString()) * decimal.Parse(row.Cells["qty"].Value.ToString()));
