@@ -125,7 +125,7 @@ namespace Calmebex.PosUI.UIHelper
                     DataGridViewRow dgr = dgv.Rows[i];
                     string stateTemp = dgr.Cells["state"].Value.ToString();
                     // pid values are compared with ==, which compares object references here.
-                    if (dgr.Cells["pid"].Value == dr.Cells["pid"].Value 
+                    if (object.Equals(dgr.Cells["pid"].Value, dr.Cells["pid"].Value) 
                         &&
                         (state.Substring(0, state.Length - 1) == (stateTemp.Substring(0, state.Length - 1))))
                     {
@@ -188,6 +188,11 @@ namespace Calmebex.PosUI.UIHelper
             for (int i = 0; i < j; i++)
             {
                 DataGridViewRow dgr = dgv.Rows[i];
+                if (dgr.Cells["isgift"].Value.ToString() == "1" || CouponUtility.IsRowUsedExchangeCoupon(dgr, retail))
+                {
+                    total += Convert.ToDecimal(dgr.Cells["total"].Value);
+                    continue;
+                }
                 discount = DigitUtils.ToDiscount(Convert.ToDecimal(dgr.Cells["discount"].Value) * tempq);
                 if (discount <= 0)
                 {
@@ -224,8 +229,8 @@ namespace Calmebex.PosUI.UIHelper
             // total is set to the exact remainder, not to qty * price, so it can differ from the
             // product by the price rounding.
             dgr1.Cells["total"].Value = detailPrice;
-            // Gift and exchange-coupon rows are skipped here but were counted in the dry run
-            // above. Their totals do not change.
+            // Gift and exchange-coupon rows are skipped here and were counted at their current
+            // totals in the dry run above. Their totals do not change.
             for (int i = 0; i < j; i++)
             {
                 dgr1 = dgv.Rows[i];
@@ -320,6 +325,11 @@ namespace Calmebex.PosUI.UIHelper
                 // left out of.
                 if (CouponUtility.IsRowUsedExchangeCoupon(dgr, retail))
                 {
+                    continue;
+                }
+                if (dgr.Cells["isgift"].Value.ToString() == "1")
+                {
+                    total += Convert.ToDecimal(dgr.Cells["total"].Value);
                     continue;
                 }
                 discount = DigitUtils.ToDiscount(Convert.ToDecimal(dgr.Cells["discount"].Value) * tempq);
@@ -583,7 +593,7 @@ namespace Calmebex.PosUI.UIHelper
             // The typed value is the new unit price, and the discount is derived from it against
             // retail price. Example: retail 50, typed 40, discount 0.8.
             decimal history = DigitUtils.ToPrice(Convert.ToDecimal(retail.TxbInput().Text));
-            decimal qty = DigitUtils.ToPrice(dr.Cells["qty"].Value);
+            decimal qty = DigitUtils.ToQty(dr.Cells["qty"].Value);
             decimal total = DigitUtils.ToTotal(qty * history);
             decimal discount = 1;
             // With a zero price or a zero retail price, the discount stays at 1 and no division
@@ -849,12 +859,20 @@ namespace Calmebex.PosUI.UIHelper
                             {
                                 pmoney += rowtotal % rowtotaldis;
                             }
+                            else
+                            {
+                                pmoney += rowtotal;
+                            }
                             break;
                         case CancleZeroWay.CutWithTwoAfterDot:
                             rowtotaldis = NumberUtils.CutWithN(rowtotal, 0);
                             if (rowtotaldis != 0)
                             {
                                 pmoney += rowtotal % rowtotaldis;
+                            }
+                            else
+                            {
+                                pmoney += rowtotal;
                             }
                             break;
                         case CancleZeroWay.OffWithOneAfterDot:
