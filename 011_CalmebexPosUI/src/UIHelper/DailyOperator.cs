@@ -33,8 +33,8 @@ namespace Calmebex.PosUI.UIHelper
         private static int freeItemStatus = 0;
 
         /// <summary>
-        /// Last free-item id chosen in doPtypeDetails. doSelecteBatchNumber sends it as itemid, so
-        /// its value carries over from the previous selection.
+        /// Last free-item id chosen in doPtypeDetails, reset to "0" there for each new product.
+        /// doSelecteBatchNumber sends it as itemid.
         /// </summary>
         private static string itemId = "0";
 
@@ -180,7 +180,7 @@ namespace Calmebex.PosUI.UIHelper
                 // and only an explicit false triggers the transfer.
                 if (PosConfigInfo.AllowTransferGoods)
                 {
-                    if (freeItemStatus != 1)
+                    if (freeItemStatus != 1 && ps.cellCollection != null)
                     {
                         //非组合品及服务品判断
                         if ((retail.dgvMain.CurrentRow != null) && (ps.cellCollection["iscombinationproduct"].Value ?? "0").ToString() != "1"
@@ -253,7 +253,7 @@ namespace Calmebex.PosUI.UIHelper
                 p_FormClosed(ps);
                 if (PosConfigInfo.AllowTransferGoods)
                 {
-                    if (freeItemStatus != 1)
+                    if (freeItemStatus != 1 && ps.cellCollection != null)
                     {
                         //非组合品及服务品判断
                         if ((retail.dgvMain.CurrentRow != null) && (ps.cellCollection["iscombinationproduct"].Value ?? "0").ToString() != "1"
@@ -730,6 +730,7 @@ namespace Calmebex.PosUI.UIHelper
             row.Cells["unitrate"].Value = pSelect["UnitRate"].Value;
             row.Cells["state"].Value = goodsType;
             row.Cells["itemid"].Value = 0;
+            itemId = "0";
             row.Cells["iscombined"].Value = pSelect["customitemfrom"].Value;
             row.Cells["id"].Value = 0;
 
