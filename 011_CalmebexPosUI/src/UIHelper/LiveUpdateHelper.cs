@@ -401,7 +401,8 @@ namespace Calmebex.PosUI.UIHelper
             try
             {
                 //创建 zip 文件流
-                ZipInputStream s = new ZipInputStream(File.OpenRead(localUpdateFile));
+                using (ZipInputStream s = new ZipInputStream(File.OpenRead(localUpdateFile)))
+                {
                 //设置密码
                 s.Password = "123";
 
@@ -429,7 +430,8 @@ namespace Calmebex.PosUI.UIHelper
                         continue;
 
                     //创建文件流
-                    FileStream streamWriter = File.Create(entryFullPath);
+                    using (FileStream streamWriter = File.Create(entryFullPath))
+                    {
                     int size = 1024;
                     byte[] data = new byte[512 * 1024];
 
@@ -440,6 +442,8 @@ namespace Calmebex.PosUI.UIHelper
                         size = s.Read(data, 0, data.Length);
                     }
                     streamWriter.Close();
+                    }
+                }
                 }
             }
             catch (Exception)
