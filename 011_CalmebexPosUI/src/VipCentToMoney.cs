@@ -80,7 +80,7 @@ namespace Calmebex.PosUI
                 this.txb_ChangeCent.Focus();
                 ExtMessageBox.Show("请输入正确的兑换积分");
             }
-            else if (Convert.ToInt32(this.txb_AfterYeCent.Text) < 0)
+            else if (Convert.ToDecimal(this.txb_AfterYeCent.Text) < 0)
             {
                 ExtMessageBox.Show("兑换后积分余额为负数，不能确定！");
                 this.txb_ChangeCent.Focus();
