@@ -297,7 +297,7 @@ namespace Calmebex.PosUI
                 vipcardtypeid = txb_vipcardtypeid.Tag.ToString(),
                 vipcardcode = txb_vipcardcode.Text.Trim(),
                 iscz = rdo_czyes.Checked,
-                begincent = Convert.ToDecimal(txbBeginCent.Text??"0"),
+                begincent = Convert.ToDecimal(string.IsNullOrEmpty(txbBeginCent.Text) ? "0" : txbBeginCent.Text),
                 beginmoney = Convert.ToDecimal(string.IsNullOrEmpty(txbBeginMoney.Text) ? "0" : txbBeginMoney.Text.Trim(new char[] { '.' })),
                 action = (txb_vipcardcode.Tag??"0").ToString() == "0" ? "Add" : "POSModify",
                 jkstypeid = (txb_vipcardcode.Tag??"0").ToString()=="0"?PosConfigInfo.StypeId:VipParam.stypeid,
