@@ -22,12 +22,15 @@ namespace Calmebex.PosUI
             this.FormClosed += VipReChargeForm_FormClosed;
         }
         /// <summary>
-        /// Creates a new reader each time and subscribes this form to it. Callers dispose the
-        /// previous helper first or overwrite the field, so only the helper in the field is
-        /// disposed on close.
+        /// Creates a new reader each time and subscribes this form to it. Any helper still in the
+        /// field is disposed first, so only the helper in the field is disposed on close.
         /// </summary>
         private void StartReadCard()
         {
+            if (helper != null)
+            {
+                helper.Dispose();
+            }
             helper = new AutoVipHelper();
             helper.OnVipReaded += helper_OnVipReaded;
             helper.Init();
