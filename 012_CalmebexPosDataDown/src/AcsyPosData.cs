@@ -60,6 +60,7 @@ namespace Calmebex.PosDataDown
             ms.Position = 0;            
 
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+            formatter.Binder = new DataTableBinder();
             DataTable dt= new DataTable();
 
             try
@@ -135,6 +136,7 @@ namespace Calmebex.PosDataDown
             gzipStream.Dispose();
 
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+            formatter.Binder = new DataTableBinder();
             ms.Position = 0;
             DataTable dt = new DataTable();
             try
@@ -198,6 +200,27 @@ namespace Calmebex.PosDataDown
                 return 0;
             string _str = File.ReadAllText(strPath, System.Text.Encoding.Default);
             return string.IsNullOrEmpty(_str) ? 0 : Convert.ToInt32(_str);
+        }
+
+        /// <summary>
+        /// 仅允许DataTable及其数据所需的类型
+        /// </summary>
+        private sealed class DataTableBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type resolved = Type.GetType(typeName + ", " + assemblyName, false);
+                Type type = resolved;
+                while (type != null && type.IsArray)
+                    type = type.GetElementType();
+                if (type != null && (type.IsPrimitive || type.IsEnum || type == typeof(object) || type == typeof(string)
+                    || type == typeof(decimal) || type == typeof(DateTime) || type == typeof(TimeSpan) || type == typeof(Guid)
+                    || type == typeof(Version) || type == typeof(DataTable) || type == typeof(PropertyCollection)
+                    || type == typeof(System.Collections.ArrayList) || type == typeof(System.Collections.Hashtable)
+                    || type == typeof(System.Collections.BitArray)))
+                    return resolved;
+                throw new System.Runtime.Serialization.SerializationException(typeName);
+            }
         }
 
         public static void UpLoadPosDataToServer()
