@@ -49,7 +49,7 @@ namespace Calmebex.PosLiveUpdate
                 HttpWebRequest httpReq = (HttpWebRequest)HttpWebRequest.Create(URL);
                 httpReq.UserAgent = " Mozilla/4.0(POS)";
                 if (localPos > 0)
-                    httpReq.AddRange((int)localPos); //从断点处继续下载
+                    httpReq.AddRange(localPos); //从断点处继续下载
                 HttpWebResponse httpResp;
                 try
                 {

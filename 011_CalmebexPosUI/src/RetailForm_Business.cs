@@ -143,9 +143,9 @@ namespace Calmebex.PosUI
                 existsrow.Cells["name"].Value = serialinfo.name;
 
                 // The new row copies the id, name and code of the last chosen salesperson, if any.
-                existsrow.Cells["saleeid"].Value = LastSelectedSaleMan != null ? (object)LastSelectedSaleMan.saleeid : null;
-                existsrow.Cells["saleefullname"].Value = LastSelectedSaleMan != null ? (object)LastSelectedSaleMan.fullname : null;
-                existsrow.Cells["saleeusercode"].Value = LastSelectedSaleMan != null ? (object)LastSelectedSaleMan.usercode : null;
+                existsrow.Cells["saleeid"].Value = LastSelectedSaleMan != null ? LastSelectedSaleMan.saleeid : null;
+                existsrow.Cells["saleefullname"].Value = LastSelectedSaleMan != null ? LastSelectedSaleMan.fullname : null;
+                existsrow.Cells["saleeusercode"].Value = LastSelectedSaleMan != null ? LastSelectedSaleMan.usercode : null;
                 existsrow.Cells["validdate"].Value = serialinfo.validdate;
                 existsrow.Cells["producedate"].Value = serialinfo.producedate;
                 existsrow.Cells["goodsnumber"].Value = serialinfo.goodsnumber;
