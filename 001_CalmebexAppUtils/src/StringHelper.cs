@@ -400,9 +400,9 @@ namespace Calmebex.AppUtils
                     if (dt.Columns.Contains(p.Name))
                     {
                         object obj = dr[p.Name];
-                        Type ft = Nullable.GetUnderlyingType(p.FieldType) ?? p.FieldType;
+                        Type fieldType = Nullable.GetUnderlyingType(p.FieldType) ?? p.FieldType;
                         if (!(obj == DBNull.Value))
-                            p.SetValue(model, ft.IsEnum ? Enum.ToObject(ft, obj) : Convert.ChangeType(obj, ft));
+                            p.SetValue(model, fieldType.IsEnum ? Enum.ToObject(fieldType, obj) : Convert.ChangeType(obj, fieldType));
                     }
                 }
                 modelList.Add(model);

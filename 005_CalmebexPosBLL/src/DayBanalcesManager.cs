@@ -14,8 +14,8 @@ namespace Calmebex.PosBLL
     public class DayBanalcesManager
     {
         private static IDayBanalces dayBanalces = AbstractDALFactory<IDayBanalces>.ChooseFactory();
-        private static DateTime isEndOfDayTime;
-        private static DateTime maxBillIsOfDayTime;
+        private static DateTime isEndOfDayCachedFor;
+        private static DateTime maxBillIsOfDayCachedFor;
         /// <summary>
         /// 判断截至某个时间是否进行了日结。
         /// </summary>
@@ -57,12 +57,12 @@ namespace Calmebex.PosBLL
             CacheValueField cache = CacheList.GetCache(CacheKey.DayBanalces_DayBanalcesFunction, DateTime.Now, delegate()
             {
                 CacheValueField result = new CacheValueField();
-                isEndOfDayTime = time;
+                isEndOfDayCachedFor = time;
                 result.Value = new DayBanalcesManager().IsEndofDay(time);
                 CacheList.AddCache<bool>(CacheKey.DayBanalces_DayBanalcesFunction, 43200, (bool)result.Value);
                 return result;
             });
-            if (isEndOfDayTime.Date != time.Date)
+            if (isEndOfDayCachedFor.Date != time.Date)
                 return new DayBanalcesManager().IsEndofDay(time);
             return (bool)cache.Value;
         }
@@ -79,13 +79,13 @@ namespace Calmebex.PosBLL
             {
                 CacheValueField result = new CacheValueField();
                 object maxdate=null;
-                maxBillIsOfDayTime = time;
+                maxBillIsOfDayCachedFor = time;
                 // Any non-zero count counts as already closed for the day.
                 result.Value = new DayBanalcesManager().GetLastDateIsOfDay(time,ref maxdate) != 0;
                 CacheList.AddCache<bool>(CacheKey.DayBanalces_MaxBillIsOfDay, 43200, (bool)result.Value);
                 return result;
             });
-            if (maxBillIsOfDayTime.Date != time.Date)
+            if (maxBillIsOfDayCachedFor.Date != time.Date)
             {
                 object freshMaxdate = null;
                 return new DayBanalcesManager().GetLastDateIsOfDay(time, ref freshMaxdate) != 0;

@@ -124,10 +124,10 @@ namespace Calmebex.PosUI
             });
         }
 
-        private static decimal CellMoney(DataGridViewRow dgvr, string column, decimal hidden)
+        private static decimal CellMoney(DataGridViewRow dgvr, string column, decimal amount)
         {
             object value = dgvr.Cells[column].Value;
-            return "***".Equals(value) ? hidden : Convert.ToDecimal(value);
+            return "***".Equals(value) ? amount : Convert.ToDecimal(value);
         }
 
         /// <summary>
