@@ -403,47 +403,47 @@ namespace Calmebex.PosUI.UIHelper
                 //创建 zip 文件流
                 using (ZipInputStream s = new ZipInputStream(File.OpenRead(localUpdateFile)))
                 {
-                //设置密码
-                s.Password = "123";
+                    //设置密码
+                    s.Password = "123";
 
-                //逐个特征
-                ZipEntry theEntry;
-                string unZipFullPath = Path.GetFullPath(UnZipPath);
-                while ((theEntry = s.GetNextEntry()) != null)
-                {
-                    string entryFullPath = Path.GetFullPath(UnZipPath + theEntry.Name);
-                    if (!entryFullPath.StartsWith(unZipFullPath, StringComparison.OrdinalIgnoreCase))
+                    //逐个特征
+                    ZipEntry theEntry;
+                    string unZipFullPath = Path.GetFullPath(UnZipPath);
+                    while ((theEntry = s.GetNextEntry()) != null)
                     {
-                        s.Close();
-                        return false;
-                    }
-                    //取当前目录
-                    string directoryName = Path.GetDirectoryName(theEntry.Name);
-                    string fileName = Path.GetFileName(theEntry.Name);
-                    if (directoryName.Length > 0)
-                    {
-                        Directory.CreateDirectory(UnZipPath + directoryName);
-                    }
+                        string entryFullPath = Path.GetFullPath(UnZipPath + theEntry.Name);
+                        if (!entryFullPath.StartsWith(unZipFullPath, StringComparison.OrdinalIgnoreCase))
+                        {
+                            s.Close();
+                            return false;
+                        }
+                        //取当前目录
+                        string directoryName = Path.GetDirectoryName(theEntry.Name);
+                        string fileName = Path.GetFileName(theEntry.Name);
+                        if (directoryName.Length > 0)
+                        {
+                            Directory.CreateDirectory(UnZipPath + directoryName);
+                        }
 
-                    if (!directoryName.EndsWith("\\")) directoryName += "\\";
-                    if (fileName == String.Empty)
-                        continue;
+                        if (!directoryName.EndsWith("\\")) directoryName += "\\";
+                        if (fileName == String.Empty)
+                            continue;
 
-                    //创建文件流
-                    using (FileStream streamWriter = File.Create(entryFullPath))
-                    {
-                    int size = 1024;
-                    byte[] data = new byte[512 * 1024];
+                        //创建文件流
+                        using (FileStream streamWriter = File.Create(entryFullPath))
+                        {
+                            int size = 1024;
+                            byte[] data = new byte[512 * 1024];
 
-                    size = s.Read(data, 0, data.Length);
-                    while (size > 0)
-                    {
-                        streamWriter.Write(data, 0, size);
-                        size = s.Read(data, 0, data.Length);
+                            size = s.Read(data, 0, data.Length);
+                            while (size > 0)
+                            {
+                                streamWriter.Write(data, 0, size);
+                                size = s.Read(data, 0, data.Length);
+                            }
+                            streamWriter.Close();
+                        }
                     }
-                    streamWriter.Close();
-                    }
-                }
                 }
             }
             catch (Exception)
