@@ -477,6 +477,8 @@ namespace Calmebex.AppUtils
             try
             {
                 formatter = new BinaryFormatter();
+                // 文件可能被替换，只还原 T 用到的类型
+                formatter.Binder = new ExpectedTypesBinder(typeof(T));
                 if (!File.Exists(fileName))
                 {
                     Log.ErrorFormat("反序列化对象时产生异常:{0}", "在反序列化之前,请先序列化");
@@ -498,6 +500,50 @@ namespace Calmebex.AppUtils
             }
 
 
+        }
+
+        /// <summary>
+        /// 反序列化时只认可根类型及其数组元素、泛型参数、字段所用的类型（字典另加键值对数组和默认比较器）
+        /// </summary>
+        private sealed class ExpectedTypesBinder : SerializationBinder
+        {
+            private readonly HashSet<Type> allowed = new HashSet<Type>();
+
+            public ExpectedTypesBinder(Type root)
+            {
+                Allow(root);
+            }
+
+            private void Allow(Type type)
+            {
+                if (type == null || !allowed.Add(type))
+                    return;
+                Allow(type.GetElementType());
+                if (type.IsGenericType)
+                {
+                    Type[] arguments = type.GetGenericArguments();
+                    foreach (Type argument in arguments)
+                        Allow(argument);
+                    if (type.GetGenericTypeDefinition() == typeof(Dictionary<,>))
+                    {
+                        Allow(typeof(KeyValuePair<,>).MakeGenericType(arguments).MakeArrayType());
+                        Allow(typeof(EqualityComparer<>).MakeGenericType(arguments[0]).GetProperty("Default").GetValue(null, null).GetType());
+                    }
+                }
+                if (type.Assembly != typeof(object).Assembly)
+                {
+                    foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                        Allow(field.FieldType);
+                }
+            }
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                if (type == null || !allowed.Contains(type))
+                    throw new SerializationException("文件中含有不允许反序列化的类型：" + typeName);
+                return type;
+            }
         }
 
         /// <summary>
