@@ -4,6 +4,7 @@ using System.Data;
 using System.IO;
 using System.IO.Compression;
 using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -102,7 +103,7 @@ namespace Calmebex.Tests
             public readonly string Url;
             public string LastPath, LastBody, LastContentType, LastMethod;
 
-            public FakeServer(string reply, bool gzip)
+            public FakeServer(string reply, bool gzip, bool compress = true)
             {
                 int port = TestEnv.FreePort();
                 Url = "http://127.0.0.1:" + port + "/";
@@ -124,7 +125,7 @@ namespace Calmebex.Tests
                             if (gzip)
                             {
                                 ctx.Response.AddHeader("Content-Encoding", "gzip");
-                                data = AppUtil.ComPress(data);
+                                if (compress) data = AppUtil.ComPress(data);
                             }
                             ctx.Response.ContentLength64 = data.Length;
                             ctx.Response.OutputStream.Write(data, 0, data.Length);
@@ -224,9 +225,14 @@ namespace Calmebex.Tests
         public void WebServiceProxy_CallsBackOnOwningForm()
         {
             bool onFormThread;
+            // 另一个代理的请求还在等服务器答复，不挡住这个窗体的请求
+            TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
+            silent.Start();
+            new WebServiceProxy<string, string>().ServiceRequest(new ServiceRequestParams { Address = "http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port + "/", MethodParams = new JsonData() }, r => { });
             using (FakeServer server = new FakeServer("[{\"name\":\"演示\"}]", true))
             {
                 HttpRequestResult<string, string> ok = RunProxy(server.Url + "CarpaServer/CarpaServer.Pos.PosLoginService.ajax/GetZTInfo", out onFormThread);
+                silent.Stop();
                 Assert.True(ok.Status);
                 Assert.Equal("[{\"name\":\"演示\"}]", ok.Value);
                 Assert.True(onFormThread);
@@ -235,6 +241,13 @@ namespace Calmebex.Tests
             HttpRequestResult<string, string> failed = RunProxy("http://127.0.0.1:1/CarpaServer/CarpaServer.Pos.PosLoginService.ajax/GetZTInfo", out onFormThread);
             Assert.False(failed.Status);
             Assert.False(string.IsNullOrEmpty(failed.ErrMsg));
+            // 答复读不出来（声明 gzip 却不是）时同样回调失败结果
+            using (FakeServer server = new FakeServer("[]", true, false))
+            {
+                HttpRequestResult<string, string> unreadable = RunProxy(server.Url + "CarpaServer/CarpaServer.Pos.PosLoginService.ajax/GetZTInfo", out onFormThread);
+                Assert.False(unreadable.Status);
+                Assert.False(string.IsNullOrEmpty(unreadable.ErrMsg));
+            }
         }
 
         #endregion

@@ -98,6 +98,7 @@ namespace Calmebex.AppUtils
             catch (Exception err)
             {
                  Log.Error("读取服务器数据异常", err);
+                 DoGetData(JsonMapper.ToObject<HttpRequestResult<TValue, TErrMsg>>(InvokeService.RetrunString(false, err, "").ToJson()));
             }
         }
 
@@ -140,12 +141,13 @@ namespace Calmebex.AppUtils
                 catch (Exception err)
                 {
                     Log.Error("获取服务器响应数据异常", err);
+                    DoGetData(JsonMapper.ToObject<HttpRequestResult<TValue, TErrMsg>>(InvokeService.RetrunString(false, err, "").ToJson()));
                 }
 
             }
             else
             {
-                busyCount--;
+                Interlocked.Decrement(ref busyCount);
                 response.Close();
             }
         }
@@ -155,7 +157,7 @@ namespace Calmebex.AppUtils
         #region ...获取服务器数据
         private void DoGetData(HttpRequestResult<TValue, TErrMsg> re)
         {
-            busyCount--;
+            Interlocked.Decrement(ref busyCount);
             if (owningForm != null)
             {
                 try
@@ -208,7 +210,7 @@ namespace Calmebex.AppUtils
                 _reParams = reParams;
                 OnReadDataComplected = OnSuccess;
 
-                busyCount++;
+                Interlocked.Increment(ref busyCount);
                 serviceThread = new Thread(new ThreadStart(StartServiceThread));
                 serviceThread.IsBackground = true;
                 serviceThread.Start();
@@ -381,7 +383,8 @@ namespace Calmebex.AppUtils
 
         #region ---等待处理-----
 
-        static int busyCount = 0;
+        // 每个代理自己计数：别的窗体的代理在等待时不挡住本代理的请求
+        int busyCount = 0;
 
         public bool IsBusy
         {
