@@ -132,12 +132,19 @@ namespace Calmebex.Tests
         {
             BillIndex bill = NewSaleBill(1);
             bill.BillType = 307;
+            bill.PromoRuleId = 3;
+            bill.PromotionMsg = "满10减1";
+            bill.PreferenceMoney = 1m;
             Assert.Equal("保存成功！", PosSaleBillManager.SaveBill(bill));
             Assert.Equal("1", PosSaleBillManager.GetHangBillCount());
 
             IList<BillIndex> held = PosSaleBillManager.GetBills(1);
             Assert.Single(held);
             Assert.Equal(307, held[0].BillType);
+            // 调出挂单时带回促销和优惠金额，再保存不被清掉
+            Assert.Equal(3, held[0].PromoRuleId);
+            Assert.Equal("满10减1", held[0].PromotionMsg);
+            Assert.Equal(1m, held[0].PreferenceMoney);
             Assert.Equal(2, held[0].details.Count);
             Assert.Equal(2, held[0].accounts.Count);
             // 挂单不动钱箱、不开班次

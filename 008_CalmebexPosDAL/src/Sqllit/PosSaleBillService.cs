@@ -402,6 +402,10 @@ namespace Calmebex.PosDAL.Sqllit
                     bill.POSID = Convert.ToInt32(row["POSID"]);
                     bill.EID = Convert.ToInt32(row["EID"]);
                     bill.VipCardID = Convert.ToInt32(row["VipCardID"]);
+                    bill.BackBillnumberID = Convert.ToInt32(row["BackBillnumberid"]);
+                    bill.PromoRuleId = Convert.ToInt32(row["PromoRuleId"]);
+                    bill.PromotionMsg = Convert.ToString(row["PromotionMsg"]);
+                    bill.PreferenceMoney = Convert.ToDecimal(row["preferencemoney"]);
                     // TotalQty is read back as a whole number.
                     bill.TotalQty = Convert.ToInt32(row["TotalQty"]);
                     bill.DisCount = Convert.ToDecimal(row["DisCount"]);
