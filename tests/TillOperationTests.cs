@@ -430,6 +430,7 @@ namespace Calmebex.Tests
         public void Delivery_ApplyFromLoadedRequest_CheckAndStatistics()
         {
             Calmebex.AppUtils.NetWork.SystemNetWorkStatus = Calmebex.Enums.NetWorkStatus.Online;
+            int linesLeftAfterFailure = -1;
             Dialogs(f =>
             {
                 if (!(f is LoadDeliveryApplyForm)) return false;
@@ -437,9 +438,18 @@ namespace Calmebex.Tests
                 U.Member<DateTimePicker>(f, "dateTimePicker2").Value = DateTime.Today.AddYears(1);
                 return Later(f, () =>
                 {
+                    U.Member<Control>(f, "txtOutktype").Tag = null;
                     Call(f, "btnQuery_Click");
-                    Pick(U.Member<DataGridView>(f, "dataGridViewPos1"), "billcode", "YHSQ-20261213-0001");
-                    Call(f, "dataGridViewPos1_CellClick", new DataGridViewCellEventArgs(1, U.Member<DataGridView>(f, "dataGridViewPos1").CurrentRow.Index));
+                    DataGridView heads = U.Member<DataGridView>(f, "dataGridViewPos1");
+                    // 先看一张申请的明细，换选另一张时联网失败：上一张的明细不留下
+                    Pick(heads, "billcode", "YHSQ-20261212-0001");
+                    Call(f, "dataGridViewPos1_CellClick", new DataGridViewCellEventArgs(1, heads.CurrentRow.Index));
+                    Calmebex.AppUtils.NetWork.SystemNetWorkStatus = Calmebex.Enums.NetWorkStatus.Offline;
+                    Pick(heads, "billcode", "YHSQ-20261213-0001");
+                    Call(f, "dataGridViewPos1_CellClick", new DataGridViewCellEventArgs(1, heads.CurrentRow.Index));
+                    linesLeftAfterFailure = U.Member<DataGridView>(f, "dataGridViewPos2").Rows.Count;
+                    Calmebex.AppUtils.NetWork.SystemNetWorkStatus = Calmebex.Enums.NetWorkStatus.Online;
+                    Call(f, "dataGridViewPos1_CellClick", new DataGridViewCellEventArgs(1, heads.CurrentRow.Index));
                     U.Member<DataGridView>(f, "dataGridViewPos2").Rows[0].Cells[0].Value = true;
                     Call(f, "btnAdd_Click");
                 });
@@ -448,6 +458,7 @@ namespace Calmebex.Tests
             {
                 apply.Show();
                 Call(apply, "btnLoad_Click");
+                Assert.Equal(0, linesLeftAfterFailure);
                 DataGridView lines = All(apply).OfType<DataGridView>().First();
                 Assert.Equal(1, lines.Rows.Count);
                 Call(apply, "btnSave_Click");

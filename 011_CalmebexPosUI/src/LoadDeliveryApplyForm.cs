@@ -258,20 +258,21 @@ namespace Calmebex.PosUI
                 return;
             HttpRequestResult<string, string> result = this.doInvokeService(
                  string.Format("{0}CarpaServer/CarpaServer.Pos.PosTransferGoodsService.ajax/GetBillDetailList", MasterFormManager.ServiceUrl), this.GetQueryBillDetailsPraram());
+            // The previous request's lines are cleared first, so a failed query leaves none of
+            // them to be confirmed with the newly selected header.
+            DataTable dt;
+            if (this.dataGridViewPos2.Rows.Count > 0)
+            {
+                dt = (DataTable)this.dataGridViewPos2.DataSource;
+                dt.Rows.Clear();
+                this.dataGridViewPos2.DataSource = dt;
+            }
             if (!result.Status)//联网失败
             {
                 ExtMessageBox.Show("联网失败！");
             }
             else
             {
-                DataTable dt;
-                if (this.dataGridViewPos2.Rows.Count > 0)
-                {
-                    dt = (DataTable)this.dataGridViewPos2.DataSource;
-                    dt.Rows.Clear();
-                    this.dataGridViewPos2.DataSource = dt;
-                }
-
 
                 // Unlike the header query, "[]" is not caught here. It reaches ToDataTable, which
                 // returns an empty table.
