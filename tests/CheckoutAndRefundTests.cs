@@ -449,6 +449,16 @@ namespace Calmebex.Tests
             });
             Assert.Contains("微信：支付失败！", dialogs);
             Assert.Equal(0, Bills().Rows.Count);
+
+            // 轮询次数用完仍在支付中：显示失败（可重查），不留付款结果
+            using (Calmebex.PosUI.Balance.WxPayForm wx = new Calmebex.PosUI.Balance.WxPayForm(3.5m, 3.5m))
+            {
+                wx.Result = new BalanceResult();
+                wx.GetType().GetField("queryTimes", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(wx, 0);
+                wx.GetType().GetMethod("Timer_CheckStatus_Tick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(wx, new object[] { null, EventArgs.Empty });
+                Assert.Equal("支付失败！", U.Member<Label>(wx, "LabelState").Text);
+                Assert.Null(wx.Result);
+            }
         }
 
         [Fact]
@@ -569,6 +579,8 @@ namespace Calmebex.Tests
                 total = Ctx(f).TotalInMoney;
                 Key(f, Keys.J);
                 Assert.Equal(100, ((BalanceForm)f).PerCent);
+                // 空框回车：什么也不收，不报错
+                Pay(f, "");
                 Pay(f, "0");
                 Assert.Contains("积分收款只能录入大于0的整数", string.Join(" | ", dialogs));
                 Pay(f, "1");
@@ -577,6 +589,11 @@ namespace Calmebex.Tests
                 // 找零中 2 元存入储值卡
                 U.Member<TextBox>(f, "saveInCzMoney").Text = "2";
                 Assert.Equal(11m - total - 2m, Ctx(f).ChangeMoney);
+                // 服务器上查不到这张卡时不存入、不结账，提示重试
+                server.Data.Exec("UPDATE VipCard SET VipCardID=99 WHERE VipCardID=1");
+                Key(f, Keys.Return);
+                Assert.Contains("会员卡积分、储值处理失败", string.Join(" | ", dialogs));
+                server.Data.Exec("UPDATE VipCard SET VipCardID=1 WHERE VipCardID=99");
                 Key(f, Keys.Return);
             });
             DataRow bill = Bills().Rows[0];
@@ -665,6 +682,7 @@ namespace Calmebex.Tests
 
             // 按原单部分退货：选【否】，在退货商品列表勾选可乐
             backAnswer = DialogResult.No;
+            object tickedByF4 = null;
             onDialog = open =>
             {
                 if (!(open is BackBillsForm))
@@ -672,12 +690,22 @@ namespace Calmebex.Tests
                 return Once(open, () =>
                 {
                     DataGridView grid = U.Member<DataGridView>(open, "dgvMain");
+                    // 可乐先勾上，再点一下取消（格子还在编辑中），然后按 F4 全选：可乐也是勾上的
+                    grid.Rows[0].Cells["ckAll"].Value = true;
+                    grid.CurrentCell = grid.Rows[0].Cells["ckAll"];
+                    grid.BeginEdit(false);
+                    ((IDataGridViewEditingCell)grid.CurrentCell).EditingCellFormattedValue = false;
+                    grid.NotifyCurrentCellDirty(true);
+                    Call(open, "selectAll");
+                    tickedByF4 = grid.Rows[0].Cells["ckAll"].Value;
+                    Call(open, "selectAll");
                     grid.Rows[0].Cells["ckAll"].Value = true;
                     Call(open, "Selects");
                 });
             };
             hotKey.KeyDown(form, new KeyEventArgs(RetailHotKey.ArryKey["btnReturnGoods"].KeysDown.KeyCode));
             Type(sale["BillCode"].ToString());
+            Assert.Equal(true, tickedByF4);
             Assert.Equal(1, U.Member<DataGridView>(form, "dgvMain").Rows.Count);
 
             // 退 3.5：会员卡 1（V0001 退回卡里）、自定义支付 0.5、多帐户 1.5 + 0.5

@@ -373,6 +373,9 @@ namespace Calmebex.PosUI
         private void selectAll()
         {
             dgvMain.Focus();
+            // Commits any pending checkbox edit first, so the edited value does not overwrite the
+            // new values that Selects reads.
+            dgvMain.EndEdit();
             foreach (DataGridViewRow dr in dgvMain.Rows)
             {
                 for (int j = 0; j < dr.Cells.Count; j++)
@@ -381,8 +384,6 @@ namespace Calmebex.PosUI
                         dr.Cells["ckAll"].Value = !isAll;
                 }
             }
-            // Commits any pending checkbox edit so the new values are what Selects reads.
-            dgvMain.EndEdit();
             if (isAll) isAll = false;
             else isAll = true;
 

@@ -1153,7 +1153,7 @@ namespace Calmebex.PosUI
                     MainFormMessager.ShowMessage("没有权限或未启用该支付方式！");
                     return;
                 }
-                else if (Context.CurrentStyle == PayStyle.JFPay)
+                else if (Context.CurrentStyle == PayStyle.JFPay && !string.IsNullOrEmpty(TxtMoneyBox.Text))
                 {
                     //判断TxtMoneyBox.Text的值是否是小数，整数
                     if (decimal.Parse(TxtMoneyBox.Text) * PerCent < 1 || 
@@ -1530,7 +1530,7 @@ namespace Calmebex.PosUI
         /// <returns></returns>
         private VipCZParam GetVipCzParam()
         {
-            VipCZParam data = new VipCZParam();
+            VipCZParam data = null;
             //在线检查
             if (!RetailUIUtils.CheckConnectInternet())
                 return data;

@@ -242,6 +242,9 @@ namespace Calmebex.PosUI.Balance
                     }
                 }
             }
+            // Still pending after the last query: shown as failed, so the cashier can re-check
+            // the trade or pay again.
+            ReturnPayResult(false, _out_trade_no);
             timer1.Stop();
             return;
 
