@@ -122,16 +122,18 @@ namespace GarveTo.Class
             return false;
         }
 
-        public void GetInterfacceSafyOptions(int riid, out int pdwSupportedOptions, out int pdwEnabledOptions)
+        public int GetInterfacceSafyOptions(ref Guid riid, out int pdwSupportedOptions, out int pdwEnabledOptions)
         {
             // 支持“脚本调用安全”与“初始化数据安全”
             pdwSupportedOptions = 3;
             pdwEnabledOptions = safetyOptions;
+            return 0;
         }
 
-        public void SetInterfaceSafetyOptions(int riid, int dwOptionsSetMask, int dwEnabledOptions)
+        public int SetInterfaceSafetyOptions(ref Guid riid, int dwOptionsSetMask, int dwEnabledOptions)
         {
             safetyOptions = (safetyOptions & ~dwOptionsSetMask) | (dwEnabledOptions & dwOptionsSetMask & 3);
+            return 0;
         }
 
         /// <summary>

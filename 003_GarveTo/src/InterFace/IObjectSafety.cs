@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.InteropServices;
 
 namespace GarveTo.InterFace
@@ -12,15 +13,15 @@ namespace GarveTo.InterFace
     public interface IObjectSafety
     {
         /// <summary>
-        /// PreserveSig stops the HRESULT from being turned into an exception. Because the methods
-        /// return void, the HRESULT is discarded.
+        /// PreserveSig stops the HRESULT from being turned into an exception; the methods return
+        /// it as an int (0 is S_OK), and the interface ID comes in by reference as a GUID.
         /// </summary>
         [PreserveSig]
-        void GetInterfacceSafyOptions(int riid,
+        int GetInterfacceSafyOptions(ref Guid riid,
             out int pdwSupportedOptions,
             out int pdwEnabledOptions);
         [PreserveSig]
-        void SetInterfaceSafetyOptions(int riid,
+        int SetInterfaceSafetyOptions(ref Guid riid,
             int dwOptionsSetMask, int dwEnabledOptions);
     }
 }

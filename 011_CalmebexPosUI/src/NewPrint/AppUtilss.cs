@@ -211,7 +211,7 @@ namespace Calmebex.PosUI.NewPrint
         public static string GetPosClearData()
         {
             BillData data = new BillData();
-            data.reportName = "POS出入款打印配置文件";
+            data.reportName = "POS交班单打印配置文件";
             data.reportNumber = -1;
 
             // The shift slip has four variants, chosen by which of the two custom payment names

@@ -747,7 +747,7 @@ namespace Calmebex.PosUI.UIHelper
 			}
 			RetailVar.SetRetailCurrState(RetailState.Wait);
 			Retail.hotKey.IsNeedRefresh = true;
-			string paidText = atypename == EnumDescription.GetFieldText(PayStyle.BankCard) ? Bank.BankMoney.Text : Retail.txbInput.Text;
+			string paidText = Bank != null && Bank.Visible ? Bank.BankMoney.Text : Retail.txbInput.Text;
 			string payment = atypename + "付款：" + Convert.ToDecimal(paidText).ToString();
 			Retail.lblTip.Text = RetailVar.CurrencyName + payment + " 打印完毕！";
 			Retail.lblUpBillCode.Text = Retail.BillCode.Text;
