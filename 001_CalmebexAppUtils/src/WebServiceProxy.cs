@@ -98,7 +98,7 @@ namespace Calmebex.AppUtils
             catch (Exception err)
             {
                  Log.Error("读取服务器数据异常", err);
-                 DoGetData(JsonMapper.ToObject<HttpRequestResult<TValue, TErrMsg>>(InvokeService.RetrunString(false, err, "").ToJson()));
+                 DoGetFailure(err);
             }
         }
 
@@ -121,7 +121,7 @@ namespace Calmebex.AppUtils
             catch (Exception e)
             {
                 // 连接失败或服务器返回错误时，回调失败的结果（同 StartServiceThread），不让异常落在线程池线程上
-                DoGetData(JsonMapper.ToObject<HttpRequestResult<TValue, TErrMsg>>(InvokeService.RetrunString(false, e, "").ToJson()));
+                DoGetFailure(e);
                 return;
             }
 
@@ -141,7 +141,7 @@ namespace Calmebex.AppUtils
                 catch (Exception err)
                 {
                     Log.Error("获取服务器响应数据异常", err);
-                    DoGetData(JsonMapper.ToObject<HttpRequestResult<TValue, TErrMsg>>(InvokeService.RetrunString(false, err, "").ToJson()));
+                    DoGetFailure(err);
                 }
 
             }
@@ -176,6 +176,15 @@ namespace Calmebex.AppUtils
                     Log.Error("获取远程数据后未知错误：", err);
                 }
             }
+        }
+
+
+        /// <summary>
+        /// 以失败结果回调（同时释放忙计数）
+        /// </summary>
+        private void DoGetFailure(Exception err)
+        {
+            DoGetData(JsonMapper.ToObject<HttpRequestResult<TValue, TErrMsg>>(InvokeService.RetrunString(false, err, "").ToJson()));
         }
 
 
@@ -233,8 +242,7 @@ namespace Calmebex.AppUtils
             catch (Exception e)
             {
                 //失败的响应
-                var result = JsonMapper.ToObject<HttpRequestResult<TValue, TErrMsg>>(InvokeService.RetrunString(false, e, "").ToJson());
-                DoGetData(result);
+                DoGetFailure(e);
             }
         }
 
